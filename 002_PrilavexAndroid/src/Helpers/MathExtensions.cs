@@ -1,0 +1,35 @@
+using System;
+
+namespace Prilavex.Android.Helpers
+{
+    public class MathExtensions
+    {
+		/// <summary>
+		/// Compares a source value with a destination value and returns the lowest one.
+		/// </summary>
+		/// <returns>the lowest of both values</returns>
+		/// <param name="src">the source value we want to compare</param>
+		/// <param name="dst">the destination value we want to compare to</param>
+        public static double Min(double src, double? dst)
+        {
+			if (dst == null)
+				return src;
+			
+            return Math.Min(src, (double)dst);
+        }
+
+		/// <summary>
+		/// Compares a source value with a destination value and returns the highest one.
+		/// </summary>
+		/// <returns>the highest of both values</returns>
+		/// <param name="src">the source value we want to compare</param>
+		/// <param name="dst">the destination value we want to compare to</param>
+        public static double Max(double src, double? dst)
+        {
+			if (dst == null)
+				return src;
+
+            return Math.Max(src, (double)dst);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using Prilavex.Android.Fragments;
+using Android.Util;
+using Android.Gms.Maps.Model;
+
+namespace Prilavex.Android.Helpers.Task
+{
+	public class MakeRouteRedrawTask : SuperAsyncTask<object, object, object>
+	{
+		private const string TAG = "MakeRouteUdpateTask";
+		private readonly MakeRouteFragment fragment;
+		private readonly LatLngBounds bounds;
+		
+		public MakeRouteRedrawTask (BaseFragment activity, LatLngBounds bounds):base(activity)
+		{
+			fragment = activity as MakeRouteFragment;
+			this.bounds = bounds;
+			if (fragment == null) {
+				throw new InvalidOperationException();
+			}
+		}
+
+		protected override Java.Lang.Object DoInBackground (params Java.Lang.Object[] native_parms)
+		{
+			try {
+				fragment.InitializeMap (bounds);								
+			} catch (Exception ex) {
+				Log.Error("MakeRouteTask", ex.Message);
+				Finish = true;
+				base.Cancel (true);
+			}
+			
+			return null;
+		}
+	
+		protected override void OnAfterExecute ()
+		{
+		}
+
+		protected override void OnPostExecute (Java.Lang.Object result)
+		{
+			base.OnPostExecute (result);
+		}
+	}
+}

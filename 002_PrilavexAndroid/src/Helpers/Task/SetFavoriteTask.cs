@@ -1,0 +1,39 @@
+using System;
+using Prilavex.Android.Fragments;
+
+namespace Prilavex.Android.Helpers.Task
+{
+	public class SetFavoriteTask : SuperAsyncTask<object, object, object>
+	{		
+		public SetFavoriteTask (BaseFragment activity):base(activity, 2130903071, Resource.Layout.action_btn_loader_inner)
+		{
+			
+		}
+
+		protected override Java.Lang.Object DoInBackground (params Java.Lang.Object[] native_parms)
+		{
+			try {				
+				if (TaskFragment != null && TaskFragment is RouteInfoFragment) {
+					((RouteInfoFragment)TaskFragment).SetFavorite ();
+				}
+				if (TaskFragment != null && TaskFragment is MoreInfoFragment) {
+					((MoreInfoFragment)TaskFragment).SetFavorite ();
+				}				
+			} catch (Exception ex) {
+				Finish = true;
+				base.Cancel (true);
+			}
+			
+			return null;
+		}
+	
+		protected override void OnAfterExecute ()
+		{
+		}
+
+		protected override void OnPostExecute (Java.Lang.Object result)
+		{
+			base.OnPostExecute (result);
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+namespace Prilavex.Android.Helpers
+{
+    class WebServiceLayer
+    {
+        public WebServiceLayer()
+        {
+        }
+    }
+}

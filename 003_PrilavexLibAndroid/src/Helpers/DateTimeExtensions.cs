@@ -1,0 +1,16 @@
+using System;
+
+namespace Prilavex.Lib.Android.Helpers
+{
+	public static class DateTimeExtensions
+	{
+		public static double ToUnixTimestamp(DateTime dt)
+		{
+			DateTime dtDateTime = dt;
+			DateTime unixBase = new DateTime(1970, 1, 1);
+
+			return (dtDateTime-unixBase.ToLocalTime()).TotalSeconds;
+		}
+
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+using Prilavex.Model;
+using Prilavex.Lib.Android.JSONDeserializers;
+
+namespace Prilavex.Lib.Android.Helpers.JSONDeserializers{
+	public class LorsavexDeserializer
+	{
+		public static LorsavexAccount Deserialize(string jsonString){
+			try{
+
+				JObject obj = (JObject)JsonConvert.DeserializeObject(jsonString);
+
+				if((string)obj["result"] == "NOTOK"){
+					return null;
+				}
+
+				LorsavexAccount client = SimpleDeserializer<LorsavexAccount>.DeserializeToObject(jsonString);
+
+				return client;
+
+			}catch(Exception e){
+			}
+			return null;
+		}
+
+	}
+}

@@ -1,0 +1,14 @@
+namespace Prilavex.Model.Android.Enums
+{
+    public enum RegionEnum
+    {
+        GOEREE_OVERFLAKKEE = 1,
+        SCHOUWEN_DUIVELAND = 2,
+        NOORD_BEVELAND = 7,
+        WALCHEREN = 4,
+        THOLEN_SINT_PHILIPSLAND = 3,
+        ZUID_BEVELAND = 5,
+        ZEEUWS_VLAANDEREN = 6,
+        NONE = 8
+    }
+}

@@ -1,0 +1,9 @@
+namespace Prilavex.Model.Android
+{
+    public class FavouritePoiDetail : POIFavourite
+    {
+        public FavouritePoiDetail() { }
+
+        public POI POI { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Prilavex.Model.Android
+{
+    public enum RequestType
+    {
+        FAVORITEROUTE, FAVORITEPOI, HISTORY, REGISTER, MODIFY
+    }
+}

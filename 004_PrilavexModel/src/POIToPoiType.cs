@@ -1,0 +1,11 @@
+namespace Prilavex.Model
+{
+    public class POIToPoiType
+    {
+        public POIToPoiType() { }
+
+        public string TypeId { get; set; }
+
+        public int PoiID { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Galnolio.Mantis
+{
+    public interface IMantis
+    {
+        Configuration Config { get; set; }
+
+        String SessionIdentifier { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Galnolio.Mantis
+{
+    public interface IMantisPublisher : IMantis
+    {
+        void Publish();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace MantisLib.Exceptions
+{
+    public class ConfigurationException : Exception
+    {
+        public ConfigurationException(string message) : base(message) { }
+    }
+}

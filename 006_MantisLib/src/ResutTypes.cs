@@ -1,0 +1,10 @@
+using System;
+
+namespace MantisLib
+{
+    public enum ResutTypes
+    {
+        Ok=1,
+        Exception=2
+    }
+}
