@@ -1,0 +1,42 @@
+// Stand-in of Android.Runtime (Mono.Android): the attributes and enums that bindings and generated code use.
+using System;
+
+namespace Android.Runtime
+{
+    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
+
+    public interface IJavaObject : IDisposable
+    {
+        IntPtr Handle { get; }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
+    public sealed class RegisterAttribute : Attribute
+    {
+        public RegisterAttribute(string name) { Name = name; }
+        public RegisterAttribute(string name, string signature, string connector) { Name = name; Signature = signature; Connector = connector; }
+        public string Name { get; }
+        public string Signature { get; }
+        public string Connector { get; }
+        public bool DoNotGenerateAcw { get; set; }
+        public int ApiSince { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class PreserveAttribute : Attribute
+    {
+        public bool AllMembers { get; set; }
+        public bool Conditional { get; set; }
+    }
+
+    public static class ResourceIdManager
+    {
+        static bool updated;
+
+        /// <summary>Resource ids are the ones compiled into each Resource class; nothing to update on the stand-in.</summary>
+        public static void UpdateIdValues()
+        {
+            updated = true;
+        }
+    }
+}
