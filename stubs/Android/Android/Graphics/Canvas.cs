@@ -1,0 +1,106 @@
+// Stand-in of Android.Graphics Canvas, Paint, Rect, RectF, Matrix, Shader, LinearGradient and Typeface:
+// the stand-in phone draws nothing, but text is measured (a glyph is 0.6 of the text size wide).
+using System;
+
+namespace Android.Graphics
+{
+    [Flags] public enum PaintFlags { AntiAlias = 1, FilterBitmap = 2, Dither = 4 }
+
+    public partial class Paint : Java.Lang.Object
+    {
+        public Paint() { }
+        public Paint(PaintFlags flags) { AntiAlias = (flags & PaintFlags.AntiAlias) != 0; }
+
+        public enum Style { Fill, Stroke, FillAndStroke }
+
+        public bool AntiAlias { get; set; }
+        public bool Dither { get; set; }
+        public Color Color { get; set; }
+        public float TextSize { get; set; } = 12;
+        public float StrokeWidth { get; set; }
+        public Typeface Typeface { get; private set; }
+        public Shader Shader { get; private set; }
+        public Style PaintStyle { get; private set; }
+
+        public void SetStyle(Style style) { PaintStyle = style; }
+        public Typeface SetTypeface(Typeface typeface) { Typeface = typeface; return typeface; }
+        public Shader SetShader(Shader shader) { Shader = shader; return shader; }
+        public float MeasureText(string text) { return text == null ? 0 : text.Length * TextSize * 0.6f; }
+        public float Ascent() { return -0.93f * TextSize; }
+        public float Descent() { return 0.24f * TextSize; }
+    }
+
+    public partial class Canvas : Java.Lang.Object
+    {
+        public Canvas() { ClipBounds = new Rect(); }
+        public Canvas(Bitmap bitmap) { ClipBounds = new Rect(0, 0, bitmap.Width, bitmap.Height); }
+
+        public Rect ClipBounds { get; private set; }
+        public void DrawBitmap(Bitmap bitmap, Rect src, Rect dst, Paint paint) { }
+        public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) { }
+        public void DrawText(string text, float x, float y, Paint paint) { }
+        public void DrawRect(Rect r, Paint paint) { }
+        public void DrawRect(RectF r, Paint paint) { }
+        public void DrawColor(Color color) { }
+        public void Concat(Matrix matrix) { }
+        public int Save() { return 1; }
+        public void Restore() { }
+    }
+
+    public partial class Rect : Java.Lang.Object
+    {
+        public Rect() { }
+        public Rect(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Right { get; set; }
+        public int Bottom { get; set; }
+        public int Width() { return Right - Left; }
+        public int Height() { return Bottom - Top; }
+    }
+
+    public partial class RectF : Java.Lang.Object
+    {
+        public RectF() { }
+        public RectF(float left, float top, float right, float bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
+        public float Left { get; set; }
+        public float Top { get; set; }
+        public float Right { get; set; }
+        public float Bottom { get; set; }
+    }
+
+    public partial class Matrix : Java.Lang.Object
+    {
+        public enum ScaleToFit { Fill, Start, Center, End }
+        public bool SetRectToRect(RectF src, RectF dst, ScaleToFit stf) { return true; }
+    }
+
+    public partial class Shader : Java.Lang.Object
+    {
+        public enum TileMode { Clamp, Repeat, Mirror }
+    }
+
+    public partial class LinearGradient : Shader
+    {
+        public LinearGradient(float x0, float y0, float x1, float y1, int[] colors, float[] positions, TileMode tile)
+        {
+            Colors = colors;
+            Positions = positions;
+        }
+        public LinearGradient(float x0, float y0, float x1, float y1, Color color0, Color color1, TileMode tile)
+            : this(x0, y0, x1, y1, new int[] { color0, color1 }, null, tile) { }
+
+        public int[] Colors { get; private set; }
+        public float[] Positions { get; private set; }
+    }
+
+    public partial class Typeface : Java.Lang.Object
+    {
+        readonly string name;
+        Typeface(string name) { this.name = name; }
+        public static readonly Typeface Default = new Typeface("sans-serif");
+        public static readonly Typeface DefaultBold = new Typeface("sans-serif-bold");
+        public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path) { mgr.Open(path).Dispose(); return new Typeface(path); }
+        public override string ToString() { return name; }
+    }
+}

@@ -1,0 +1,81 @@
+// Stand-in of Android.Graphics.Drawables (Drawable, BitmapDrawable, ShapeDrawable with its ShaderFactory,
+// PaintDrawable, ColorDrawable) and Drawables.Shapes.Shape: drawables keep what they are made of; nothing is drawn.
+using Android.Graphics.Drawables.Shapes;
+
+namespace Android.Graphics.Drawables
+{
+    public abstract partial class Drawable : Java.Lang.Object
+    {
+        public Rect Bounds { get; private set; } = new Rect();
+        public virtual int IntrinsicWidth { get { return -1; } }
+        public virtual int IntrinsicHeight { get { return -1; } }
+        public void SetBounds(int left, int top, int right, int bottom) { Bounds = new Rect(left, top, right, bottom); }
+        public virtual void Draw(Canvas canvas) { }
+    }
+
+    public partial class BitmapDrawable : Drawable
+    {
+        public BitmapDrawable(Bitmap bitmap) { Bitmap = bitmap; }
+        public BitmapDrawable(Android.Content.Res.Resources res, Bitmap bitmap) { Bitmap = bitmap; }
+        public Bitmap Bitmap { get; private set; }
+        public override int IntrinsicWidth { get { return Bitmap == null ? -1 : Bitmap.Width; } }
+        public override int IntrinsicHeight { get { return Bitmap == null ? -1 : Bitmap.Height; } }
+    }
+
+    public partial class ColorDrawable : Drawable
+    {
+        public ColorDrawable(Color color) { Color = color; }
+        public Color Color { get; private set; }
+    }
+
+    public partial class ShapeDrawable : Drawable
+    {
+        public ShapeDrawable() { Paint = new Paint(); }
+        public ShapeDrawable(Shape shape) : this() { Shape = shape; }
+
+        public Shape Shape { get; set; }
+        public Paint Paint { get; private set; }
+        public ShaderFactory Factory { get; private set; }
+        public void SetShaderFactory(ShaderFactory factory) { Factory = factory; }
+
+        public override void Draw(Canvas canvas)
+        {
+            if (Factory != null)
+                Paint.SetShader(Factory.Resize(Bounds.Width(), Bounds.Height()));
+            if (Shape != null)
+                OnDraw(Shape, canvas, Paint);
+        }
+
+        protected virtual void OnDraw(Shape shape, Canvas canvas, Paint paint) { shape.Draw(canvas, paint); }
+
+        public abstract partial class ShaderFactory : Java.Lang.Object
+        {
+            public abstract Shader Resize(int width, int height);
+        }
+    }
+
+    public partial class PaintDrawable : ShapeDrawable
+    {
+        public PaintDrawable() { }
+        public PaintDrawable(Color color) { Paint.Color = color; }
+        public void SetCornerRadius(float radius) { Shape = new Android.Graphics.Drawables.Shapes.RoundRectShape(new[] { radius, radius, radius, radius, radius, radius, radius, radius }, null, null); }
+    }
+}
+
+namespace Android.Graphics.Drawables.Shapes
+{
+    public abstract partial class Shape : Java.Lang.Object
+    {
+        public float Width { get; private set; }
+        public float Height { get; private set; }
+        public void Resize(float width, float height) { Width = width; Height = height; }
+        public abstract void Draw(Canvas canvas, Paint paint);
+    }
+
+    public partial class RoundRectShape : Shape
+    {
+        public RoundRectShape(float[] outerRadii, RectF inset, float[] innerRadii) { OuterRadii = outerRadii; }
+        public float[] OuterRadii { get; private set; }
+        public override void Draw(Canvas canvas, Paint paint) { }
+    }
+}

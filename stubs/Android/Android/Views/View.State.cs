@@ -1,0 +1,116 @@
+// Stand-in of Android.Views.View (more of it): visibility, enabled/selected state, layout parameters, size,
+// animations and the drawing cache of a view on the stand-in phone (nothing is drawn).
+using System;
+using Android.Graphics;
+using Android.Views.Animations;
+
+namespace Android.Views
+{
+    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+
+    public partial class View
+    {
+        public virtual ViewStates Visibility { get; set; }
+        public virtual bool Enabled { get; set; } = true;
+        public virtual bool Selected { get; set; }
+        public virtual bool Pressed { get; set; }
+        public bool Focusable { get; set; }
+        public bool FocusableInTouchMode { get; set; }
+        public bool Clickable { get; set; }
+        public bool HasFocus { get; private set; }
+        public ViewGroup.LayoutParams LayoutParameters { get; set; } = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
+        public int MinimumHeight { get; private set; }
+        public int MinimumWidth { get; private set; }
+        public int PaddingLeft { get; private set; }
+        public int PaddingTop { get; private set; }
+        public int PaddingRight { get; private set; }
+        public int PaddingBottom { get; private set; }
+        public Animation Animation { get; private set; }
+        public int BackgroundResource { get; private set; }
+        public Android.Graphics.Drawables.Drawable Background { get; set; }
+        public bool DrawingCacheEnabled { get; set; }
+        public IBinder WindowToken { get { return new IBinder(); } }
+        public Android.Content.Res.Resources Resources { get { return Context.Resources; } }
+
+        /// <summary>True when the view and all its parents are visible.</summary>
+        public bool IsShown { get { return Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown); } }
+
+        int Size(int p, int min) { return p > 0 ? Math.Max(p, min) : min; }
+        public int Width { get { return Size(LayoutParameters == null ? 0 : LayoutParameters.Width, MinimumWidth); } }
+        public int Height { get { return Size(LayoutParameters == null ? 0 : LayoutParameters.Height, MinimumHeight); } }
+        public int MeasuredWidth { get { return Width; } }
+        public int MeasuredHeight { get { return Height; } }
+
+        /// <summary>The view as a bitmap: blank (nothing is drawn on the stand-in phone).</summary>
+        public virtual Bitmap DrawingCache { get { return Bitmap.CreateBitmap(Math.Max(Width, 1), Math.Max(Height, 1), Bitmap.Config.Argb8888); } }
+
+        public void SetMinimumHeight(int h) { MinimumHeight = h; }
+        public void SetMinimumWidth(int w) { MinimumWidth = w; }
+        public virtual void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
+        public bool RequestFocus() { HasFocus = true; return true; }
+        public void ClearFocus() { HasFocus = false; }
+        public void StartAnimation(Animation animation) { Animation = animation; }
+        public void ClearAnimation() { Animation = null; }
+        public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; }
+        public virtual void SetBackgroundColor(Color color) { }
+        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { Background = d; }
+        public void Invalidate() { }
+        public void RequestLayout() { }
+        public bool Post(Action action) { Android.OS.Looper.MainLooper.Post(action); return true; }
+        public bool PostDelayed(Action action, long delayMillis) { Android.OS.Looper.MainLooper.Post(action, delayMillis); return true; }
+        public View RootView { get { View v = this; while (v.Parent != null) v = v.Parent; return v; } }
+    }
+
+    /// <summary>The window token a view hands to the input method manager.</summary>
+    public class IBinder : Java.Lang.Object { }
+
+    public partial class ViewGroup
+    {
+        public DescendantFocusability DescendantFocusability { get; set; }
+
+        public virtual void AddView(View child, int index) { AddView(child); }
+        public virtual void AddView(View child, LayoutParams p) { child.LayoutParameters = p; AddView(child); }
+        public virtual void AddView(View child, int width, int height) { child.LayoutParameters = new LayoutParams(width, height); AddView(child); }
+        public virtual void RemoveViewAt(int index) { RemoveView(GetChildAt(index)); }
+        public bool DisallowInterceptTouchEvent { get; private set; }
+        public void RequestDisallowInterceptTouchEvent(bool disallow) { DisallowInterceptTouchEvent = disallow; }
+
+        public partial class LayoutParams : Java.Lang.Object
+        {
+            public const int FillParent = -1, MatchParent = -1, WrapContent = -2;
+            public LayoutParams(int width, int height) { Width = width; Height = height; }
+            public int Width { get; set; }
+            public int Height { get; set; }
+        }
+
+        public partial class MarginLayoutParams : LayoutParams
+        {
+            public MarginLayoutParams(int width, int height) : base(width, height) { }
+            public int LeftMargin { get; set; }
+            public int TopMargin { get; set; }
+            public int RightMargin { get; set; }
+            public int BottomMargin { get; set; }
+            public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
+        }
+    }
+}
+
+namespace Android.Views
+{
+    public partial class View
+    {
+        IOnKeyListener keyListener;
+
+        public void SetOnKeyListener(IOnKeyListener l) { keyListener = l; }
+
+        /// <summary>A key pressed while the view has focus: its key listener gets it first.</summary>
+        public virtual bool DispatchKeyEvent(KeyEvent e) { return keyListener != null && keyListener.OnKey(this, e.KeyCode, e); }
+
+        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
+
+        public interface IOnKeyListener : Android.Runtime.IJavaObject
+        {
+            bool OnKey(View v, Keycode keyCode, KeyEvent e);
+        }
+    }
+}

@@ -1,0 +1,175 @@
+// Stand-in of the Android.Widget views the app uses (layouts, buttons, edit text, check/toggle buttons,
+// progress bar, scroll view): plain view objects that keep their state; nothing is drawn.
+using System;
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public partial class FrameLayout : ViewGroup
+    {
+        public FrameLayout(Context context) : base(context) { }
+        public FrameLayout(Context context, IAttributeSet attrs) : base(context) { }
+        public FrameLayout(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+
+        public new partial class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height) { }
+            public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) { Gravity = gravity; }
+            public GravityFlags Gravity { get; set; }
+        }
+    }
+
+    public enum LayoutRules { LeftOf = 0, RightOf = 1, Above = 2, Below = 3, AlignParentLeft = 9, AlignParentTop = 10, AlignParentRight = 11, AlignParentBottom = 12, CenterInParent = 13, CenterHorizontal = 14, CenterVertical = 15 }
+
+    public partial class RelativeLayout : ViewGroup
+    {
+        public RelativeLayout(Context context) : base(context) { }
+        public RelativeLayout(Context context, IAttributeSet attrs) : base(context) { }
+        public RelativeLayout(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+
+        public new partial class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            readonly int[] rules = new int[16];
+            public LayoutParams(int width, int height) : base(width, height) { }
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source.Width, source.Height) { }
+            public void AddRule(LayoutRules verb) { rules[(int)verb] = -1; }
+            public void AddRule(LayoutRules verb, int anchor) { rules[(int)verb] = anchor; }
+            public int[] GetRules() { return rules; }
+        }
+
+        /// <summary>Children get RelativeLayout parameters, as the real layout gives them.</summary>
+        public override void AddView(View child)
+        {
+            if (!(child.LayoutParameters is LayoutParams))
+                child.LayoutParameters = new LayoutParams(child.LayoutParameters);
+            base.AddView(child);
+        }
+    }
+
+    public partial class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context) { }
+        public ScrollView(Context context, IAttributeSet attrs) : base(context) { }
+        public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public int ScrollY { get; private set; }
+        public void ScrollTo(int x, int y) { ScrollY = y; }
+        public void SmoothScrollTo(int x, int y) { ScrollY = y; }
+        public bool FullScroll(FocusSearchDirection direction) { return true; }
+        public virtual bool OnInterceptTouchEvent(MotionEvent ev) { return false; }
+    }
+
+    public partial class HorizontalScrollView : FrameLayout
+    {
+        public HorizontalScrollView(Context context) : base(context) { }
+        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context) { }
+    }
+
+    public partial class Button : TextView
+    {
+        public Button(Context context) : base(context) { }
+        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public Button(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+    }
+
+    public partial class EditText : TextView
+    {
+        public EditText(Context context) : base(context) { }
+        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public EditText(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+    }
+
+    public partial class ImageButton : ImageView
+    {
+        public ImageButton(Context context) : base(context) { }
+        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    public abstract partial class CompoundButton : Button
+    {
+        bool isChecked;
+        IOnCheckedChangeListener listener;
+
+        protected CompoundButton(Context context) : base(context) { }
+        protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        protected CompoundButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        public virtual bool Checked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (isChecked == value)
+                    return;
+                isChecked = value;
+                if (listener != null)
+                    listener.OnCheckedChanged(this, value);
+                if (CheckedChange != null)
+                    CheckedChange(this, new CheckedChangeEventArgs(value));
+            }
+        }
+
+        public virtual void Toggle() { Checked = !Checked; }
+        public override bool PerformClick() { Toggle(); return base.PerformClick(); }
+        public void SetOnCheckedChangeListener(IOnCheckedChangeListener l) { listener = l; }
+
+        public interface IOnCheckedChangeListener : Android.Runtime.IJavaObject
+        {
+            void OnCheckedChanged(CompoundButton buttonView, bool isChecked);
+        }
+
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
+            public bool IsChecked { get; private set; }
+        }
+    }
+
+    public partial class CheckBox : CompoundButton
+    {
+        public CheckBox(Context context) : base(context) { }
+        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public CheckBox(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+    }
+
+    public partial class ToggleButton : CompoundButton
+    {
+        public ToggleButton(Context context) : base(context) { }
+        public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ToggleButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        public string TextOn { get; set; }
+        public string TextOff { get; set; }
+    }
+
+    public partial class ProgressBar : View
+    {
+        public ProgressBar(Context context) : base(context) { }
+        public ProgressBar(Context context, IAttributeSet attrs) : base(context) { }
+        public ProgressBar(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public int Progress { get; set; }
+        public int Max { get; set; } = 100;
+        public bool Indeterminate { get; set; }
+    }
+
+    public enum ToastLength { Short = 0, Long = 1 }
+
+    /// <summary>A short message; each shown toast's text is kept in Shown until the device runner reads it.</summary>
+    public partial class Toast : Java.Lang.Object
+    {
+        public static readonly System.Collections.Generic.List<string> Shown = new System.Collections.Generic.List<string>();
+        readonly string text;
+        Toast(string text) { this.text = text; }
+        public static Toast MakeText(Context context, string text, ToastLength duration) { return new Toast(text); }
+        public static Toast MakeText(Context context, int resId, ToastLength duration) { return new Toast(context.Resources.GetString(resId)); }
+        public void Show() { lock (Shown) Shown.Add(text); }
+        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset) { }
+    }
+}
+
+namespace Android.Views
+{
+    public enum FocusSearchDirection { Up = 33, Down = 130 }
+}

@@ -1,0 +1,75 @@
+// Stand-in of Java.Lang.Class: the Java class of a peer, named as Xamarin names the Java class of a .NET type
+// (lower-cased namespace, a dot, the type name); ICharSequence and String.Format.
+using System;
+using System.Linq;
+
+namespace Java.Lang
+{
+    public partial class Object
+    {
+        public Class Class { get { return new Class(GetType()); } }
+
+        public static implicit operator Object(bool b) { return new Boolean(b); }
+    }
+
+    public sealed partial class Boolean : Object
+    {
+        readonly bool value;
+        public Boolean(bool value) { this.value = value; }
+        public bool BooleanValue() { return value; }
+        public override string ToString() { return value ? "true" : "false"; }
+        public override bool Equals(object obj) { return obj is Boolean b && b.value == value; }
+        public override int GetHashCode() { return value ? 1 : 0; }
+    }
+
+    public sealed partial class Class : Object
+    {
+        readonly Type type;
+        internal Class(Type type) { this.type = type; }
+
+        public string Name { get { return JavaName(type); } }
+        public string SimpleName { get { return type.Name; } }
+
+        static string JavaName(Type t) { return string.IsNullOrEmpty(t.Namespace) ? t.Name : t.Namespace.ToLowerInvariant() + "." + t.Name; }
+
+        /// <summary>The loaded .NET type with this Java name or full .NET name, or null.</summary>
+        public static Type TypeOf(string name)
+        {
+            foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); }
+                catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
+                var t = types.FirstOrDefault(x => x.FullName == name || JavaName(x) == name);
+                if (t != null)
+                    return t;
+            }
+            return null;
+        }
+    }
+
+    public interface ICharSequence : Android.Runtime.IJavaObject
+    {
+        int Length();
+        char CharAt(int index);
+    }
+
+    public partial class String : ICharSequence
+    {
+        public int Length() { return value.Length; }
+        public char CharAt(int index) { return value[index]; }
+
+        /// <summary>Java's String.format with %s and %d (optionally numbered, %1$s) placeholders.</summary>
+        public static string Format(string format, params Object[] args)
+        {
+            int next = 0;
+            return System.Text.RegularExpressions.Regex.Replace(format, @"%(?:(\d+)\$)?([sd%])", m =>
+            {
+                if (m.Groups[2].Value == "%")
+                    return "%";
+                int i = m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : next++;
+                return i < args.Length && args[i] != null ? args[i].ToString() : "null";
+            });
+        }
+    }
+}
