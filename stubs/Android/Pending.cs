@@ -111,6 +111,7 @@ namespace Android.Widget
         public ListView(Context context, IAttributeSet attrs) : base(context) { }
         public BaseAdapter Adapter { get; set; }
         public int GetPositionForView(Android.Views.View view) { return -1; }
+        public bool PerformItemClick(Android.Views.View view, int position, long id) { return false; }
     }
 
     public partial class SimpleCursorAdapter : BaseAdapter

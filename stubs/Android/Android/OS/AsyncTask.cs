@@ -64,7 +64,7 @@ namespace Android.OS
 
         internal static object FromJava(Java.Lang.Object o)
         {
-            return o is Android.Runtime.JavaObject w ? w.Instance : o is Java.Lang.String s ? s.ToString() : o;
+            return o is Android.Runtime.JavaObject w ? w.Instance : o is Java.Lang.String s ? (object)s.ToString() : o;
         }
     }
 

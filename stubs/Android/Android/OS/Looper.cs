@@ -83,7 +83,9 @@ namespace Android.OS
             }
         }
 
-        internal static void Run(Action action)
+        /// <summary>Runs one message (or input event) on the UI thread; an exception that escapes it goes to
+        /// AndroidEnvironment.UnhandledExceptionRaiser and, unhandled, kills the app.</summary>
+        public static void Run(Action action)
         {
             try
             {
