@@ -26,7 +26,7 @@ namespace Java.Lang
             {
                 lock (peers)
                 {
-                    if (handle == IntPtr.Zero)
+                    if (handle == IntPtr.Zero && !BoundToJava)
                     {
                         handle = new IntPtr(++nextHandle);
                         peers[handle] = this;
@@ -47,6 +47,7 @@ namespace Java.Lang
                 if (value != IntPtr.Zero)
                     peers[value] = this;
             }
+            AttachJavaInstance(value);
         }
 
         protected virtual IntPtr ThresholdClass { get { return IntPtr.Zero; } }
