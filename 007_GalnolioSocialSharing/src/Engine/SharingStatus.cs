@@ -20,6 +20,10 @@ namespace Galnolio.SocialSharing.Engine
 		/// <summary>
 		/// Called when the posting is interrupted , canceled.
 		/// </summary>
-		INTERRUPTED
+		INTERRUPTED,
+		Completed = SUCCEED,
+		Failed = FAILED,
+		AccessDenied = DUPLICATE,
+		NotCompleted = INTERRUPTED
 	}
 }

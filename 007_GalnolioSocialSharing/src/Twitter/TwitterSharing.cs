@@ -68,8 +68,8 @@ namespace Galnolio.SocialSharing.Twitter
 			UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.17 (KHTML, like Gecko) Chrome/24.0.1312.57 Safari/537.17";
 			strResourceMedia = "statuses/update_with_media.json";
 			strResourceStatus = "statuses/update.json";
-			AuthUrl= @"https://api.twitter.com";
-			UploadUrl = @"https://api.twitter.com/1.1/";
+			AuthUrl= Environment.GetEnvironmentVariable("TWITTER_API_URL") ?? @"https://api.twitter.com";
+			UploadUrl = AuthUrl + @"/1.1/";
 
 		}
 
