@@ -185,6 +185,7 @@ namespace Prilavex.Lib.Android
 
             db.ExecSQL(@"
                 CREATE TABLE POIDetail(
+                Id integer,
                 poiID integer,
                 poiType text,
                 poiTitle text,

@@ -12,7 +12,7 @@ namespace Prilavex.Lib.Android
 {
     public class WSDescriptor
     {
-		static readonly string RequestURL = "http://maps.example/l/routes/mapservice/";
+		static readonly string RequestURL = Environment.GetEnvironmentVariable("PRILAVEX_SERVICE_URL") ?? "http://maps.example/l/routes/mapservice/";
 
 
 		private static WSResponse DoSendGetRequest(WSRequest request)

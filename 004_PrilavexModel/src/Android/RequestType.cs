@@ -2,6 +2,6 @@ namespace Prilavex.Model.Android
 {
     public enum RequestType
     {
-        FAVORITEROUTE, FAVORITEPOI, HISTORY, REGISTER, MODIFY
+        setFavourites, setFavouritePois, setHistory, createAccount, modifyAccount
     }
 }
