@@ -850,7 +850,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (ObjectRef severity in severityList)
             {
-                xLookups.Severities.Add(severity.id, severity.name);
+                xLookups.Severities.Add(int.Parse(severity.id), severity.name);
             }
 
             // --------------------------------------------
@@ -868,7 +868,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (ObjectRef priority in priorityList)
             {
-                xLookups.Priorities.Add(priority.id, priority.name);
+                xLookups.Priorities.Add(int.Parse(priority.id), priority.name);
             }
 
             // --------------------------------------------
@@ -886,7 +886,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (ObjectRef Projection in projectionList)
             {
-                xLookups.Projections.Add(Projection.id, Projection.name);
+                xLookups.Projections.Add(int.Parse(Projection.id), Projection.name);
             }
 
             // --------------------------------------------
@@ -904,7 +904,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (ObjectRef eta in etaList)
             {
-                xLookups.ETAs.Add(eta.id, eta.name);
+                xLookups.ETAs.Add(int.Parse(eta.id), eta.name);
             }
 
             // --------------------------------------------
@@ -922,7 +922,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (ObjectRef viewState in viewStateList)
             {
-                xLookups.ViewStates.Add(viewState.id, viewState.name);
+                xLookups.ViewStates.Add(int.Parse(viewState.id), viewState.name);
             }
 
             // --------------------------------------------
@@ -941,7 +941,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (ObjectRef reproObject in reproList)
             {
-                xLookups.Reproducibilities.Add(reproObject.id, reproObject.name);
+                xLookups.Reproducibilities.Add(int.Parse(reproObject.id), reproObject.name);
             }
 
             // --------------------------------------------
@@ -959,7 +959,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (ObjectRef resObject in resList)
             {
-                xLookups.Resolutions.Add(resObject.id, resObject.name);
+                xLookups.Resolutions.Add(int.Parse(resObject.id), resObject.name);
             }
 
             // --------------------------------------------
@@ -977,7 +977,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (ObjectRef stateObject in statuList)
             {
-                xLookups.States.Add(stateObject.id, stateObject.name);
+                xLookups.States.Add(int.Parse(stateObject.id), stateObject.name);
             }
 
             // --------------------------------------------
@@ -996,7 +996,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (ObjectRef acessLevelObject in acessLevelList)
             {
-                xLookups.AccessLevels.Add(acessLevelObject.id, acessLevelObject.name);
+                xLookups.AccessLevels.Add(int.Parse(acessLevelObject.id), acessLevelObject.name);
             }
 
             // ----------------------------------------------------------------------
@@ -1109,7 +1109,7 @@ namespace MantisLib
             // --------------------------------------------
             // Add the Single Selection to the definitions last
             // --------------------------------------------
-            xAcctInfo.CustomFields.Add(customTypes[7].id, customTypes[7].name);
+            xAcctInfo.CustomFields.Add(int.Parse(customTypes[7].id), customTypes[7].name);
         }
 
         #endregion

@@ -1,6 +1,6 @@
 using System;
 
-namespace MantisLib
+namespace MantisLib.Times
 {
     public class CreateMantisTimes
     {

@@ -22,7 +22,7 @@ namespace MantisLib
         private static ObjectRef _Project = null;
         private static string SVC_USERNAME = "applog";
         private static string SVC_PASSWORD = "YOUR_PASSWORD";
-        private static string SVC_URL = "http://mantis.example/api/soap/mantisconnect.php";//Service url
+        private static string SVC_URL = Environment.GetEnvironmentVariable("MANTIS_SOAP_URL") ?? "http://mantis.example/api/soap/mantisconnect.php";//Service url
         private static string ProjectCategory = "applog";
         #endregion Service Settings
 

@@ -5,6 +5,60 @@ namespace MantisLib.MantisService {
     
     public partial class MantisConnect {
         
+        private mc_issue_updateCompletedEventHandler ac;
+        
+        private mc_issue_set_tagsCompletedEventHandler ad;
+        
+        private mc_issue_deleteCompletedEventHandler ae;
+        
+        private mc_issue_note_addCompletedEventHandler af;
+        
+        private mc_issue_note_deleteCompletedEventHandler ag;
+        
+        private mc_issue_note_updateCompletedEventHandler ah;
+        
+        private mc_issue_relationship_addCompletedEventHandler ai;
+        
+        private mc_issue_relationship_deleteCompletedEventHandler aj;
+        
+        private mc_issue_attachment_addCompletedEventHandler ak;
+        
+        private mc_issue_attachment_deleteCompletedEventHandler al;
+        
+        private mc_issue_attachment_getCompletedEventHandler am;
+        
+        private mc_project_addCompletedEventHandler an;
+        
+        private mc_project_deleteCompletedEventHandler ao;
+        
+        private mc_project_updateCompletedEventHandler ap;
+        
+        private mc_project_get_id_from_nameCompletedEventHandler aq;
+        
+        private mc_project_get_issuesCompletedEventHandler ar;
+        
+        private mc_project_get_issue_headersCompletedEventHandler at;
+        
+        private mc_project_get_usersCompletedEventHandler au;
+        
+        private mc_projects_get_user_accessibleCompletedEventHandler av;
+        
+        private mc_project_get_categoriesCompletedEventHandler aw;
+        
+        private mc_project_add_categoryCompletedEventHandler ax;
+        
+        private mc_project_delete_categoryCompletedEventHandler ay;
+        
+        private mc_project_rename_category_by_nameCompletedEventHandler az;
+        
+        private mc_project_get_versionsCompletedEventHandler ba;
+        
+        private mc_project_version_addCompletedEventHandler bb;
+        
+        private mc_project_version_updateCompletedEventHandler bc;
+        
+        private mc_project_version_deleteCompletedEventHandler bd;
+        
         /// <remarks/>
         public event mc_issue_updateCompletedEventHandler mc_issue_updateCompleted {
             add { this.ac += value; }

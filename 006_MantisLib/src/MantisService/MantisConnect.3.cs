@@ -263,5 +263,210 @@ namespace MantisLib.MantisService {
                         username,
                         password}, this.mc_enum_projectionsOperationCompleted, userState);
         }
+        
+        private void Onmc_enum_projectionsCompleted(object arg) {
+            if ((this.mc_enum_projectionsCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.mc_enum_projectionsCompleted(this, new mc_enum_projectionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_enum_etas", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public ObjectRef[] mc_enum_etas(string username, string password) {
+            object[] results = this.Invoke("mc_enum_etas", new object[] {
+                        username,
+                        password});
+            return ((ObjectRef[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_enum_resolutions", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public ObjectRef[] mc_enum_resolutions(string username, string password) {
+            object[] results = this.Invoke("mc_enum_resolutions", new object[] {
+                        username,
+                        password});
+            return ((ObjectRef[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_enum_access_levels", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public ObjectRef[] mc_enum_access_levels(string username, string password) {
+            object[] results = this.Invoke("mc_enum_access_levels", new object[] {
+                        username,
+                        password});
+            return ((ObjectRef[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_enum_view_states", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public ObjectRef[] mc_enum_view_states(string username, string password) {
+            object[] results = this.Invoke("mc_enum_view_states", new object[] {
+                        username,
+                        password});
+            return ((ObjectRef[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_enum_custom_field_types", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public ObjectRef[] mc_enum_custom_field_types(string username, string password) {
+            object[] results = this.Invoke("mc_enum_custom_field_types", new object[] {
+                        username,
+                        password});
+            return ((ObjectRef[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_enum_get", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public string mc_enum_get(string username, string password, string enumeration) {
+            object[] results = this.Invoke("mc_enum_get", new object[] {
+                        username,
+                        password,
+                        enumeration});
+            return ((string)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_issue_add", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public string mc_issue_add(string username, string password, IssueData issue) {
+            object[] results = this.Invoke("mc_issue_add", new object[] {
+                        username,
+                        password,
+                        issue});
+            return ((string)(results[0]));
+        }
+        
+        public void mc_issue_addAsync(string username, string password, IssueData issue) {
+            this.mc_issue_addAsync(username, password, issue, null);
+        }
+        
+        public void mc_issue_addAsync(string username, string password, IssueData issue, object userState) {
+            if ((this.mc_issue_addOperationCompleted == null)) {
+                this.mc_issue_addOperationCompleted = new System.Threading.SendOrPostCallback(this.Onmc_issue_addCompleted);
+            }
+            this.InvokeAsync("mc_issue_add", new object[] {
+                        username,
+                        password,
+                        issue}, this.mc_issue_addOperationCompleted, userState);
+        }
+        
+        private void Onmc_issue_addCompleted(object arg) {
+            if ((this.mc_issue_addCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.mc_issue_addCompleted(this, new mc_issue_addCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_issue_update", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public bool mc_issue_update(string username, string password, string issueId, IssueData issue) {
+            object[] results = this.Invoke("mc_issue_update", new object[] {
+                        username,
+                        password,
+                        issueId,
+                        issue});
+            return ((bool)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_issue_delete", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public bool mc_issue_delete(string username, string password, int issue_id) {
+            object[] results = this.Invoke("mc_issue_delete", new object[] {
+                        username,
+                        password,
+                        issue_id});
+            return ((bool)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_issue_attachment_add", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public string mc_issue_attachment_add(string username, string password, string issue_id, string name, string file_type, [System.Xml.Serialization.SoapElementAttribute(DataType="base64Binary")] byte[] content) {
+            object[] results = this.Invoke("mc_issue_attachment_add", new object[] {
+                        username,
+                        password,
+                        issue_id,
+                        name,
+                        file_type,
+                        content});
+            return ((string)(results[0]));
+        }
+        
+        public void mc_issue_attachment_addAsync(string username, string password, string issue_id, string name, string file_type, byte[] content) {
+            this.mc_issue_attachment_addAsync(username, password, issue_id, name, file_type, content, null);
+        }
+        
+        public void mc_issue_attachment_addAsync(string username, string password, string issue_id, string name, string file_type, byte[] content, object userState) {
+            if ((this.mc_issue_attachment_addOperationCompleted == null)) {
+                this.mc_issue_attachment_addOperationCompleted = new System.Threading.SendOrPostCallback(this.Onmc_issue_attachment_addCompleted);
+            }
+            this.InvokeAsync("mc_issue_attachment_add", new object[] {
+                        username,
+                        password,
+                        issue_id,
+                        name,
+                        file_type,
+                        content}, this.mc_issue_attachment_addOperationCompleted, userState);
+        }
+        
+        private void Onmc_issue_attachment_addCompleted(object arg) {
+            if ((this.ak != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.ak(this, new mc_issue_attachment_addCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_projects_get_user_accessible", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public ProjectData[] mc_projects_get_user_accessible(string username, string password) {
+            object[] results = this.Invoke("mc_projects_get_user_accessible", new object[] {
+                        username,
+                        password});
+            return ((ProjectData[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_project_get_users", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public UserData[] mc_project_get_users(string username, string password, int project_id) {
+            object[] results = this.Invoke("mc_project_get_users", new object[] {
+                        username,
+                        password,
+                        project_id});
+            return ((UserData[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_filter_get_issue_headers", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public IssueHeaderData[] mc_filter_get_issue_headers(string username, string password, int project_id, int filter_id, int page_number, int per_page) {
+            object[] results = this.Invoke("mc_filter_get_issue_headers", new object[] {
+                        username,
+                        password,
+                        project_id,
+                        filter_id,
+                        page_number,
+                        per_page});
+            return ((IssueHeaderData[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_filter_get_issues", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public IssueData[] mc_filter_get_issues(string username, string password, int project_id, int filter_id, int page_number, int per_page) {
+            object[] results = this.Invoke("mc_filter_get_issues", new object[] {
+                        username,
+                        password,
+                        project_id,
+                        filter_id,
+                        page_number,
+                        per_page});
+            return ((IssueData[])(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapRpcMethodAttribute("http://mantis.galnolio.com/api/soap/mantisconnect.php/mc_user_profiles_get_all", RequestNamespace="http://futureware.biz/mantisconnect", ResponseNamespace="http://futureware.biz/mantisconnect")]
+        [return: System.Xml.Serialization.SoapElementAttribute("return")]
+        public UserProfileData[] mc_user_profiles_get_all(string username, string password) {
+            object[] results = this.Invoke("mc_user_profiles_get_all", new object[] {
+                        username,
+                        password});
+            return ((UserProfileData[])(results[0]));
+        }
     }
 }

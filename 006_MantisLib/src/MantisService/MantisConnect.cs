@@ -140,7 +140,7 @@ namespace MantisLib.MantisService {
         private System.Threading.SendOrPostCallback mc_tag_deleteOperationCompleted;
         
         public MantisConnect() {
-            this.Url = "http://bugtracker.example/api/soap/mantisconnect.php";
+            this.Url = System.Environment.GetEnvironmentVariable("MANTIS_SOAP_URL") ?? "http://bugtracker.example/api/soap/mantisconnect.php";
         }
         
         public MantisConnect(string url) {

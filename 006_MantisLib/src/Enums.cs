@@ -1,0 +1,12 @@
+namespace MantisLib
+{
+    public static class Enums
+    {
+        public enum LOGIN_STATUS
+        {
+            NONE,
+            SUCCESS,
+            FAILED
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace MantisLib.Filters
+{
+    public class MantisCategoryFilter
+    {
+        public bool HasIssuesBeenLoaded { get; set; }
+    }
+}

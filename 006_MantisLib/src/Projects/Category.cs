@@ -1,0 +1,7 @@
+namespace MantisLib.Projects
+{
+    public class Category
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MantisLib.Times
+{
+    // --------------------------------------------------------------
+    // The time tracking of an issue that CreateMantisTimes holds; the service reports none
+    // --------------------------------------------------------------
+    public class Times
+    {
+    }
+}
