@@ -22,11 +22,11 @@ namespace MantisService
             store.AddUser(user, password);
             store.AddProject(projectId, projectName, categories);
             store.AddMember(projectId, user);
-            store.AddFilter(projectId, "all");
+            int filter = store.AddFilter(projectId, "all");
 
             using (MantisServer server = MantisServer.Start(port, store))
             {
-                Console.WriteLine("MantisConnect stand-in on " + server.Url);
+                Console.WriteLine("MantisConnect stand-in on " + server.Url + " (user " + user + ", project " + projectId + ", filter " + filter + ")");
                 Thread.Sleep(Timeout.Infinite);
             }
         }
