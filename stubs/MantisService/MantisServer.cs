@@ -25,7 +25,6 @@ namespace MantisService
             { "mc_enum_status", "status" }, { "mc_enum_priorities", "priority" }, { "mc_enum_severities", "severity" },
             { "mc_enum_reproducibilities", "reproducibility" }, { "mc_enum_projections", "projection" }, { "mc_enum_etas", "eta" },
             { "mc_enum_resolutions", "resolution" }, { "mc_enum_access_levels", "access_levels" }, { "mc_enum_view_states", "view_state" },
-            { "mc_enum_project_status", "project_status" }, { "mc_enum_project_view_states", "project_view_state" },
             { "mc_enum_custom_field_types", "custom_field_type" },
         };
 

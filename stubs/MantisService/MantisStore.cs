@@ -77,7 +77,6 @@ namespace MantisService
             { "resolution", E("10:open,20:fixed,30:reopened,40:unable to duplicate,50:not fixable,60:duplicate,70:not a bug,80:suspended,90:wont fix") },
             { "access_levels", E("10:viewer,25:reporter,40:updater,55:developer,70:manager,90:administrator") },
             { "view_state", E("10:public,50:private") },
-            { "project_status", E("10:development,30:release,50:stable,70:obsolete") },
             { "project_view_state", E("10:public,50:private") },
             { "custom_field_type", E("0:String,1:Numeric,2:Float,3:Enumeration,4:E-mail,5:Checkbox,6:List,7:Multiselection list,8:Date,9:Radio,10:Textarea") },
         };
