@@ -16,7 +16,6 @@ namespace Galnolio.SocialSharing.Twitter
 	/// </summary>
 	public class TwitterHtmlParser : Java.Lang.Object
 	{
-		private Activity activity;
 		private Action<string> parsed;
 
 		/// <summary>
@@ -26,7 +25,6 @@ namespace Galnolio.SocialSharing.Twitter
 
 		public TwitterHtmlParser(Activity activity, Action<string> parsed)
 		{
-			this.activity = activity;
 			this.parsed = parsed;
 		}
 
