@@ -1,6 +1,7 @@
 // Stand-in of the route web service that WSDescriptor (003) calls: a small HTTP server on 127.0.0.1 serving the
 // 16 methods that DataService uses, with routes, POIs, POI types and the junction graph from seed.json beside it,
-// files (pictures, sounds) from files/, and accounts with their favourites, favourite POIs and history in memory.
+// files (pictures, sounds) from files/, and accounts with their favourites, favourite POIs and history in memory
+// (and in a store file, when one is given, so that they outlast a restart of the program).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -34,23 +35,27 @@ namespace PrilavexService
 
         readonly JObject seed;
         readonly string filesDir;
+        readonly string storeFile;
         readonly List<Account> accounts = new List<Account>();
         HttpListener listener;
 
-        /// <summary>Starts the service on 127.0.0.1:port (a free port when 0), with seed.json beside the program unless a seed file is given.</summary>
-        public static Service Start(int port = 0, string seedFile = null)
+        /// <summary>Starts the service on 127.0.0.1:port (a free port when 0); the accounts are kept in storeFile when one is given.</summary>
+        public static Service Start(int port = 0, string storeFile = null)
         {
-            var service = new Service(port == 0 ? FreePort() : port, seedFile);
+            var service = new Service(port == 0 ? FreePort() : port, storeFile);
             service.Listen();
             return service;
         }
 
-        Service(int port, string seedFile)
+        Service(int port, string storeFile)
         {
             string dir = Path.GetDirectoryName(typeof(Service).Assembly.Location);
-            seed = JObject.Parse(File.ReadAllText(seedFile ?? Path.Combine(dir, "seed.json")));
-            filesDir = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(seedFile ?? Path.Combine(dir, "seed.json"))), "files");
+            seed = JObject.Parse(File.ReadAllText(Path.Combine(dir, "seed.json")));
+            filesDir = Path.Combine(dir, "files");
             Port = port;
+            this.storeFile = storeFile;
+            if (storeFile != null && File.Exists(storeFile))
+                accounts = JsonConvert.DeserializeObject<List<Account>>(File.ReadAllText(storeFile));
         }
 
         public int Port { get; }
@@ -131,7 +136,11 @@ namespace PrilavexService
                         form = ParseForm(reader.ReadToEnd());
                 JToken result;
                 lock (accounts)
+                {
                     result = Call(segments[i], segments.Skip(i + 1).ToList(), form, BaseUrl(context.Request.Url));
+                    if (storeFile != null && (segments[i].StartsWith("set") || segments[i].EndsWith("Account")))
+                        File.WriteAllText(storeFile, JsonConvert.SerializeObject(accounts));
+                }
                 body = Encoding.UTF8.GetBytes(result.ToString(Formatting.None));
             }
             var response = context.Response;
@@ -391,7 +400,7 @@ namespace PrilavexService
 
     public static class Program
     {
-        /// <summary>PrilavexService.exe PORT [SEEDFILE]: serves until it is stopped.</summary>
+        /// <summary>PrilavexService.exe PORT [STOREFILE]: serves until it is stopped.</summary>
         public static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 0;
