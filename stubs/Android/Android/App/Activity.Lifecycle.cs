@@ -56,13 +56,19 @@ namespace Android.App
         public View FindViewById(int id) { return Window.DecorView.FindViewById(id); }
         public T FindViewById<T>(int id) where T : View { return Window.DecorView.FindViewById(id) as T; }
 
-        /// <summary>Runs now when called on the UI thread, else posts to the UI queue.</summary>
+        static readonly object uiLock = new object();
+
+        /// <summary>Runs now when called on the UI thread, else posts to the UI queue. With no phone started
+        /// (a library used on its own) it runs now, one action at a time.</summary>
         public void RunOnUiThread(Action action)
         {
-            if (Looper.MainLooper.IsCurrentThread)
+            var looper = Looper.MainLooper;
+            if (looper.IsCurrentThread)
                 action();
+            else if (!looper.IsPrepared)
+                lock (uiLock) action();
             else
-                Looper.MainLooper.Post(action);
+                looper.Post(action);
         }
 
         public virtual void Finish()

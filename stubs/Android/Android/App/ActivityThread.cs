@@ -46,6 +46,8 @@ namespace Android.App
             string manifest = Path.Combine(AppDir, "AndroidManifest.xml");
             packageName = File.Exists(manifest) ? (string)XDocument.Load(manifest).Root.Attribute("package") : app.GetName().Name.ToLowerInvariant();
             var types = app.GetTypes();
+            var resource = types.FirstOrDefault(t => t.Name == "Resource" && t.GetNestedType("Layout") != null) ?? types.FirstOrDefault(t => t.Name == "Resource");
+            Android.Runtime.AppResources.Register(resource, Path.Combine(AppDir, "Resources"));
             var appType = types.FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false)) ?? typeof(Application);
             Application = (Application)Activator.CreateInstance(appType);
             Application.AttachBase(new ContextImpl());

@@ -15,7 +15,10 @@ namespace Android.OS
 
         public Thread Thread { get; private set; }
 
-        public static Looper MainLooper { get { return main ?? (main = new Looper { Thread = Thread.CurrentThread }); } }
+        /// <summary>The UI thread's looper; until PrepareMainLooper (no phone started) it has no thread.</summary>
+        public static Looper MainLooper { get { return main ?? (main = new Looper()); } }
+
+        public bool IsPrepared { get { return Thread != null; } }
 
         /// <summary>Makes the calling thread the UI thread with an empty queue (a new phone).</summary>
         public static void PrepareMainLooper() { main = new Looper { Thread = Thread.CurrentThread }; }

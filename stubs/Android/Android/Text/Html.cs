@@ -11,8 +11,6 @@ namespace Android.Text
     {
         readonly string text;
         public SpannedString(string text) { this.text = text; }
-        public int Length() { return text.Length; }
-        public char CharAt(int index) { return text[index]; }
         public override string ToString() { return text; }
     }
 

@@ -1,5 +1,4 @@
-// Stand-in of Android.Util DisplayMetrics, IAttributeSet and TypedValue: the stand-in phone's screen and the
-// attributes a view gets from its layout XML.
+// Stand-in of Android.Util DisplayMetrics and TypedValue: the stand-in phone's screen and dimension units.
 namespace Android.Util
 {
     public enum DisplayMetricsDensity { Low = 120, Medium = 160, High = 240, Xhigh = 320 }
@@ -19,15 +18,6 @@ namespace Android.Util
             WidthPixels = o.WidthPixels; HeightPixels = o.HeightPixels; Density = o.Density; ScaledDensity = o.ScaledDensity;
             DensityDpi = o.DensityDpi; Xdpi = o.Xdpi; Ydpi = o.Ydpi;
         }
-    }
-
-    /// <summary>The attributes of a view's element in a layout XML.</summary>
-    public interface IAttributeSet
-    {
-        int AttributeCount { get; }
-        string GetAttributeName(int index);
-        string GetAttributeValue(int index);
-        string GetAttributeValue(string namespaceURI, string name);
     }
 
     public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }

@@ -6,19 +6,13 @@ using Android.Views.Animations;
 
 namespace Android.Views
 {
-    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-
     public partial class View
     {
-        public virtual ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;
         public virtual bool Selected { get; set; }
-        public virtual bool Pressed { get; set; }
         public bool Focusable { get; set; }
         public bool FocusableInTouchMode { get; set; }
-        public bool Clickable { get; set; }
         public bool HasFocus { get; private set; }
-        public ViewGroup.LayoutParams LayoutParameters { get; set; } = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
         public int MinimumHeight { get; private set; }
         public int MinimumWidth { get; private set; }
         public int PaddingLeft { get; private set; }
@@ -35,9 +29,6 @@ namespace Android.Views
         /// <summary>True when the view and all its parents are visible.</summary>
         public bool IsShown { get { return Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown); } }
 
-        int Size(int p, int min) { return p > 0 ? Math.Max(p, min) : min; }
-        public int Width { get { return Size(LayoutParameters == null ? 0 : LayoutParameters.Width, MinimumWidth); } }
-        public int Height { get { return Size(LayoutParameters == null ? 0 : LayoutParameters.Height, MinimumHeight); } }
         public int MeasuredWidth { get { return Width; } }
         public int MeasuredHeight { get { return Height; } }
 
@@ -72,15 +63,11 @@ namespace Android.Views
         public virtual void AddView(View child, LayoutParams p) { child.LayoutParameters = p; AddView(child); }
         public virtual void AddView(View child, int width, int height) { child.LayoutParameters = new LayoutParams(width, height); AddView(child); }
         public virtual void RemoveViewAt(int index) { RemoveView(GetChildAt(index)); }
-        public bool DisallowInterceptTouchEvent { get; private set; }
-        public void RequestDisallowInterceptTouchEvent(bool disallow) { DisallowInterceptTouchEvent = disallow; }
 
-        public partial class LayoutParams : Java.Lang.Object
+
+        public partial class LayoutParams
         {
-            public const int FillParent = -1, MatchParent = -1, WrapContent = -2;
-            public LayoutParams(int width, int height) { Width = width; Height = height; }
-            public int Width { get; set; }
-            public int Height { get; set; }
+            public const int FillParent = -1;
         }
 
         public partial class MarginLayoutParams : LayoutParams
@@ -105,8 +92,6 @@ namespace Android.Views
 
         /// <summary>A key pressed while the view has focus: its key listener gets it first.</summary>
         public virtual bool DispatchKeyEvent(KeyEvent e) { return keyListener != null && keyListener.OnKey(this, e.KeyCode, e); }
-
-        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
 
         public interface IOnKeyListener : Android.Runtime.IJavaObject
         {

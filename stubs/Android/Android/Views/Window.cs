@@ -12,16 +12,16 @@ namespace Android.Views
         public Window(Context context) { Context = context; DecorView = new FrameLayout(context); }
 
         public Context Context { get; private set; }
-        public View DecorView { get; private set; }
+        public ViewGroup DecorView { get; private set; }
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
 
         public void SetContentView(View view)
         {
-            ((ViewGroup)DecorView).RemoveAllViews();
-            ((ViewGroup)DecorView).AddView(view);
+            DecorView.RemoveAllViews();
+            DecorView.AddView(view);
         }
 
-        public void AddContentView(View view) { ((ViewGroup)DecorView).AddView(view); }
+        public void AddContentView(View view) { DecorView.AddView(view); }
         public void SetSoftInputMode(SoftInput mode) { }
         public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) { }
         public void AddFlags(WindowManagerFlags flags) { }
@@ -64,7 +64,6 @@ namespace Android.Views
     public enum SoftInput { StateHidden = 2, StateAlwaysHidden = 3, AdjustResize = 16, AdjustPan = 32 }
     [Flags] public enum WindowManagerFlags { Fullscreen = 1024, KeepScreenOn = 128, DimBehind = 2 }
     public enum WindowFeatures { NoTitle = 1, IndeterminateProgress = 5 }
-    [Flags] public enum GravityFlags { NoGravity = 0, Left = 3, Right = 5, Top = 48, Bottom = 80, CenterHorizontal = 1, CenterVertical = 16, Center = 17, FillHorizontal = 7, FillVertical = 112, Fill = 119 }
     public enum DescendantFocusability { BeforeDescendants = 131072, AfterDescendants = 262144, BlockDescendants = 393216 }
 
     public partial class KeyEvent : Java.Lang.Object

@@ -48,13 +48,7 @@ namespace Java.Lang
         }
     }
 
-    public interface ICharSequence : Android.Runtime.IJavaObject
-    {
-        int Length();
-        char CharAt(int index);
-    }
-
-    public partial class String : ICharSequence
+    public partial class String
     {
         public int Length() { return value.Length; }
         public char CharAt(int index) { return value[index]; }

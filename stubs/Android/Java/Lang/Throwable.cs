@@ -1,24 +1,62 @@
-// Stand-in of Java.Lang.Throwable and the Java exceptions the app catches or the stand-ins throw;
-// as in Mono.Android, a Java throwable is a .NET exception.
+// Stand-in of Java.Lang.Throwable and the Java exceptions that the stand-in's Java classes and JNI throw.
 namespace Java.Lang
 {
     public partial class Throwable : System.Exception
     {
         public Throwable() { }
         public Throwable(string message) : base(message) { }
-        public Throwable(string message, System.Exception cause) : base(message, cause) { }
     }
 
-    public partial class RuntimeException : Throwable
+    public partial class Exception : Throwable
+    {
+        public Exception() { }
+        public Exception(string message) : base(message) { }
+    }
+
+    public partial class RuntimeException : Exception
     {
         public RuntimeException() { }
         public RuntimeException(string message) : base(message) { }
-        public RuntimeException(string message, System.Exception cause) : base(message, cause) { }
     }
 
     public partial class IllegalStateException : RuntimeException
     {
         public IllegalStateException(string message) : base(message) { }
+    }
+
+    public partial class IllegalArgumentException : RuntimeException
+    {
+        public IllegalArgumentException(string message) : base(message) { }
+    }
+
+    public partial class IndexOutOfBoundsException : RuntimeException
+    {
+        public IndexOutOfBoundsException(string message) : base(message) { }
+    }
+
+    public partial class Error : Throwable
+    {
+        public Error(string message) : base(message) { }
+    }
+
+    public partial class NoClassDefFoundError : Error
+    {
+        public NoClassDefFoundError(string message) : base(message) { }
+    }
+
+    public partial class NoSuchMethodError : Error
+    {
+        public NoSuchMethodError(string message) : base(message) { }
+    }
+
+    public partial class NoSuchFieldError : Error
+    {
+        public NoSuchFieldError(string message) : base(message) { }
+    }
+
+    public partial class AbstractMethodError : Error
+    {
+        public AbstractMethodError(string message) : base(message) { }
     }
 }
 
@@ -30,7 +68,7 @@ namespace Java.Lang.Reflect
 
 namespace Java.IO
 {
-    public partial class IOException : Java.Lang.Throwable
+    public partial class IOException : Java.Lang.Exception
     {
         public IOException() { }
         public IOException(string message) : base(message) { }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using Android.App;
+using Android.Runtime;
 using Android.Util;
 
 namespace Android.Content.Res
@@ -18,26 +19,24 @@ namespace Android.Content.Res
         readonly Dictionary<string, string> colors = new Dictionary<string, string>();
         readonly Dictionary<string, string[]> arrays = new Dictionary<string, string[]>();
         readonly Dictionary<string, string> dimens = new Dictionary<string, string>();
-        readonly Dictionary<string, Dictionary<int, string>> names = new Dictionary<string, Dictionary<int, string>>();
 
         public static Resources App
         {
             get
             {
-                if (app == null || app.assembly != ActivityThread.AppAssembly)
-                    app = new Resources(ActivityThread.AppAssembly);
+                if (app == null || app.directory != AppResources.Directory)
+                    app = new Resources();
                 return app;
             }
         }
 
         public static Resources System { get { return App; } }
 
-        readonly Assembly assembly;
+        readonly string directory = AppResources.Directory;
 
-        Resources(Assembly assembly)
+        Resources()
         {
-            this.assembly = assembly;
-            string values = Path.Combine(ActivityThread.AppDir, "Resources", "values");
+            string values = AppResources.Directory == null ? "" : Path.Combine(AppResources.Directory, "values");
             if (!Directory.Exists(values))
                 return;
             foreach (var file in Directory.GetFiles(values, "*.xml"))
@@ -66,20 +65,7 @@ namespace Android.Content.Res
         /// <summary>The name of a resource id of the given kind (String, Layout, Id, Drawable...) in the app's Resource class.</summary>
         public string NameOf(string kind, int id)
         {
-            Dictionary<int, string> map;
-            if (!names.TryGetValue(kind, out map))
-            {
-                map = new Dictionary<int, string>();
-                var r = assembly == null ? null : assembly.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.GetNestedType("Layout") != null && t.GetNestedType("Id") != null)
-                    ?? assembly.GetTypes().FirstOrDefault(t => t.Name == "Resource");
-                var nested = r == null ? null : r.GetNestedType(kind);
-                if (nested != null)
-                    foreach (var f in nested.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
-                        map[(int)f.GetValue(null)] = f.Name;
-                names[kind] = map;
-            }
-            string name;
-            return map.TryGetValue(id, out name) ? name : null;
+            return AppResources.NameOf(kind, id);
         }
 
         string Lookup(Dictionary<string, string> table, string kind, int id)
@@ -113,7 +99,7 @@ namespace Android.Content.Res
         /// <summary>The file of a drawable id in Resources/drawable*/ (any extension), or null.</summary>
         public string DrawablePath(int id)
         {
-            string name = NameOf("Drawable", id), res = Path.Combine(ActivityThread.AppDir, "Resources");
+            string name = NameOf("Drawable", id), res = AppResources.Directory;
             if (name == null || !Directory.Exists(res))
                 return null;
             return Directory.GetDirectories(res, "drawable*").SelectMany(d => Directory.GetFiles(d, name + ".*")).FirstOrDefault();
