@@ -15,3 +15,22 @@ namespace Android.Widget
         }
     }
 }
+
+namespace Android.Widget
+{
+    public partial class TextView
+    {
+        public enum BufferType { Normal, Spannable, Editable }
+        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+        public void SetText(Java.Lang.ICharSequence text, BufferType type) { TextFormatted = text; }
+    }
+
+    public partial class ImageView
+    {
+        /// <summary>The bitmap or file shown, when the image was set by one.</summary>
+        public Android.Graphics.Bitmap ImageBitmap { get; private set; }
+        public Android.Net.Uri ImageUri { get; private set; }
+        public void SetImageBitmap(Android.Graphics.Bitmap bm) { ImageBitmap = bm; }
+        public void SetImageURI(Android.Net.Uri uri) { ImageUri = uri; }
+    }
+}

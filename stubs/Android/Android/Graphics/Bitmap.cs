@@ -93,6 +93,8 @@ namespace Android.Graphics
             public int OutWidth;
             public int OutHeight;
             public bool InPurgeable;
+            public bool InDither;
+            public bool InInputShareable;
         }
 
         public static Bitmap DecodeStream(Stream stream)
