@@ -15,7 +15,7 @@ namespace Android.Widget
         int current = -1;
 
         public TabHost(Context context) : base(context) { }
-        public TabHost(Context context, IAttributeSet attrs) : base(context) { }
+        public TabHost(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public TabWidget TabWidget { get; private set; }
         public FrameLayout TabContentView { get; private set; }

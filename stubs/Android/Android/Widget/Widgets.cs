@@ -10,8 +10,8 @@ namespace Android.Widget
     public partial class FrameLayout : ViewGroup
     {
         public FrameLayout(Context context) : base(context) { }
-        public FrameLayout(Context context, IAttributeSet attrs) : base(context) { }
-        public FrameLayout(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public FrameLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
 
         public new partial class LayoutParams : ViewGroup.MarginLayoutParams
         {
@@ -26,8 +26,8 @@ namespace Android.Widget
     public partial class RelativeLayout : ViewGroup
     {
         public RelativeLayout(Context context) : base(context) { }
-        public RelativeLayout(Context context, IAttributeSet attrs) : base(context) { }
-        public RelativeLayout(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public RelativeLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
 
         public new partial class LayoutParams : ViewGroup.MarginLayoutParams
         {
@@ -51,8 +51,8 @@ namespace Android.Widget
     public partial class ScrollView : FrameLayout
     {
         public ScrollView(Context context) : base(context) { }
-        public ScrollView(Context context, IAttributeSet attrs) : base(context) { }
-        public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         public int ScrollY { get; private set; }
         public void ScrollTo(int x, int y) { ScrollY = y; }
         public void SmoothScrollTo(int x, int y) { ScrollY = y; }
@@ -63,7 +63,7 @@ namespace Android.Widget
     public partial class HorizontalScrollView : FrameLayout
     {
         public HorizontalScrollView(Context context) : base(context) { }
-        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context) { }
+        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public partial class Button : TextView
@@ -147,8 +147,8 @@ namespace Android.Widget
     public partial class ProgressBar : View
     {
         public ProgressBar(Context context) : base(context) { }
-        public ProgressBar(Context context, IAttributeSet attrs) : base(context) { }
-        public ProgressBar(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ProgressBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         public int Progress { get; set; }
         public int Max { get; set; } = 100;
         public bool Indeterminate { get; set; }

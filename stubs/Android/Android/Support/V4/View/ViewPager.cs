@@ -15,7 +15,7 @@ namespace Android.Support.V4.View
         Java.Lang.Object page;
 
         public ViewPager(Context context) : base(context) { }
-        public ViewPager(Context context, IAttributeSet attrs) : base(context) { }
+        public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
         public int OffscreenPageLimit { get; set; }
