@@ -110,7 +110,8 @@ namespace Device
         public void Tap(string id, int n = 0)
         {
             var v = Find(id, n);
-            Guard(() => v.PerformClick());
+            // the tap goes to the view, or else to the nearest parent that takes clicks
+            Guard(() => { for (var t = v; t != null && !t.PerformClick(); t = t.Parent) { } });
         }
 
         public void Type(string id, string text)
@@ -268,7 +269,7 @@ namespace Device
             if (v == null || v.Visibility != ViewStates.Visible)
                 return;
             var g = v as ViewGroup;
-            bool plain = g != null && IdName(v) == null && !(v is ListView) && !(v is TabHost);
+            bool plain = g != null && IdName(v) == null && !(v is ListView) && !(v is TabHost) && !v.Selected;
             if (!plain)
             {
                 sb.Append(new string(' ', depth * 2)).Append(v.GetType().Name);

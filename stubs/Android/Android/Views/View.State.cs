@@ -90,6 +90,29 @@ namespace Android.Views
 
         public void SetOnKeyListener(IOnKeyListener l) { keyListener = l; }
 
+        /// <summary>A view from a layout gets its layout_width and layout_height (match_parent, wrap_content, or a
+        /// size in dp or px) as its layout parameters.</summary>
+        partial void OnReadAttributes(Android.Util.IAttributeSet attrs)
+        {
+            string w = attrs.GetAttributeValue(Android.Runtime.AppResources.AndroidNamespace, "layout_width");
+            string h = attrs.GetAttributeValue(Android.Runtime.AppResources.AndroidNamespace, "layout_height");
+            if (w != null || h != null)
+                LayoutParameters = new ViewGroup.LayoutParams(LayoutSize(w), LayoutSize(h));
+        }
+
+        static int LayoutSize(string v)
+        {
+            if (v == null || v == "wrap_content")
+                return ViewGroup.LayoutParams.WrapContent;
+            if (v == "match_parent" || v == "fill_parent")
+                return ViewGroup.LayoutParams.MatchParent;
+            float n;
+            string num = v.TrimEnd('d', 'i', 'p', 'x', 's');
+            if (!float.TryParse(num, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out n))
+                return ViewGroup.LayoutParams.WrapContent;
+            return (int)(v.EndsWith("px") ? n : n * Android.Views.WindowManager.Instance.Metrics.Density);
+        }
+
         /// <summary>A key pressed while the view has focus: its key listener gets it first.</summary>
         public virtual bool DispatchKeyEvent(KeyEvent e) { return keyListener != null && keyListener.OnKey(this, e.KeyCode, e); }
 

@@ -33,7 +33,7 @@ namespace Android.Widget
         {
             readonly int[] rules = new int[16];
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(ViewGroup.LayoutParams source) : base(source.Width, source.Height) { }
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source == null ? WrapContent : source.Width, source == null ? WrapContent : source.Height) { }
             public void AddRule(LayoutRules verb) { rules[(int)verb] = -1; }
             public void AddRule(LayoutRules verb, int anchor) { rules[(int)verb] = anchor; }
             public int[] GetRules() { return rules; }
@@ -113,7 +113,7 @@ namespace Android.Widget
         }
 
         public virtual void Toggle() { Checked = !Checked; }
-        public override bool PerformClick() { Toggle(); return base.PerformClick(); }
+        public override bool PerformClick() { Toggle(); base.PerformClick(); return true; }
         public void SetOnCheckedChangeListener(IOnCheckedChangeListener l) { listener = l; }
 
         public interface IOnCheckedChangeListener : Android.Runtime.IJavaObject
