@@ -30,9 +30,15 @@ namespace Java.Lang
         public string Name { get { return JavaName(type); } }
         public string SimpleName { get { return type.Name; } }
 
+        static string Registered(Type t)
+        {
+            var r = (Android.Runtime.RegisterAttribute)Attribute.GetCustomAttribute(t, typeof(Android.Runtime.RegisterAttribute), false);
+            return r == null ? null : r.Name.Replace('/', '.');
+        }
+
         static string JavaName(Type t) { return string.IsNullOrEmpty(t.Namespace) ? t.Name : t.Namespace.ToLowerInvariant() + "." + t.Name; }
 
-        /// <summary>The loaded .NET type with this Java name or full .NET name, or null.</summary>
+        /// <summary>The loaded .NET type with this Java name ([Register]ed or as Xamarin makes it) or full .NET name, or null.</summary>
         public static Type TypeOf(string name)
         {
             foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
@@ -40,7 +46,7 @@ namespace Java.Lang
                 Type[] types;
                 try { types = a.GetTypes(); }
                 catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
-                var t = types.FirstOrDefault(x => x.FullName == name || JavaName(x) == name);
+                var t = types.FirstOrDefault(x => x.FullName == name || JavaName(x) == name || Registered(x) == name);
                 if (t != null)
                     return t;
             }

@@ -91,11 +91,13 @@ namespace Android.Gms.Maps
                     InfoWindowClick(this, new InfoWindowClickEventArgs(marker));
                 return;
             }
-            var e = new MarkerClickEventArgs(marker);
             if (MarkerClick != null)
+            {
+                var e = new MarkerClickEventArgs(marker);
                 MarkerClick(this, e);
-            if (e.Handled)
-                return;
+                if (e.Handled)
+                    return;
+            }
             foreach (var m in markers)
                 m.HideInfoWindow();
             if (infoAdapter == null || infoAdapter.GetInfoWindow(marker) != null || infoAdapter.GetInfoContents(marker) != null || !string.IsNullOrEmpty(marker.Title))
@@ -213,6 +215,7 @@ namespace Android.Gms.Maps
         public GoogleMap Map { get; private set; }
     }
 
+    [Android.Runtime.Register("com/google/android/gms/maps/SupportMapFragment")]
     public partial class SupportMapFragment : Fragment
     {
         MapView view;
