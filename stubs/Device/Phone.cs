@@ -127,7 +127,9 @@ namespace Device
             var list = Find(listId, 0) as ListView;
             if (list == null)
                 throw new ArgumentException(listId + " is not a list");
-            Guard(() => list.PerformItemClick(null, position, position));
+            if (list.Adapter == null || position < 0 || position >= list.Adapter.Count)
+                throw new ArgumentException(listId + " has no row " + position);
+            Guard(() => list.PerformItemClick(list.GetChildAt(position - list.FirstVisiblePosition), position, list.Adapter.GetItemId(position)));
         }
 
         public void Back() { Guard(ActivityThread.Back); }
