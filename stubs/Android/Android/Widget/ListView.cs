@@ -101,6 +101,11 @@ namespace Android.Widget
         public AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public AbsListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
 
+        public new partial class LayoutParams : ViewGroup.LayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height) { }
+        }
+
         internal IListAdapter ListAdapter
         {
             get { return adapter; }
