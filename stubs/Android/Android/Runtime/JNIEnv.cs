@@ -314,6 +314,9 @@ namespace Android.Runtime
                 for (int i = 2; i < ps.Length; i++)
                     native[i] = ps[i].ParameterType == typeof(IntPtr) ? HandleOf(args[i - 2]) : Coerce(args[i - 2], ps[i].ParameterType);
                 var result = Run(connector.Method, connector.Target, native);
+                for (int i = 2; i < ps.Length; i++)
+                    if (args[i - 2] is string || args[i - 2] is Array)
+                        DeleteLocalRef((IntPtr)native[i]);
                 return result is IntPtr ? Resolve((IntPtr)result) : result;
             }
             var j = InstanceOf(handle);
