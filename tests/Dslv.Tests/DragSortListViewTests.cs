@@ -41,6 +41,15 @@ namespace Dslv.Tests
         public override void SetViewText(TextView v, string text) { base.SetViewText(v, text.ToUpperInvariant()); }
     }
 
+    class NumberingBinder : Java.Lang.Object, SimpleDragSortCursorAdapter.IViewBinder
+    {
+        public bool SetViewValue(View view, ICursor cursor, int column)
+        {
+            ((TextView)view).Text = cursor.GetString(0) + ". " + cursor.GetString(column);
+            return true;
+        }
+    }
+
     class FloatTracker : Java.Lang.Object, DragSortListView.IFloatViewManager
     {
         public readonly List<string> Moves = new List<string>();
@@ -250,6 +259,17 @@ namespace Dslv.Tests
             list.Adapter = new UpperCaseAdapter(context, Cursor());
 
             Assert.Equal(Names.Select(n => n.ToUpperInvariant()), Rows());
+        }
+
+        [Fact]
+        public void AViewBinderWrittenInCSharpBindsTheViewsItTakes()
+        {
+            var adapter = new SimpleDragSortCursorAdapter(context, Resource.Layout.row, Cursor(), new[] { "name" }, new[] { Resource.Id.name });
+            adapter.ViewBinder = new NumberingBinder();
+
+            list.Adapter = adapter;
+
+            Assert.Equal(new[] { "0. alpha", "1. beta", "2. gamma" }, Rows());
         }
 
         [Fact]
