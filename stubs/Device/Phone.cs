@@ -57,7 +57,13 @@ namespace Device
                 switch (parts[0])
                 {
                     case "screen": Print(Screen()); break;
-                    case "tap": Tap(parts[1], parts.Length > 2 ? int.Parse(parts[2]) : 0); break;
+                    case "tap":
+                        var t = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (t.Length > 3)
+                            Touch(t[1], int.Parse(t[2]), int.Parse(t[3]));
+                        else
+                            Tap(t[1], t.Length > 2 ? int.Parse(t[2]) : 0);
+                        break;
                     case "type": Type(parts[1], parts.Length > 2 ? parts[2] : ""); break;
                     case "item": Item(parts[1], int.Parse(parts[2])); break;
                     case "back": Back(); break;
@@ -112,6 +118,18 @@ namespace Device
             var v = Find(id, n);
             // the tap goes to the view, or else to the nearest parent that takes clicks
             Guard(() => { for (var t = v; t != null && !t.PerformClick(); t = t.Parent) { } });
+        }
+
+        /// <summary>A finger down and up at (x, y) in the view: its touch listener and touch handling get both.</summary>
+        public void Touch(string id, int x, int y)
+        {
+            var v = Find(id, 0);
+            Guard(() =>
+            {
+                long now = Environment.TickCount;
+                v.DispatchTouchEvent(MotionEvent.Obtain(now, now, MotionEventActions.Down, x, y, 0));
+                v.DispatchTouchEvent(MotionEvent.Obtain(now, now + 100, MotionEventActions.Up, x, y, 0));
+            });
         }
 
         public void Type(string id, string text)

@@ -1,5 +1,6 @@
-// Stand-in of Android.Graphics.Bitmap and BitmapFactory: a bitmap keeps its ARGB pixels in memory. A resource or
-// stream in BMP format is decoded; any other picture gives a blank bitmap of the size its header names (PNG) or 1x1.
+// Stand-in of Android.Graphics.Bitmap and BitmapFactory: a bitmap keeps its ARGB pixels in memory. Pictures in BMP
+// and PNG (8 bits a channel, not interlaced) are decoded; any other picture gives a blank bitmap (of the size a PNG
+// header names, else 1x1).
 using System;
 using System.IO;
 
@@ -77,8 +78,58 @@ namespace Android.Graphics
                 return b;
             }
             if (data.Length >= 24 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')
-                return new Bitmap(BigEndian(data, 16), BigEndian(data, 20));
+                return DecodePng(data) ?? new Bitmap(BigEndian(data, 16), BigEndian(data, 20));
             return data.Length == 0 ? null : new Bitmap(1, 1);
+        }
+
+        static Bitmap DecodePng(byte[] d)
+        {
+            int width = BigEndian(d, 16), height = BigEndian(d, 20), depth = d[24], type = d[25];
+            int channels = type == 0 ? 1 : type == 2 ? 3 : type == 3 ? 1 : type == 4 ? 2 : 4;
+            if (depth != 8 || d[28] != 0)
+                return null;
+            var idat = new MemoryStream();
+            byte[] palette = null, alpha = null;
+            for (int i = 8; i + 8 <= d.Length;)
+            {
+                int len = BigEndian(d, i);
+                string chunk = System.Text.Encoding.ASCII.GetString(d, i + 4, 4);
+                if (chunk == "IDAT") idat.Write(d, i + 8, len);
+                else if (chunk == "PLTE") { palette = new byte[len]; Array.Copy(d, i + 8, palette, 0, len); }
+                else if (chunk == "tRNS") { alpha = new byte[len]; Array.Copy(d, i + 8, alpha, 0, len); }
+                i += 12 + len;
+            }
+            idat.Position = 2;   // zlib header
+            var raw = new MemoryStream();
+            using (var z = new System.IO.Compression.DeflateStream(idat, System.IO.Compression.CompressionMode.Decompress))
+                z.CopyTo(raw);
+            byte[] r = raw.ToArray();
+            int stride = width * channels;
+            var prev = new byte[stride];
+            var b = new Bitmap(width, height);
+            for (int y = 0; y < height; y++)
+            {
+                int f = r[y * (stride + 1)];
+                var line = new byte[stride];
+                Array.Copy(r, y * (stride + 1) + 1, line, 0, stride);
+                for (int x = 0; x < stride; x++)
+                {
+                    int a = x >= channels ? line[x - channels] : 0, up = prev[x], c = x >= channels ? prev[x - channels] : 0;
+                    int p = a + up - c, pa = Math.Abs(p - a), pb = Math.Abs(p - up), pc = Math.Abs(p - c);
+                    int add = f == 1 ? a : f == 2 ? up : f == 3 ? (a + up) / 2 : f == 4 ? (pa <= pb && pa <= pc ? a : pb <= pc ? up : c) : 0;
+                    line[x] = (byte)(line[x] + add);
+                }
+                for (int x = 0; x < width; x++)
+                {
+                    int i = x * channels, rr, gg, bb, aa = 255;
+                    if (type == 3) { int k = line[i]; rr = palette[k * 3]; gg = palette[k * 3 + 1]; bb = palette[k * 3 + 2]; if (alpha != null && k < alpha.Length) aa = alpha[k]; }
+                    else if (channels <= 2) { rr = gg = bb = line[i]; if (channels == 2) aa = line[i + 1]; }
+                    else { rr = line[i]; gg = line[i + 1]; bb = line[i + 2]; if (channels == 4) aa = line[i + 3]; }
+                    b.pixels[y * width + x] = aa << 24 | rr << 16 | gg << 8 | bb;
+                }
+                prev = line;
+            }
+            return b;
         }
 
         static int BigEndian(byte[] d, int i) { return d[i] << 24 | d[i + 1] << 16 | d[i + 2] << 8 | d[i + 3]; }

@@ -286,13 +286,14 @@ namespace Android.Support.V4.App
                 f.Id = id;
                 fm.active.Add(f);
                 fm.added.Add(f);
-                fm.MoveTo(f, Math.Max(1, Math.Min(fm.Target, 1)));
+                fm.MoveTo(f, 1);
             }
             if (f.View == null)
                 fm.CreateView(f, parent);
             if (f.View != null && id != 0)
                 f.View.Id = id;
-            fm.MoveTo(f, fm.Target);
+            if (fm.Target > 1)
+                fm.MoveTo(f, fm.Target);
             return f.View;
         }
 
