@@ -15,10 +15,17 @@ namespace Android.Widget
                     ?? (ImageResource != 0 ? BitmapFactory.DecodeResource(Resources, ImageResource) : null);
                 if (picture == null)
                     return base.DrawingCache;
-                int w = LayoutParameters != null && LayoutParameters.Width > 0 ? LayoutParameters.Width : Width > 0 ? Width : picture.Width;
-                int h = LayoutParameters != null && LayoutParameters.Height > 0 ? LayoutParameters.Height : Height > 0 ? Height : picture.Height;
+                var screen = Android.Views.WindowManager.Instance.Metrics;
+                int w = Size(LayoutParameters == null ? 0 : LayoutParameters.Width, Width, picture.Width, screen.WidthPixels);
+                int h = Size(LayoutParameters == null ? 0 : LayoutParameters.Height, Height, picture.Height, screen.HeightPixels);
                 return w == picture.Width && h == picture.Height ? picture : Bitmap.CreateScaledBitmap(picture, w, h, true);
             }
+        }
+
+        /// <summary>A size in pixels; match_parent is the screen's, wrap_content the picture's.</summary>
+        static int Size(int param, int laidOut, int picture, int screen)
+        {
+            return param > 0 ? param : laidOut > 0 ? laidOut : param == Android.Views.ViewGroup.LayoutParams.MatchParent ? screen : picture;
         }
     }
 }
