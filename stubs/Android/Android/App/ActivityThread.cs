@@ -42,6 +42,7 @@ namespace Android.App
             Dialogs.Clear();
             ForeignIntents.Clear();
             Android.Widget.Toast.Shown.Clear();
+            Android.Locations.LocationManager.Reset();
             AppAssembly = app;
             string manifest = Path.Combine(AppDir, "AndroidManifest.xml");
             packageName = File.Exists(manifest) ? (string)XDocument.Load(manifest).Root.Attribute("package") : app.GetName().Name.ToLowerInvariant();
