@@ -132,10 +132,14 @@ namespace Android.App
 
         #region keys
 
+        /// <summary>The back key: the focused view of this activity's window gets it first, then OnKeyDown.</summary>
         internal void DispatchBack()
         {
-            if (!OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back)))
+            var e = new KeyEvent(KeyEventActions.Down, Keycode.Back);
+            var focused = View.FocusedView;
+            if (focused != null && focused.RootView == Window.DecorView && focused.IsShown && focused.DispatchKeyEvent(e))
                 return;
+            OnKeyDown(Keycode.Back, e);
         }
 
         public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)

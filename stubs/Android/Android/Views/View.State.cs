@@ -12,7 +12,9 @@ namespace Android.Views
         public virtual bool Selected { get; set; }
         public bool Focusable { get; set; }
         public bool FocusableInTouchMode { get; set; }
-        public bool HasFocus { get; private set; }
+        /// <summary>The one view of the phone that has the focus (keys go to it first).</summary>
+        public static View FocusedView { get; private set; }
+        public bool HasFocus { get { return FocusedView == this; } }
         public int MinimumHeight { get; private set; }
         public int MinimumWidth { get; private set; }
         public int PaddingLeft { get; private set; }
@@ -38,8 +40,8 @@ namespace Android.Views
         public void SetMinimumHeight(int h) { MinimumHeight = h; }
         public void SetMinimumWidth(int w) { MinimumWidth = w; }
         public virtual void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
-        public bool RequestFocus() { HasFocus = true; return true; }
-        public void ClearFocus() { HasFocus = false; }
+        public bool RequestFocus() { FocusedView = this; return true; }
+        public void ClearFocus() { if (FocusedView == this) FocusedView = null; }
         public void StartAnimation(Animation animation) { Animation = animation; }
         public void ClearAnimation() { Animation = null; }
         public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; }
