@@ -2,7 +2,7 @@ using System;
 
 namespace Prilavex.Android.Helpers
 {
-    public class MathExtensions
+    public static class MathExtensions
     {
 		/// <summary>
 		/// Compares a source value with a destination value and returns the lowest one.
@@ -10,7 +10,7 @@ namespace Prilavex.Android.Helpers
 		/// <returns>the lowest of both values</returns>
 		/// <param name="src">the source value we want to compare</param>
 		/// <param name="dst">the destination value we want to compare to</param>
-        public static double Min(double src, double? dst)
+        public static double Min(this double src, double? dst)
         {
 			if (dst == null)
 				return src;
@@ -24,7 +24,7 @@ namespace Prilavex.Android.Helpers
 		/// <returns>the highest of both values</returns>
 		/// <param name="src">the source value we want to compare</param>
 		/// <param name="dst">the destination value we want to compare to</param>
-        public static double Max(double src, double? dst)
+        public static double Max(this double src, double? dst)
         {
 			if (dst == null)
 				return src;

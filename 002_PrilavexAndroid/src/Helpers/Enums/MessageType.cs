@@ -1,0 +1,8 @@
+namespace Prilavex.Android.Helpers.Enums
+{
+	public enum MessageType
+	{
+		Error,
+		Info
+	}
+}
