@@ -39,6 +39,14 @@ namespace Prilavex.Android {
             }
 		}
 		
+		public class Animation {
+			
+			public const int hide_stopbuttons = 2131492864;
+			
+			public const int show_stopbuttons = 2131492865;
+			
+		}
+		
 		public class Attribute {
 			
 			public const int FontName = 2130772097;
@@ -1305,6 +1313,38 @@ namespace Prilavex.Android {
 			
 			// aapt resource value: 0x7f0200f8
 			public const int lorsavex_logo = 2130837752;
+			public const int cluster_over = 2130837753;
+			
+			public const int empty_item = 2130837754;
+			
+			public const int ic_launcher = 2130837755;
+			
+			public const int img_square_grey = 2130837756;
+			
+			public const int pager = 2130837757;
+			
+			public const int poi_1 = 2130837758;
+			
+			public const int poi_2 = 2130837759;
+			
+			public const int poi_3 = 2130837760;
+			
+			public const int poi_4 = 2130837761;
+			
+			public const int poi_5 = 2130837762;
+			
+			public const int poi_6 = 2130837763;
+			
+			public const int poi_7 = 2130837764;
+			
+			public const int poi_8 = 2130837765;
+			
+			public const int points_frontal = 2130837766;
+			
+			public const int points_frontal_disable = 2130837767;
+			
+			public const int route = 2130837768;
+			
 			static Drawable()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1695,6 +1735,284 @@ namespace Prilavex.Android {
 			public const int webView = 2131099820;
 			
 			public const int wrap_content = 2131099658;
+			public const int CancelButton = 2131099837;
+			
+			public const int InfoButton = 2131099838;
+			
+			public const int LinearLayout = 2131099839;
+			
+			public const int LinearLayout03 = 2131099840;
+			
+			public const int Moreinfo_favoritebtn = 2131099841;
+			
+			public const int Poiinfo_favoritebtn = 2131099842;
+			
+			public const int PopupCancelrButton = 2131099843;
+			
+			public const int PopupLayout = 2131099844;
+			
+			public const int PopupLayoutStopRoute = 2131099845;
+			
+			public const int PopupStopButton = 2131099846;
+			
+			public const int Route_distance = 2131099847;
+			
+			public const int Route_price = 2131099848;
+			
+			public const int SettingsButton = 2131099849;
+			
+			public const int StopRouteButton = 2131099850;
+			
+			public const int allroutelist_lengthsortbutton = 2131099851;
+			
+			public const int allroutelist_pricesortbutton = 2131099852;
+			
+			public const int allroutelist_routes = 2131099853;
+			
+			public const int allroutelist_title = 2131099854;
+			
+			public const int app_settings_logged_in_email_textview = 2131099855;
+			
+			public const int app_settings_logged_in_first_name_textview = 2131099856;
+			
+			public const int app_settings_logged_in_last_name_textview = 2131099857;
+			
+			public const int app_settings_logged_in_link_textview = 2131099858;
+			
+			public const int app_settings_logged_in_logout_button = 2131099859;
+			
+			public const int app_settings_login_account_edittext = 2131099860;
+			
+			public const int app_settings_login_account_login_button = 2131099861;
+			
+			public const int app_settings_login_account_register_button = 2131099862;
+			
+			public const int app_settings_login_password_edittext = 2131099863;
+			
+			public const int button_remove = 2131099864;
+			
+			public const int buy_button = 2131099865;
+			
+			public const int circleBar = 2131099866;
+			
+			public const int crossIcon = 2131099867;
+			
+			public const int description = 2131099868;
+			
+			public const int distance = 2131099869;
+			
+			public const int distanceCurrent = 2131099870;
+			
+			public const int distanceNext = 2131099871;
+			
+			public const int distance_layout = 2131099872;
+			
+			public const int downloaded_button = 2131099873;
+			
+			public const int downloading_button = 2131099874;
+			
+			public const int editDescription = 2131099875;
+			
+			public const int editName = 2131099876;
+			
+			public const int email = 2131099877;
+			
+			public const int facebook = 2131099878;
+			
+			public const int firstname = 2131099879;
+			
+			public const int followOnFacebook = 2131099880;
+			
+			public const int followOnTwitter = 2131099881;
+			
+			public const int fotocontener = 2131099882;
+			
+			public const int fragment_app_settings_done = 2131099883;
+			
+			public const int fragment_app_settings_list = 2131099884;
+			
+			public const int fragment_route_list_edit_button = 2131099885;
+			
+			public const int fragment_route_list_list = 2131099886;
+			
+			public const int fragment_route_name_description = 2131099887;
+			
+			public const int fragment_route_name_next = 2131099888;
+			
+			public const int fragment_route_name_route_name = 2131099889;
+			
+			public const int generalListDescription = 2131099890;
+			
+			public const int generalListTitle = 2131099891;
+			
+			public const int generallistoption = 2131099892;
+			
+			public const int gratis_button = 2131099893;
+			
+			public const int imagepager = 2131099894;
+			
+			public const int imgRouteArrow = 2131099895;
+			
+			public const int imgRouteDrag = 2131099896;
+			
+			public const int imgRouteImg = 2131099897;
+			
+			public const int imgRouteRemove = 2131099898;
+			
+			public const int infocontent = 2131099899;
+			
+			public const int informatie = 2131099900;
+			
+			public const int lastname = 2131099901;
+			
+			public const int list_item_section_text = 2131099902;
+			
+			public const int map_container_layout = 2131099903;
+			
+			public const int map_content = 2131099904;
+			
+			public const int moreinfo = 2131099905;
+			
+			public const int moreinfo_description = 2131099906;
+			
+			public const int moreinfo_title = 2131099907;
+			
+			public const int newsletterswitch = 2131099908;
+			
+			public const int nextButton = 2131099909;
+			
+			public const int nextNameButton = 2131099910;
+			
+			public const int offerDescription = 2131099911;
+			
+			public const int offerLayout = 2131099912;
+			
+			public const int offerTitle = 2131099913;
+			
+			public const int offertext = 2131099914;
+			
+			public const int openday1 = 2131099915;
+			
+			public const int openday2 = 2131099916;
+			
+			public const int openday3 = 2131099917;
+			
+			public const int openday4 = 2131099918;
+			
+			public const int openday5 = 2131099919;
+			
+			public const int openday6 = 2131099920;
+			
+			public const int openday7 = 2131099921;
+			
+			public const int overpoitext = 2131099922;
+			
+			public const int pager = 2131099923;
+			
+			public const int pager_route_title = 2131099924;
+			
+			public const int password = 2131099925;
+			
+			public const int poiaddress = 2131099926;
+			
+			public const int poicenterback = 2131099927;
+			
+			public const int poiiconic = 2131099928;
+			
+			public const int pointAfter = 2131099929;
+			
+			public const int pointBefore = 2131099930;
+			
+			public const int pointCurrent = 2131099931;
+			
+			public const int poitelephone = 2131099932;
+			
+			public const int poiwebsite = 2131099933;
+			
+			public const int pricecontent = 2131099934;
+			
+			public const int region = 2131099935;
+			
+			public const int regioncontener = 2131099936;
+			
+			public const int registerbutton = 2131099937;
+			
+			public const int routeCurrentValue = 2131099938;
+			
+			public const int routeDownloadProgress = 2131099939;
+			
+			public const int routeListItemContainer = 2131099940;
+			
+			public const int routeListItemImage = 2131099941;
+			
+			public const int routeScroll = 2131099942;
+			
+			public const int routeStatContainer = 2131099943;
+			
+			public const int routeValue = 2131099944;
+			
+			public const int route_arrow = 2131099945;
+			
+			public const int route_back = 2131099946;
+			
+			public const int route_descripton = 2131099947;
+			
+			public const int route_icon = 2131099948;
+			
+			public const int route_remove_button = 2131099949;
+			
+			public const int route_remove_image = 2131099950;
+			
+			public const int route_title = 2131099951;
+			
+			public const int routename = 2131099952;
+			
+			public const int routerListItemArrowImage = 2131099953;
+			
+			public const int routerListItemDragImage = 2131099954;
+			
+			public const int routerListItemRemoveButton = 2131099955;
+			
+			public const int routerListItemRemoveImage = 2131099956;
+			
+			public const int routerListItemTimestamp = 2131099957;
+			
+			public const int routes_fragment = 2131099958;
+			
+			public const int row_poi_image = 2131099959;
+			
+			public const int row_poi_name = 2131099960;
+			
+			public const int shop_all_routes_button = 2131099961;
+			
+			public const int shop_map_image = 2131099962;
+			
+			public const int shop_map_image_areas = 2131099963;
+			
+			public const int shop_restore_routes_button = 2131099964;
+			
+			public const int showSoundControllerButton = 2131099965;
+			
+			public const int show_poi = 2131099966;
+			
+			public const int smalldescriptionContent = 2131099967;
+			
+			public const int social_media_row = 2131099968;
+			
+			public const int start = 2131099969;
+			
+			public const int startButton = 2131099970;
+			
+			public const int switchinfo = 2131099971;
+			
+			public const int switchmap = 2131099972;
+			
+			public const int textView1 = 2131099973;
+			
+			public const int title = 2131099974;
+			
+			public const int twitter = 2131099975;
+			
 			static Id()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1907,6 +2225,56 @@ namespace Prilavex.Android {
 			
 			// aapt resource value: 0x7f03003e
 			public const int view_tabIndicator = 2130903102;
+			public const int AllRouteList = 2130903103;
+			
+			public const int AllRouteListItem = 2130903104;
+			
+			public const int ListHeaderRow = 2130903105;
+			
+			public const int MakeRouteMapFragment = 2130903106;
+			
+			public const int MapInfoWindow = 2130903107;
+			
+			public const int MoreInfoFragmentLayout = 2130903108;
+			
+			public const int MyProgressBar = 2130903109;
+			
+			public const int PoiInfoFragmentLayout = 2130903110;
+			
+			public const int PoiRow = 2130903111;
+			
+			public const int RegisterFragmentLayout = 2130903112;
+			
+			public const int RouteDetailsItem = 2130903113;
+			
+			public const int RouteInfoFragmentLayout = 2130903114;
+			
+			public const int RouteItem = 2130903115;
+			
+			public const int SocialMediaRow = 2130903116;
+			
+			public const int StartRouteFragment = 2130903117;
+			
+			public const int action_btn_loader = 2130903118;
+			
+			public const int action_btn_loader_inner = 2130903119;
+			
+			public const int app_settings_loggedin = 2130903120;
+			
+			public const int app_settings_login = 2130903121;
+			
+			public const int route_list = 2130903122;
+			
+			public const int route_list_item = 2130903123;
+			
+			public const int route_name = 2130903124;
+			
+			public const int settings = 2130903125;
+			
+			public const int settings_item = 2130903126;
+			
+			public const int shop = 2130903127;
+			
 			static Layout()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2379,6 +2747,116 @@ namespace Prilavex.Android {
 			public const int user = 2131165304;
 			
 			public const int yes = 2131165393;
+			public const int BadConnectionTitle = 2131165415;
+			
+			public const int Bedankt_voor_uw_begrip = 2131165416;
+			
+			public const int Close = 2131165417;
+			
+			public const int Dat_is_jammer = 2131165418;
+			
+			public const int Delen_niet_gelukt = 2131165419;
+			
+			public const int Er_heeft_zich_een_probleem_voorgedaan_tijdens_het_delen = 2131165420;
+			
+			public const int Er_is_iets_misgegaan = 2131165421;
+			
+			public const int Er_is_iets_misgegaan_bij_het_maken_van_de_foto = 2131165422;
+			
+			public const int Er_is_kan_geen_bericht_verzonden_worden_omdat_er_geen_internetverbinding = 2131165423;
+			
+			public const int Geen_internetverbinding = 2131165424;
+			
+			public const int GoBack = 2131165425;
+			
+			public const int GpsSettingsMessage = 2131165426;
+			
+			public const int GpsSettingsTitle = 2131165427;
+			
+			public const int Gratis = 2131165428;
+			
+			public const int Het_delen_is_helaas_mislukt = 2131165429;
+			
+			public const int InsertRouteName = 2131165430;
+			
+			public const int Installeer_de_Twitter_app = 2131165431;
+			
+			public const int Kilometers = 2131165432;
+			
+			public const int LoadingProblems = 2131165433;
+			
+			public const int NoGpsRangeText = 2131165434;
+			
+			public const int NotNow = 2131165435;
+			
+			public const int OK = 2131165436;
+			
+			public const int PleaseSelectFirstPoint = 2131165437;
+			
+			public const int PleaseSelectMorePoints = 2131165438;
+			
+			public const int PleaseSelectNextPoint = 2131165439;
+			
+			public const int Probeer_het_later_nogmaals = 2131165440;
+			
+			public const int RouteEndMessage = 2131165441;
+			
+			public const int RouteEndTitle = 2131165442;
+			
+			public const int RouteSharingApplicationContact = 2131165443;
+			
+			public const int RouteSharingConnectedToInternet = 2131165444;
+			
+			public const int RouteSharingEmptyBody = 2131165445;
+			
+			public const int RouteSharingError = 2131165446;
+			
+			public const int RouteSharingFollow = 2131165447;
+			
+			public const int RouteSharingFollowNow = 2131165448;
+			
+			public const int RouteSharingInternetChanges = 2131165449;
+			
+			public const int RouteSharingLewisSiteNotOpen = 2131165450;
+			
+			public const int RouteSharingPermmitionDeclined = 2131165451;
+			
+			public const int RouteSharingSharingNotAvailableBody = 2131165452;
+			
+			public const int RouteSharingUserNotAllowApplication = 2131165453;
+			
+			public const int RouteSharingUserNotLoggedIn = 2131165454;
+			
+			public const int Selecteer_punten_op_de_kaart = 2131165455;
+			
+			public const int Tekentabel_opslaan = 2131165456;
+			
+			public const int TwitterSharingKey = 2131165457;
+			
+			public const int TwitterSharingSecret = 2131165458;
+			
+			public const int Wilt_u_het_later_nogmaals_proberen = 2131165459;
+			
+			public const int app_settings_points_of_interest = 2131165460;
+			
+			public const int back = 2131165461;
+			
+			public const int edit = 2131165462;
+			
+			public const int error_no_internet = 2131165463;
+			
+			public const int my_LorsavexNet = 2131165464;
+			
+			public const int no_connection = 2131165465;
+			
+			public const int routes_detail_share_title = 2131165466;
+			
+			public const int settings_lorsavexs_media = 2131165467;
+			
+			public const int twitter_share_via = 2131165468;
+			
+			public const int y = 2131165469;
+			
 			static String()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2655,6 +3133,8 @@ namespace Prilavex.Android {
 			public const int small_point = 2131427451;
 			
 			public const int top = 2131427441;
+			public const int ProgressBarStyle = 2131427461;
+			
 			static Style()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

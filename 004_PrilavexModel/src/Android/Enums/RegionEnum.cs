@@ -9,6 +9,10 @@ namespace Prilavex.Model.Android.Enums
         THOLEN_SINT_PHILIPSLAND = 3,
         ZUID_BEVELAND = 5,
         ZEEUWS_VLAANDEREN = 6,
-        NONE = 8
+        NONE = 8,
+        // the names the app's screens use for the same regions
+        Middle = ZUID_BEVELAND, NorthBeveland = NOORD_BEVELAND, Walcheren = WALCHEREN, Schouwen = SCHOUWEN_DUIVELAND,
+        NorthBevelandToll = ZEEUWS_VLAANDEREN, ZierikzeeTholen = GOEREE_OVERFLAKKEE, Tholen = THOLEN_SINT_PHILIPSLAND,
+        None = NONE, OTHER = NONE
     }
 }

@@ -8,6 +8,11 @@ namespace Prilavex.Model.Android.Enums
         ERROR_FACEBOOK, 
         TWITTER_DUPLICATE, 
         INTERRUPTED,
-        FACEBOOK_INTERRUPTED
+        FACEBOOK_INTERRUPTED,
+        // the names the app uses: the results SharingHelper gives, and those the route screens show a message for
+        Success = SUCCESS_TWITTER, Failed = ERROR_TWITTER, SuccesFacebook = SUCCESS_FACEBOOK, FacebookError = ERROR_FACEBOOK,
+        SuccesTwit = TWITTER_DUPLICATE, Cancel = INTERRUPTED, Interrupt = FACEBOOK_INTERRUPTED,
+        Unknown = ERROR_TWITTER, Canceled = INTERRUPTED, Error = ERROR_FACEBOOK, Declined = FACEBOOK_INTERRUPTED, Confirmed = SUCCESS_FACEBOOK,
+        NoInternetConnection, BitmapNotExist, TwitterNotInstalled, FacebookNotInstalled, Empty, SharingNotAvailable
     }
 }
