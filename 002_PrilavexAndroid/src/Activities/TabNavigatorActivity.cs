@@ -47,7 +47,7 @@ namespace Prilavex.Android.Activities
 		void AddTab(string tag, int title, int icon, Type fragment)
 		{
 			View indicator = LayoutInflater.Inflate(Resource.Layout.view_tabIndicator, tabHost.TabWidget, false);
-			indicator.FindViewById<TextView>(Resource.Id.tab_text).SetText(title);
+			indicator.FindViewById<TextView>(Resource.Id.tab_text).Text = Resources.GetString(title);
 			indicator.FindViewById<ImageView>(Resource.Id.tab_icon).SetImageResource(icon);
 			tabManager.AddTab(tabHost.NewTabSpec(tag).SetIndicator(indicator), fragment, null);
 		}
