@@ -10,7 +10,7 @@ namespace Prilavex.Android.Controlls
     public class PopupProgressBar : PopupWindow
     {
         public PopupProgressBar(Context context)
-            : base(LayoutInflater.From(context).Inflate(Resource.Layout.view_progressbar, null))
+            : base(LayoutInflater.From(context).Inflate(Resource.Layout.view_progressbar, null), ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, false)
         {
         }
     }
