@@ -1,7 +1,6 @@
 using System.Net;
 using System.Text;
 using System.IO;
-using Android.Media;
 using Android.Util;
 using Android.App;
 

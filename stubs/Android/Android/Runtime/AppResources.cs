@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 
@@ -50,7 +51,13 @@ namespace Android.Runtime
             if (reference == null || !reference.StartsWith("@") || reference.IndexOf('/') < 0)
                 return 0;
             string type = reference.Substring(reference.StartsWith("@+") ? 2 : 1, reference.IndexOf('/') - (reference.StartsWith("@+") ? 2 : 1));
-            return type.Contains(":") ? 0 : IdOf(type, reference.Substring(reference.IndexOf('/') + 1));
+            string name = reference.Substring(reference.IndexOf('/') + 1);
+            if (type == "android:id")
+            {
+                var f = typeof(Android.Resource.Id).GetFields().FirstOrDefault(x => string.Equals(x.Name, name.Replace("_", ""), StringComparison.OrdinalIgnoreCase));
+                return f == null ? 0 : (int)f.GetValue(null);
+            }
+            return type.Contains(":") ? 0 : IdOf(type, name);
         }
 
         /// <summary>A string of values/*.xml by name, or null.</summary>

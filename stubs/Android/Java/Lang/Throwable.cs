@@ -59,3 +59,37 @@ namespace Java.Lang
         public AbstractMethodError(string message) : base(message) { }
     }
 }
+
+namespace Java.Lang.Reflect
+{
+    /// <summary>The app imports this namespace; nothing of it is called.</summary>
+    public static partial class Modifier { }
+}
+
+namespace Java.IO
+{
+    public partial class IOException : Java.Lang.Exception
+    {
+        public IOException() { }
+        public IOException(string message) : base(message) { }
+    }
+
+    public partial class FileNotFoundException : IOException
+    {
+        public FileNotFoundException(string message) : base(message) { }
+    }
+}
+
+namespace Java.Net
+{
+    public partial class MalformedURLException : Java.IO.IOException
+    {
+        public MalformedURLException(string message) : base(message) { }
+    }
+}
+
+namespace Org.Json
+{
+    /// <summary>The app imports this namespace (Android's org.json); nothing of it is called.</summary>
+    public static partial class JsonNamespace { }
+}
