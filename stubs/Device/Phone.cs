@@ -289,7 +289,7 @@ namespace Device
             if (v == null || v.Visibility != ViewStates.Visible)
                 return;
             var g = v as ViewGroup;
-            bool plain = g != null && IdName(v) == null && !(v is ListView) && !(v is TabHost) && !v.Selected;
+            bool plain = g != null && IdName(v) == null && !(v is AbsListView) && !(v is TabHost) && !v.Selected;
             if (!plain)
             {
                 sb.Append(new string(' ', depth * 2)).Append(v.GetType().Name);
@@ -306,13 +306,13 @@ namespace Device
                 sb.AppendLine();
                 depth++;
             }
-            var list = v as ListView;
-            if (list != null && list.Adapter != null && list.ChildCount == 0)
+            var list = v as AbsListView;
+            if (list != null)
             {
-                for (int i = 0; i < list.Adapter.Count; i++)
+                for (int i = 0; i < list.ChildCount; i++)
                 {
-                    sb.Append(new string(' ', depth * 2)).AppendLine("row " + i);
-                    Dump(list.Adapter.GetView(i, null, list), depth + 1, sb);
+                    sb.Append(new string(' ', depth * 2)).AppendLine("row " + (i + list.FirstVisiblePosition));
+                    Dump(list.GetChildAt(i), depth + 1, sb);
                 }
                 return;
             }
