@@ -105,14 +105,6 @@ namespace Android.App
             return true;
         }
 
-        public void DismissDialog(int id)
-        {
-            Dialog dialog;
-            if (!managedDialogs.TryGetValue(id, out dialog))
-                throw new ArgumentException("no dialog with id " + id + " was ever shown via Activity#showDialog");
-            dialog.Dismiss();
-        }
-
         public void RemoveDialog(int id)
         {
             Dialog dialog;

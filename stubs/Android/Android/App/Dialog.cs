@@ -1,4 +1,4 @@
-// Stand-in of Android.App.Dialog, AlertDialog (with its Builder) and ProgressDialog: a dialog on screen is in
+// Stand-in of Android.App.Dialog and AlertDialog (with its Builder): a dialog on screen is in
 // ActivityThread.Dialogs until it is dismissed; its buttons are pressed by the device runner.
 using System;
 using System.Collections.Generic;
@@ -12,8 +12,6 @@ namespace Android.App
     public partial class Dialog : Java.Lang.Object, IDialogInterface
     {
         IDialogInterfaceOnKeyListener keyListener;
-        IDialogInterfaceOnCancelListener cancelListener;
-        IDialogInterfaceOnDismissListener dismissListener;
         bool cancelable = true;
         bool created;
 
@@ -45,8 +43,6 @@ namespace Android.App
         public void SetCancelable(bool flag) { cancelable = flag; }
         public void SetCanceledOnTouchOutside(bool cancel) { }
         public void SetOnKeyListener(IDialogInterfaceOnKeyListener listener) { keyListener = listener; }
-        public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { cancelListener = listener; }
-        public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { dismissListener = listener; }
 
         public virtual void Show()
         {
@@ -74,8 +70,6 @@ namespace Android.App
                 return;
             Remove();
             OnStop();
-            if (dismissListener != null)
-                dismissListener.OnDismiss(this);
             if (DismissEvent != null)
                 DismissEvent(this, EventArgs.Empty);
         }
@@ -88,8 +82,6 @@ namespace Android.App
 
         public virtual void Cancel()
         {
-            if (cancelListener != null)
-                cancelListener.OnCancel(this);
             if (CancelEvent != null)
                 CancelEvent(this, EventArgs.Empty);
             Dismiss();
@@ -118,14 +110,11 @@ namespace Android.App
         protected AlertDialog(Context context) : base(context) { }
 
         public string MessageText { get; private set; }
-        public string[] Items { get; private set; }
-        EventHandler<DialogClickEventArgs> itemsHandler;
 
         public void SetMessage(string message) { MessageText = message; }
         public void SetIcon(int iconId) { }
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) { SetButton(DialogButtonType.Positive, text, handler); }
         public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) { SetButton(DialogButtonType.Negative, text, handler); }
-        public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler) { SetButton(DialogButtonType.Neutral, text, handler); }
         public void SetButton(DialogButtonType which, string text, EventHandler<DialogClickEventArgs> handler)
         {
             buttons[which] = new KeyValuePair<string, EventHandler<DialogClickEventArgs>>(text, handler);
@@ -150,14 +139,6 @@ namespace Android.App
             return true;
         }
 
-        /// <summary>A press of one of the dialog's list items.</summary>
-        public void PressItem(int which)
-        {
-            if (itemsHandler != null)
-                itemsHandler(this, new DialogClickEventArgs(which));
-            Dismiss();
-        }
-
         public partial class Builder : Java.Lang.Object
         {
             readonly AlertDialog dialog;
@@ -172,38 +153,15 @@ namespace Android.App
             public Builder SetMessage(int messageId) { dialog.SetMessage(Text(messageId)); return this; }
             public Builder SetIcon(int iconId) { return this; }
             public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
-            public Builder SetView(View view) { dialog.SetContentView(view); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(DialogButtonType.Positive, text, handler); return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetPositiveButton(Text(textId), handler); }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(DialogButtonType.Negative, text, handler); return this; }
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetNegativeButton(Text(textId), handler); }
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(DialogButtonType.Neutral, text, handler); return this; }
             public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetNeutralButton(Text(textId), handler); }
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { dialog.Items = items; dialog.itemsHandler = handler; return this; }
             public Builder SetOnKeyListener(IDialogInterfaceOnKeyListener listener) { dialog.SetOnKeyListener(listener); return this; }
             public AlertDialog Create() { return dialog; }
             public AlertDialog Show() { dialog.Show(); return dialog; }
         }
     }
-
-    public partial class ProgressDialog : AlertDialog
-    {
-        public ProgressDialog(Context context) : base(context) { }
-        public ProgressDialog(Context context, int theme) : base(context) { }
-
-        public bool Indeterminate { get; set; }
-        public void SetProgressStyle(ProgressDialogStyle style) { }
-
-        public static ProgressDialog Show(Context context, string title, string message) { return Show(context, title, message, false); }
-        public static ProgressDialog Show(Context context, string title, string message, bool indeterminate)
-        {
-            var d = new ProgressDialog(context) { Indeterminate = indeterminate };
-            d.SetTitle(title);
-            d.SetMessage(message);
-            d.Show();
-            return d;
-        }
-    }
-
-    public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
 }

@@ -12,8 +12,6 @@ namespace Android.Content
         public const string LayoutInflaterService = "layout_inflater";
         public const string WindowService = "window";
         public const string ConnectivityService = "connectivity";
-        public const string AudioService = "audio";
-        public const string VibratorService = "vibrator";
 
         public virtual object GetSystemService(string name)
         {
@@ -36,11 +34,8 @@ namespace Android.Content
         public virtual Resources Resources { get { return Resources.App; } }
         public virtual AssetManager Assets { get { return AssetManager.App; } }
         public string GetString(int resId) { return Resources.GetString(resId); }
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) { return Resources.GetString(resId, formatArgs); }
 
         public virtual Java.IO.File FilesDir { get { return Dir("files"); } }
-        public virtual Java.IO.File CacheDir { get { return Dir("cache"); } }
-        public Java.IO.File GetDir(string name, FileCreationMode mode) { return Dir("app_" + name); }
         Java.IO.File Dir(string name)
         {
             var dir = new Java.IO.File(System.IO.Path.Combine(DataDir, name));

@@ -17,21 +17,6 @@ namespace Android.Content
         bool OnKey(IDialogInterface dialog, Keycode keyCode, KeyEvent e);
     }
 
-    public interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject
-    {
-        void OnClick(IDialogInterface dialog, int which);
-    }
-
-    public interface IDialogInterfaceOnCancelListener : Android.Runtime.IJavaObject
-    {
-        void OnCancel(IDialogInterface dialog);
-    }
-
-    public interface IDialogInterfaceOnDismissListener : Android.Runtime.IJavaObject
-    {
-        void OnDismiss(IDialogInterface dialog);
-    }
-
     public class DialogClickEventArgs : EventArgs
     {
         public DialogClickEventArgs(int which) { Which = which; }

@@ -42,7 +42,6 @@ namespace Android.Graphics
             return pixels[y * Width + x];
         }
 
-        public void SetPixel(int x, int y, int color) { pixels[y * Width + x] = color; }
         public void Recycle() { IsRecycled = true; }
 
         /// <summary>Writes the bitmap as a 32-bit BMP (whatever format is asked for).</summary>
@@ -140,7 +139,6 @@ namespace Android.Graphics
         public partial class Options : Java.Lang.Object
         {
             public bool InJustDecodeBounds;
-            public int InSampleSize;
             public int OutWidth;
             public int OutHeight;
             public bool InPurgeable;

@@ -41,10 +41,7 @@ namespace Android.Graphics
         public void DrawText(string text, float x, float y, Paint paint) { }
         public void DrawRect(Rect r, Paint paint) { }
         public void DrawRect(RectF r, Paint paint) { }
-        public void DrawColor(Color color) { }
         public void Concat(Matrix matrix) { }
-        public int Save() { return 1; }
-        public void Restore() { }
     }
 
     public partial class Rect : Java.Lang.Object
@@ -100,7 +97,6 @@ namespace Android.Graphics
         Typeface(string name) { this.name = name; }
         public static readonly Typeface Default = new Typeface("sans-serif");
         public static readonly Typeface DefaultBold = new Typeface("sans-serif-bold");
-        public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path) { mgr.Open(path).Dispose(); return new Typeface(path); }
         public override string ToString() { return name; }
     }
 }

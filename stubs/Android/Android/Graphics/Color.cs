@@ -21,16 +21,8 @@ namespace Android.Graphics
 
         public static Color Argb(int a, int r, int g, int b) { return new Color(r, g, b, a); }
         public static Color Rgb(int r, int g, int b) { return new Color(r, g, b); }
-        public static int GetRedComponent(int color) { return (color >> 16) & 255; }
-        public static int GetGreenComponent(int color) { return (color >> 8) & 255; }
-        public static int GetBlueComponent(int color) { return color & 255; }
-        public static int GetAlphaComponent(int color) { return (color >> 24) & 255; }
 
         public static readonly Color White = new Color(unchecked((int)0xFFFFFFFF));
-        public static readonly Color Black = new Color(unchecked((int)0xFF000000));
-        public static readonly Color Transparent = new Color(0);
-        public static readonly Color Red = new Color(unchecked((int)0xFFFF0000));
-        public static readonly Color Gray = new Color(unchecked((int)0xFF888888));
 
         /// <summary>Parses #RRGGBB or #AARRGGBB.</summary>
         public static Color ParseColor(string colorString)

@@ -44,36 +44,23 @@ namespace Android.Locations
             double a = Math.Sin(df / 2) * Math.Sin(df / 2) + Math.Cos(f1) * Math.Cos(f2) * Math.Sin(dl / 2) * Math.Sin(dl / 2);
             results[0] = (float)(R * 2 * Math.Atan2(Math.Sqrt(a), Math.Sqrt(1 - a)));
         }
-
-        public float DistanceTo(Location dest)
-        {
-            var r = new float[1];
-            DistanceBetween(Latitude, Longitude, dest.Latitude, dest.Longitude, r);
-            return r[0];
-        }
     }
 
     public partial class LocationManager : Java.Lang.Object
     {
         public const string GpsProvider = "gps";
-        public const string NetworkProvider = "network";
         public static readonly LocationManager Instance = new LocationManager();
         static readonly List<ILocationListener> listeners = new List<ILocationListener>();
         static readonly List<GpsStatus.IListener> gpsListeners = new List<GpsStatus.IListener>();
         static Location last;
-
-        public static Location LastFix { get { return last; } }
 
         public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
         {
             lock (listeners) if (!listeners.Contains(listener)) listeners.Add(listener);
         }
 
-        public void RemoveUpdates(ILocationListener listener) { lock (listeners) listeners.Remove(listener); }
         public bool AddGpsStatusListener(GpsStatus.IListener listener) { lock (listeners) gpsListeners.Add(listener); return true; }
-        public void RemoveGpsStatusListener(GpsStatus.IListener listener) { lock (listeners) gpsListeners.Remove(listener); }
         public GpsStatus GetGpsStatus(GpsStatus status) { return status ?? new GpsStatus(); }
-        public bool IsProviderEnabled(string provider) { return true; }
         public Location GetLastKnownLocation(string provider) { return last == null ? null : new Location(last); }
 
         /// <summary>A GPS fix: posted to every listener on the UI queue.</summary>

@@ -29,8 +29,6 @@ namespace Android.Media
         public int Duration { get { return source == null ? 0 : 60000; } }
         public Stream AudioStreamType { get; private set; }
 
-        public void SetDataSource(string path) { source = path; }
-        public void Prepare() { }
         public void SetAudioStreamType(Stream streamtype) { AudioStreamType = streamtype; }
         public void SetOnPreparedListener(IOnPreparedListener listener) { prepared = listener; }
         public void Start() { if (!IsPlaying) lock (Played) Played.Add(source); IsPlaying = true; }

@@ -23,7 +23,6 @@ namespace Android.Net
         public static bool Connected = true;
 
         public NetworkInfo ActiveNetworkInfo { get { return Connected ? new NetworkInfo(ConnectivityType.Wifi) : null; } }
-        public NetworkInfo GetNetworkInfo(ConnectivityType type) { return new NetworkInfo(type); }
     }
 
     public partial class NetworkInfo : Java.Lang.Object
@@ -31,7 +30,5 @@ namespace Android.Net
         internal NetworkInfo(ConnectivityType type) { Type = type; }
         public ConnectivityType Type { get; private set; }
         public bool IsConnected { get { return ConnectivityManager.Connected; } }
-        public bool IsConnectedOrConnecting { get { return ConnectivityManager.Connected; } }
-        public bool IsAvailable { get { return ConnectivityManager.Connected; } }
     }
 }

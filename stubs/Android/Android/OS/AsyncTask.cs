@@ -13,7 +13,6 @@ namespace Android.OS
         volatile bool cancelled;
 
         public AsyncTaskStatus Status { get; private set; }
-        public bool IsCancelled { get { return cancelled; } }
 
         protected abstract Java.Lang.Object DoInBackground(params Java.Lang.Object[] native_parms);
         protected virtual void OnPreExecute() { }

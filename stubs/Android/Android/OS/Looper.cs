@@ -23,8 +23,6 @@ namespace Android.OS
         /// <summary>Makes the calling thread the UI thread with an empty queue (a new phone).</summary>
         public static void PrepareMainLooper() { main = new Looper { Thread = Thread.CurrentThread }; }
 
-        public static Looper MyLooper() { return MainLooper.IsCurrentThread ? MainLooper : null; }
-
         public bool IsCurrentThread { get { return Thread == Thread.CurrentThread; } }
 
         internal void Post(Action action, long delayMillis = 0)

@@ -14,7 +14,6 @@ namespace Android.Views
         public bool FocusableInTouchMode { get; set; }
         /// <summary>The one view of the phone that has the focus (keys go to it first).</summary>
         public static View FocusedView { get; private set; }
-        public bool HasFocus { get { return FocusedView == this; } }
         public int MinimumHeight { get; private set; }
         public int MinimumWidth { get; private set; }
         public int PaddingLeft { get; private set; }
@@ -31,7 +30,6 @@ namespace Android.Views
         /// <summary>True when the view and all its parents are visible.</summary>
         public bool IsShown { get { return Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown); } }
 
-        public int MeasuredWidth { get { return Width; } }
         public int MeasuredHeight { get { return Height; } }
 
         /// <summary>The view as a bitmap: blank (nothing is drawn on the stand-in phone).</summary>
@@ -41,14 +39,10 @@ namespace Android.Views
         public void SetMinimumWidth(int w) { MinimumWidth = w; }
         public virtual void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
         public bool RequestFocus() { FocusedView = this; return true; }
-        public void ClearFocus() { if (FocusedView == this) FocusedView = null; }
         public void StartAnimation(Animation animation) { Animation = animation; }
-        public void ClearAnimation() { Animation = null; }
         public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; }
         public virtual void SetBackgroundColor(Color color) { }
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { Background = d; }
-        public void Invalidate() { }
-        public void RequestLayout() { }
         public bool Post(Action action) { Android.OS.Looper.MainLooper.Post(action); return true; }
         public bool PostDelayed(Action action, long delayMillis) { Android.OS.Looper.MainLooper.Post(action, delayMillis); return true; }
         public View RootView { get { View v = this; while (v.Parent != null) v = v.Parent; return v; } }
@@ -64,13 +58,7 @@ namespace Android.Views
         public virtual void AddView(View child, int index) { AddView(child); }
         public virtual void AddView(View child, LayoutParams p) { child.LayoutParameters = p; AddView(child); }
         public virtual void AddView(View child, int width, int height) { child.LayoutParameters = new LayoutParams(width, height); AddView(child); }
-        public virtual void RemoveViewAt(int index) { RemoveView(GetChildAt(index)); }
 
-
-        public partial class LayoutParams
-        {
-            public const int FillParent = -1;
-        }
 
         public partial class MarginLayoutParams : LayoutParams
         {
@@ -79,7 +67,6 @@ namespace Android.Views
             public int TopMargin { get; set; }
             public int RightMargin { get; set; }
             public int BottomMargin { get; set; }
-            public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
         }
     }
 }

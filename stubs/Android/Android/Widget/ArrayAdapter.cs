@@ -32,11 +32,6 @@ namespace Android.Widget
         public new T GetItem(int position) { return items[position]; }
         protected override Java.Lang.Object ItemObject(int position) { return Android.OS.AsyncTask.ToJava(items[position]); }
         public override long GetItemId(int position) { return position; }
-        public int GetPosition(T item) { return items.IndexOf(item); }
-        public void Add(T item) { items.Add(item); NotifyDataSetChanged(); }
-        public void Insert(T item, int index) { items.Insert(index, item); NotifyDataSetChanged(); }
-        public void Remove(T item) { items.Remove(item); NotifyDataSetChanged(); }
-        public void Clear() { items.Clear(); NotifyDataSetChanged(); }
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {

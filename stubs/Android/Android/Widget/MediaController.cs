@@ -14,7 +14,6 @@ namespace Android.Widget
 
         public bool IsShowing { get; private set; }
         public View Anchor { get; private set; }
-        public IMediaPlayerControl Player { get { return player; } }
 
         public virtual void SetMediaPlayer(IMediaPlayerControl player) { this.player = player; }
         public virtual void SetAnchorView(View view) { Anchor = view; }

@@ -45,19 +45,8 @@ namespace Android.Widget
                 CurrentTab = 0;
         }
 
-        public void ClearAllTabs()
-        {
-            TabWidget.RemoveAllViews();
-            TabContentView.RemoveAllViews();
-            specs.Clear();
-            current = -1;
-        }
-
         public int TabCount { get { return specs.Count; } }
         public string CurrentTabTag { get { return current < 0 ? null : specs[current].Tag; } }
-        public View CurrentTabView { get { return current < 0 ? null : specs[current].Indicator; } }
-        public View CurrentView { get { return current < 0 ? null : specs[current].Content; } }
-        public string TagAt(int index) { return specs[index].Tag; }
 
         public int CurrentTab
         {
@@ -80,13 +69,6 @@ namespace Android.Widget
                 if (TabChanged != null)
                     TabChanged(this, new TabChangeEventArgs(spec.Tag));
             }
-        }
-
-        public void SetCurrentTabByTag(string tag)
-        {
-            int i = specs.FindIndex(s => s.Tag == tag);
-            if (i >= 0)
-                CurrentTab = i;
         }
 
         public void SetOnTabChangedListener(IOnTabChangeListener l) { listener = l; }
@@ -136,7 +118,6 @@ namespace Android.Widget
 
         internal TabHost Host;
         public int TabCount { get { return ChildCount; } }
-        public View GetChildTabViewAt(int index) { return GetChildAt(index); }
 
         public override void AddView(View child)
         {

@@ -21,7 +21,7 @@ namespace Android.Widget
         }
     }
 
-    public enum LayoutRules { LeftOf = 0, RightOf = 1, Above = 2, Below = 3, AlignParentLeft = 9, AlignParentTop = 10, AlignParentRight = 11, AlignParentBottom = 12, CenterInParent = 13, CenterHorizontal = 14, CenterVertical = 15 }
+    public enum LayoutRules { LeftOf = 0, RightOf = 1, CenterInParent = 13 }
 
     public partial class RelativeLayout : ViewGroup
     {
@@ -52,18 +52,6 @@ namespace Android.Widget
     {
         public ScrollView(Context context) : base(context) { }
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        public int ScrollY { get; private set; }
-        public void ScrollTo(int x, int y) { ScrollY = y; }
-        public void SmoothScrollTo(int x, int y) { ScrollY = y; }
-        public bool FullScroll(FocusSearchDirection direction) { return true; }
-        public virtual bool OnInterceptTouchEvent(MotionEvent ev) { return false; }
-    }
-
-    public partial class HorizontalScrollView : FrameLayout
-    {
-        public HorizontalScrollView(Context context) : base(context) { }
-        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public partial class Button : TextView
@@ -128,20 +116,11 @@ namespace Android.Widget
         }
     }
 
-    public partial class CheckBox : CompoundButton
-    {
-        public CheckBox(Context context) : base(context) { }
-        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public CheckBox(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-    }
-
     public partial class ToggleButton : CompoundButton
     {
         public ToggleButton(Context context) : base(context) { }
         public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public ToggleButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        public string TextOn { get; set; }
-        public string TextOff { get; set; }
     }
 
     public partial class ProgressBar : View
@@ -150,8 +129,6 @@ namespace Android.Widget
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public ProgressBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         public int Progress { get; set; }
-        public int Max { get; set; } = 100;
-        public bool Indeterminate { get; set; }
     }
 
     public enum ToastLength { Short = 0, Long = 1 }
@@ -165,11 +142,5 @@ namespace Android.Widget
         public static Toast MakeText(Context context, string text, ToastLength duration) { return new Toast(text); }
         public static Toast MakeText(Context context, int resId, ToastLength duration) { return new Toast(context.Resources.GetString(resId)); }
         public void Show() { lock (Shown) Shown.Add(text); }
-        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset) { }
     }
-}
-
-namespace Android.Views
-{
-    public enum FocusSearchDirection { Up = 33, Down = 130 }
 }

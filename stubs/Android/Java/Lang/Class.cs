@@ -1,5 +1,5 @@
 // Stand-in of Java.Lang.Class: the Java class of a peer, named as Xamarin names the Java class of a .NET type
-// (lower-cased namespace, a dot, the type name); ICharSequence and String.Format.
+// (lower-cased namespace, a dot, the type name), and Java's Boolean.
 using System;
 using System.Linq;
 
@@ -16,7 +16,6 @@ namespace Java.Lang
     {
         readonly bool value;
         public Boolean(bool value) { this.value = value; }
-        public bool BooleanValue() { return value; }
         public override string ToString() { return value ? "true" : "false"; }
         public override bool Equals(object obj) { return obj is Boolean b && b.value == value; }
         public override int GetHashCode() { return value ? 1 : 0; }
@@ -54,22 +53,4 @@ namespace Java.Lang
         }
     }
 
-    public partial class String
-    {
-        public int Length() { return value.Length; }
-        public char CharAt(int index) { return value[index]; }
-
-        /// <summary>Java's String.format with %s and %d (optionally numbered, %1$s) placeholders.</summary>
-        public static string Format(string format, params Object[] args)
-        {
-            int next = 0;
-            return System.Text.RegularExpressions.Regex.Replace(format, @"%(?:(\d+)\$)?([sd%])", m =>
-            {
-                if (m.Groups[2].Value == "%")
-                    return "%";
-                int i = m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : next++;
-                return i < args.Length && args[i] != null ? args[i].ToString() : "null";
-            });
-        }
-    }
 }

@@ -55,8 +55,6 @@ namespace Mono.Android.Crasher
         static readonly List<Func<IReportSender>> senders = new List<Func<IReportSender>>();
         static global::Android.App.Application app;
 
-        public static bool IsInitialized { get { return app != null; } }
-
         /// <summary>Starts catching the crashes of the application, whose class must carry [Crasher].</summary>
         public static void Initialize(global::Android.App.Application application)
         {

@@ -1,5 +1,5 @@
-// Stand-in of Android.Content.Res.Resources and AssetManager: the app's resources read from its Resources/ folder
-// (values/*.xml) and its Assets/ folder; ids are mapped to names through the app's generated Resource class.
+// Stand-in of Android.Content.Res.Resources and AssetManager: the app's strings read from its Resources/ folder
+// (values/*.xml), its drawables, and its Assets/ folder; ids are mapped to names through the app's generated Resource class.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,9 +16,6 @@ namespace Android.Content.Res
     {
         static Resources app;
         readonly Dictionary<string, string> strings = new Dictionary<string, string>();
-        readonly Dictionary<string, string> colors = new Dictionary<string, string>();
-        readonly Dictionary<string, string[]> arrays = new Dictionary<string, string[]>();
-        readonly Dictionary<string, string> dimens = new Dictionary<string, string>();
 
         public static Resources App
         {
@@ -30,8 +27,6 @@ namespace Android.Content.Res
             }
         }
 
-        public static Resources System { get { return App; } }
-
         readonly string directory = AppResources.Directory;
 
         Resources()
@@ -40,18 +35,8 @@ namespace Android.Content.Res
             if (!Directory.Exists(values))
                 return;
             foreach (var file in Directory.GetFiles(values, "*.xml"))
-                foreach (var e in XDocument.Load(file).Root.Elements())
-                {
-                    string name = (string)e.Attribute("name");
-                    switch (e.Name.LocalName)
-                    {
-                        case "string": strings[name] = Unescape(e.Value); break;
-                        case "color": colors[name] = e.Value.Trim(); break;
-                        case "dimen": dimens[name] = e.Value.Trim(); break;
-                        case "string-array":
-                        case "array": arrays[name] = e.Elements("item").Select(i => Unescape(i.Value)).ToArray(); break;
-                    }
-                }
+                foreach (var e in XDocument.Load(file).Root.Elements("string"))
+                    strings[(string)e.Attribute("name")] = Unescape(e.Value);
         }
 
         static string Unescape(string s)
@@ -68,33 +53,13 @@ namespace Android.Content.Res
             return AppResources.NameOf(kind, id);
         }
 
-        string Lookup(Dictionary<string, string> table, string kind, int id)
+        public string GetString(int id)
         {
-            string name = NameOf(kind, id), value;
-            if (name == null || !table.TryGetValue(name, out value))
+            string name = NameOf("String", id), value;
+            if (name == null || !strings.TryGetValue(name, out value))
                 throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
             return value;
         }
-
-        public string GetString(int id) { return Lookup(strings, "String", id); }
-        public string GetString(int id, params Java.Lang.Object[] formatArgs) { return Java.Lang.String.Format(GetString(id), formatArgs); }
-        public Java.Lang.ICharSequence GetText(int id) { return new Java.Lang.String(GetString(id)); }
-        public string[] GetStringArray(int id)
-        {
-            string name = NameOf("Array", id);
-            string[] v;
-            if (name == null || !arrays.TryGetValue(name, out v))
-                throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
-            return v;
-        }
-        public int GetColor(int id) { return Android.Graphics.Color.ParseColor(Lookup(colors, "Color", id)).ToArgb(); }
-        public float GetDimension(int id)
-        {
-            string v = Lookup(dimens, "Dimension", id);
-            float n = float.Parse(new string(v.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray()), global::System.Globalization.CultureInfo.InvariantCulture);
-            return v.EndsWith("dp") || v.EndsWith("dip") || v.EndsWith("sp") ? n * DisplayMetrics.Density : n;
-        }
-        public Android.Graphics.Drawables.Drawable GetDrawable(int id) { return new Android.Graphics.Drawables.BitmapDrawable(this, Android.Graphics.BitmapFactory.DecodeResource(this, id)); }
 
         /// <summary>The file of a drawable id in Resources/drawable*/ (any extension), or null.</summary>
         public string DrawablePath(int id)
@@ -106,21 +71,11 @@ namespace Android.Content.Res
         }
 
         public DisplayMetrics DisplayMetrics { get { return Android.Views.WindowManager.Instance.Metrics; } }
-        public Configuration Configuration { get { return Configuration.Current; } }
 
         public class NotFoundException : Java.Lang.RuntimeException
         {
             public NotFoundException(string message) : base(message) { }
         }
-    }
-
-    public enum Orientation { Undefined = 0, Portrait = 1, Landscape = 2 }
-
-    public partial class Configuration : Java.Lang.Object
-    {
-        internal static readonly Configuration Current = new Configuration();
-        public Orientation Orientation { get; set; } = Orientation.Portrait;
-        public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
     }
 
     public partial class AssetManager : Java.Lang.Object

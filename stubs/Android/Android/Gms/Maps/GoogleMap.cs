@@ -138,21 +138,13 @@ namespace Android.Gms.Maps
     public sealed partial class UiSettings : Java.Lang.Object
     {
         public bool MyLocationButtonEnabled { get; set; } = true;
-        public bool ZoomControlsEnabled { get; set; } = true;
     }
 
-    /// <summary>Screen points of the map's view, linear in latitude and longitude around the camera target.</summary>
+    /// <summary>Lat/lng of the map view's points, linear in latitude and longitude around the camera target.</summary>
     public sealed partial class Projection : Java.Lang.Object
     {
         readonly GoogleMap map;
         internal Projection(GoogleMap map) { this.map = map; }
-
-        public Android.Graphics.Point ToScreenLocation(LatLng p)
-        {
-            var t = map.CameraPosition.Target;
-            double d = map.DegreesPerPixel;
-            return new Android.Graphics.Point((int)Math.Round(map.Width / 2.0 + (p.Longitude - t.Longitude) / d), (int)Math.Round(map.Height / 2.0 - (p.Latitude - t.Latitude) / d));
-        }
 
         public LatLng FromScreenLocation(Android.Graphics.Point p)
         {
@@ -187,11 +179,6 @@ namespace Android.Gms.Maps
             return new CameraUpdate { Apply = m => new CameraPosition(latLng, zoom, 0, 0) };
         }
 
-        public static CameraUpdate ZoomTo(float zoom)
-        {
-            return new CameraUpdate { Apply = m => new CameraPosition(m.CameraPosition.Target, zoom, 0, 0) };
-        }
-
         /// <summary>The camera that shows the bounds inside the map less the padding: its centre, at the largest zoom that fits.</summary>
         public static CameraUpdate NewLatLngBounds(LatLngBounds bounds, int padding)
         {
@@ -219,8 +206,6 @@ namespace Android.Gms.Maps
     public partial class SupportMapFragment : Fragment
     {
         MapView view;
-
-        public static SupportMapFragment NewInstance() { return new SupportMapFragment(); }
 
         /// <summary>The fragment's map, once its view exists.</summary>
         public GoogleMap Map { get { return view == null ? null : view.Map; } }

@@ -53,7 +53,6 @@ namespace Android.Gms.Maps.Model
     public static partial class BitmapDescriptorFactory
     {
         public static BitmapDescriptor FromBitmap(Bitmap image) { return new BitmapDescriptor(image); }
-        public static BitmapDescriptor DefaultMarker() { return new BitmapDescriptor(null); }
     }
 
     public sealed partial class MarkerOptions : Java.Lang.Object
@@ -96,11 +95,9 @@ namespace Android.Gms.Maps.Model
     {
         internal readonly List<LatLng> Pts = new List<LatLng>();
         internal int LineColor = unchecked((int)0xFF000000);
-        internal float LineWidth = 10;
         public IList<LatLng> Points { get { return Pts; } }
         public PolylineOptions Add(LatLng point) { Pts.Add(point); return this; }
         public PolylineOptions InvokeColor(int color) { LineColor = color; return this; }
-        public PolylineOptions InvokeWidth(float width) { LineWidth = width; return this; }
     }
 
     public sealed partial class Polyline : Java.Lang.Object
@@ -111,11 +108,9 @@ namespace Android.Gms.Maps.Model
             this.map = map;
             Points = new List<LatLng>(o.Pts);
             Color = o.LineColor;
-            Width = o.LineWidth;
         }
         public IList<LatLng> Points { get; set; }
         public int Color { get; set; }
-        public float Width { get; set; }
         public void Remove() { map.Remove(this); }
     }
 }

@@ -9,7 +9,6 @@ namespace Android.Graphics.Drawables
         public Rect Bounds { get; private set; } = new Rect();
         public virtual int IntrinsicWidth { get { return -1; } }
         public virtual int IntrinsicHeight { get { return -1; } }
-        public void SetBounds(int left, int top, int right, int bottom) { Bounds = new Rect(left, top, right, bottom); }
         public virtual void Draw(Canvas canvas) { }
     }
 
@@ -35,13 +34,9 @@ namespace Android.Graphics.Drawables
 
         public Shape Shape { get; set; }
         public Paint Paint { get; private set; }
-        public ShaderFactory Factory { get; private set; }
-        public void SetShaderFactory(ShaderFactory factory) { Factory = factory; }
 
         public override void Draw(Canvas canvas)
         {
-            if (Factory != null)
-                Paint.SetShader(Factory.Resize(Bounds.Width(), Bounds.Height()));
             if (Shape != null)
                 OnDraw(Shape, canvas, Paint);
         }
@@ -58,7 +53,6 @@ namespace Android.Graphics.Drawables
     {
         public PaintDrawable() { }
         public PaintDrawable(Color color) { Paint.Color = color; }
-        public void SetCornerRadius(float radius) { Shape = new Android.Graphics.Drawables.Shapes.RoundRectShape(new[] { radius, radius, radius, radius, radius, radius, radius, radius }, null, null); }
     }
 }
 
@@ -70,12 +64,5 @@ namespace Android.Graphics.Drawables.Shapes
         public float Height { get; private set; }
         public void Resize(float width, float height) { Width = width; Height = height; }
         public abstract void Draw(Canvas canvas, Paint paint);
-    }
-
-    public partial class RoundRectShape : Shape
-    {
-        public RoundRectShape(float[] outerRadii, RectF inset, float[] innerRadii) { OuterRadii = outerRadii; }
-        public float[] OuterRadii { get; private set; }
-        public override void Draw(Canvas canvas, Paint paint) { }
     }
 }

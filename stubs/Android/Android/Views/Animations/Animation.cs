@@ -8,8 +8,6 @@ namespace Android.Views.Animations
         public Animation(string name) { Name = name; }
         /// <summary>The name of the anim resource it was loaded from.</summary>
         public string Name { get; private set; }
-        public long Duration { get; set; }
-        public bool FillAfter { get; set; }
     }
 
     public static partial class AnimationUtils

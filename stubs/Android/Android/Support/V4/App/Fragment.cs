@@ -29,7 +29,6 @@ namespace Android.Support.V4.App
         public string Tag { get; internal set; }
         public int Id { get; internal set; }
         public Bundle Arguments { get; set; }
-        public bool RetainInstance { get; set; }
         public bool IsAdded { get { return Activity != null && FragmentManager != null && FragmentManager.IsAdded(this); } }
         public bool IsDetached { get; internal set; }
         public bool IsHidden { get; internal set; }
@@ -38,7 +37,6 @@ namespace Android.Support.V4.App
         public bool IsVisible { get { return IsAdded && !IsHidden && View != null && View.Visibility == ViewStates.Visible; } }
         public Resources Resources { get { return Activity.Resources; } }
         public string GetString(int resId) { return Resources.GetString(resId); }
-        public void SetHasOptionsMenu(bool hasMenu) { }
         public void StartActivity(Intent intent) { Activity.StartActivity(intent); }
 
         public virtual void OnAttach(Android.App.Activity activity) { }

@@ -338,7 +338,6 @@ namespace Android.Support.V4.App
         public FragmentTransaction AddToBackStack(string name) { AddToStack = true; Name = name; return this; }
         public FragmentTransaction SetCustomAnimations(int enter, int exit) { return this; }
         public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) { return this; }
-        public FragmentTransaction SetTransition(int transit) { return this; }
         public bool IsEmpty { get { return Ops.Count == 0; } }
 
         public int Commit()

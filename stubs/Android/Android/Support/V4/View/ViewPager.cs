@@ -18,7 +18,6 @@ namespace Android.Support.V4.View
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
-        public int OffscreenPageLimit { get; set; }
 
         public PagerAdapter Adapter
         {
