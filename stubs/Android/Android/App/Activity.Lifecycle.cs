@@ -16,7 +16,6 @@ namespace Android.App
         public Intent Intent { get; set; }
         public Application Application { get; private set; }
         public bool IsFinishing { get; private set; }
-        public bool IsDestroyed { get; private set; }
         /// <summary>True between OnResume and OnPause.</summary>
         public bool IsResumed { get; private set; }
         public virtual string Title { get; set; }
@@ -38,7 +37,7 @@ namespace Android.App
         internal void PerformResume() { IsResumed = true; OnResume(); Dispatch(4); OnPostResume(); }
         internal void PerformPause() { IsResumed = false; Dispatch(3); OnPause(); }
         internal void PerformStop() { Dispatch(2); OnStop(); }
-        internal void PerformDestroy() { IsDestroyed = true; Dispatch(0); OnDestroy(); }
+        internal void PerformDestroy() { Dispatch(0); OnDestroy(); }
 
         /// <summary>Moves the activity's fragments to its state (0 none, 1 created, 2 activity created, 3 started, 4 resumed).</summary>
         internal virtual void Dispatch(int state) { }

@@ -26,7 +26,6 @@ namespace Android.App
         public Window Window { get; private set; }
         public bool IsShowing { get; private set; }
         public string TitleText { get; private set; }
-        public event EventHandler DismissEvent;
         public event EventHandler CancelEvent;
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
@@ -70,8 +69,6 @@ namespace Android.App
                 return;
             Remove();
             OnStop();
-            if (DismissEvent != null)
-                DismissEvent(this, EventArgs.Empty);
         }
 
         void Remove()
@@ -112,7 +109,6 @@ namespace Android.App
         public string MessageText { get; private set; }
 
         public void SetMessage(string message) { MessageText = message; }
-        public void SetIcon(int iconId) { }
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) { SetButton(DialogButtonType.Positive, text, handler); }
         public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) { SetButton(DialogButtonType.Negative, text, handler); }
         public void SetButton(DialogButtonType which, string text, EventHandler<DialogClickEventArgs> handler)
@@ -151,14 +147,11 @@ namespace Android.App
             public Builder SetTitle(int titleId) { dialog.SetTitle(titleId); return this; }
             public Builder SetMessage(string message) { dialog.SetMessage(message); return this; }
             public Builder SetMessage(int messageId) { dialog.SetMessage(Text(messageId)); return this; }
-            public Builder SetIcon(int iconId) { return this; }
             public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(DialogButtonType.Positive, text, handler); return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetPositiveButton(Text(textId), handler); }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(DialogButtonType.Negative, text, handler); return this; }
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetNegativeButton(Text(textId), handler); }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(DialogButtonType.Neutral, text, handler); return this; }
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetNeutralButton(Text(textId), handler); }
             public Builder SetOnKeyListener(IDialogInterfaceOnKeyListener listener) { dialog.SetOnKeyListener(listener); return this; }
             public AlertDialog Create() { return dialog; }
             public AlertDialog Show() { dialog.Show(); return dialog; }

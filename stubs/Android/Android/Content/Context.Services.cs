@@ -10,7 +10,6 @@ namespace Android.Content
         public const string LocationService = "location";
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
-        public const string WindowService = "window";
         public const string ConnectivityService = "connectivity";
 
         public virtual object GetSystemService(string name)
@@ -20,7 +19,6 @@ namespace Android.Content
                 case LocationService: return Android.Locations.LocationManager.Instance;
                 case InputMethodService: return Android.Views.InputMethods.InputMethodManager.Instance;
                 case LayoutInflaterService: return Android.Views.LayoutInflater.From(this);
-                case WindowService: return Android.Views.WindowManager.Instance;
                 case ConnectivityService: return Android.Net.ConnectivityManager.Instance;
                 default: return null;
             }

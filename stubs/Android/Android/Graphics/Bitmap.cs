@@ -14,7 +14,6 @@ namespace Android.Graphics
 
         public int Width { get; private set; }
         public int Height { get; private set; }
-        public bool IsRecycled { get; private set; }
 
         public enum Config { Alpha8, Rgb565, Argb4444, Argb8888 }
         public enum CompressFormat { Jpeg, Png, Webp }
@@ -42,7 +41,7 @@ namespace Android.Graphics
             return pixels[y * Width + x];
         }
 
-        public void Recycle() { IsRecycled = true; }
+        public void Recycle() { }
 
         /// <summary>Writes the bitmap as a 32-bit BMP (whatever format is asked for).</summary>
         public bool Compress(CompressFormat format, int quality, Stream stream)
@@ -138,9 +137,6 @@ namespace Android.Graphics
     {
         public partial class Options : Java.Lang.Object
         {
-            public bool InJustDecodeBounds;
-            public int OutWidth;
-            public int OutHeight;
             public bool InPurgeable;
             public bool InDither;
             public bool InInputShareable;
@@ -157,22 +153,16 @@ namespace Android.Graphics
 
         public static Bitmap DecodeStream(Stream stream, Rect outPadding, Options opts)
         {
-            var b = DecodeStream(stream);
-            if (opts != null && b != null) { opts.OutWidth = b.Width; opts.OutHeight = b.Height; }
-            return opts != null && opts.InJustDecodeBounds ? null : b;
+            return DecodeStream(stream);
         }
 
         public static Bitmap DecodeFile(string pathName) { return File.Exists(pathName) ? Bitmap.Decode(File.ReadAllBytes(pathName)) : null; }
 
         /// <summary>Decodes Resources/drawable*/NAME.* of the app; a drawable that is not there gives a 1x1 blank bitmap.</summary>
-        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) { return DecodeResource(res, id, null); }
-
-        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id, Options opts)
+        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id)
         {
             string path = Android.Content.Res.Resources.App.DrawablePath(id);
-            var b = path == null ? Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888) : Bitmap.Decode(File.ReadAllBytes(path));
-            if (opts != null && b != null) { opts.OutWidth = b.Width; opts.OutHeight = b.Height; }
-            return b;
+            return path == null ? Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888) : Bitmap.Decode(File.ReadAllBytes(path));
         }
     }
 }

@@ -19,12 +19,9 @@ namespace Android.Graphics
         public float TextSize { get; set; } = 12;
         public float StrokeWidth { get; set; }
         public Typeface Typeface { get; private set; }
-        public Shader Shader { get; private set; }
-        public Style PaintStyle { get; private set; }
 
-        public void SetStyle(Style style) { PaintStyle = style; }
+        public void SetStyle(Style style) { }
         public Typeface SetTypeface(Typeface typeface) { Typeface = typeface; return typeface; }
-        public Shader SetShader(Shader shader) { Shader = shader; return shader; }
         public float MeasureText(string text) { return text == null ? 0 : text.Length * TextSize * 0.6f; }
         public float Ascent() { return -0.93f * TextSize; }
         public float Descent() { return 0.24f * TextSize; }
@@ -39,8 +36,6 @@ namespace Android.Graphics
         public void DrawBitmap(Bitmap bitmap, Rect src, Rect dst, Paint paint) { }
         public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) { }
         public void DrawText(string text, float x, float y, Paint paint) { }
-        public void DrawRect(Rect r, Paint paint) { }
-        public void DrawRect(RectF r, Paint paint) { }
         public void Concat(Matrix matrix) { }
     }
 
@@ -79,16 +74,7 @@ namespace Android.Graphics
 
     public partial class LinearGradient : Shader
     {
-        public LinearGradient(float x0, float y0, float x1, float y1, int[] colors, float[] positions, TileMode tile)
-        {
-            Colors = colors;
-            Positions = positions;
-        }
-        public LinearGradient(float x0, float y0, float x1, float y1, Color color0, Color color1, TileMode tile)
-            : this(x0, y0, x1, y1, new int[] { color0, color1 }, null, tile) { }
-
-        public int[] Colors { get; private set; }
-        public float[] Positions { get; private set; }
+        public LinearGradient(float x0, float y0, float x1, float y1, int[] colors, float[] positions, TileMode tile) { }
     }
 
     public partial class Typeface : Java.Lang.Object

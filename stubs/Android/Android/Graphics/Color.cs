@@ -15,7 +15,6 @@ namespace Android.Graphics
         public byte R { get { return (byte)(argb >> 16); } }
         public byte G { get { return (byte)(argb >> 8); } }
         public byte B { get { return (byte)argb; } }
-        public int ToArgb() { return argb; }
 
         public static implicit operator int(Color c) { return c.argb; }
 

@@ -28,12 +28,11 @@ namespace Android.Locations
     public partial class Location : Java.Lang.Object
     {
         public Location(string provider) { Provider = provider; }
-        public Location(Location l) { Provider = l.Provider; Latitude = l.Latitude; Longitude = l.Longitude; Time = l.Time; }
+        public Location(Location l) { Provider = l.Provider; Latitude = l.Latitude; Longitude = l.Longitude;  }
 
         public string Provider { get; set; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
-        public long Time { get; set; }
 
         /// <summary>Distance in metres on the WGS84 sphere approximation (haversine, mean radius).</summary>
         public static void DistanceBetween(double startLatitude, double startLongitude, double endLatitude, double endLongitude, float[] results)
@@ -66,7 +65,7 @@ namespace Android.Locations
         /// <summary>A GPS fix: posted to every listener on the UI queue.</summary>
         public static void Deliver(double latitude, double longitude)
         {
-            var fix = new Location(GpsProvider) { Latitude = latitude, Longitude = longitude, Time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+            var fix = new Location(GpsProvider) { Latitude = latitude, Longitude = longitude };
             last = fix;
             Looper.MainLooper.Post(() =>
             {

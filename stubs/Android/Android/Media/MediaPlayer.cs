@@ -27,9 +27,8 @@ namespace Android.Media
         public bool IsPlaying { get; private set; }
         public int CurrentPosition { get; private set; }
         public int Duration { get { return source == null ? 0 : 60000; } }
-        public Stream AudioStreamType { get; private set; }
 
-        public void SetAudioStreamType(Stream streamtype) { AudioStreamType = streamtype; }
+        public void SetAudioStreamType(Stream streamtype) { }
         public void SetOnPreparedListener(IOnPreparedListener listener) { prepared = listener; }
         public void Start() { if (!IsPlaying) lock (Played) Played.Add(source); IsPlaying = true; }
         public void Pause() { IsPlaying = false; }

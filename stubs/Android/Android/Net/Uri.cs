@@ -13,8 +13,6 @@ namespace Android.Net
         public override string ToString() { return text; }
     }
 
-    public enum ConnectivityType { Mobile = 0, Wifi = 1 }
-
     public partial class ConnectivityManager : Java.Lang.Object
     {
         public static readonly ConnectivityManager Instance = new ConnectivityManager();
@@ -22,13 +20,11 @@ namespace Android.Net
         /// <summary>Whether the phone has a network (set by the device runner or a test).</summary>
         public static bool Connected = true;
 
-        public NetworkInfo ActiveNetworkInfo { get { return Connected ? new NetworkInfo(ConnectivityType.Wifi) : null; } }
+        public NetworkInfo ActiveNetworkInfo { get { return Connected ? new NetworkInfo() : null; } }
     }
 
     public partial class NetworkInfo : Java.Lang.Object
     {
-        internal NetworkInfo(ConnectivityType type) { Type = type; }
-        public ConnectivityType Type { get; private set; }
         public bool IsConnected { get { return ConnectivityManager.Connected; } }
     }
 }

@@ -22,7 +22,6 @@ namespace Android.Views
         public int PaddingBottom { get; private set; }
         public Animation Animation { get; private set; }
         public int BackgroundResource { get; private set; }
-        public Android.Graphics.Drawables.Drawable Background { get; set; }
         public bool DrawingCacheEnabled { get; set; }
         public IBinder WindowToken { get { return new IBinder(); } }
         public Android.Content.Res.Resources Resources { get { return Context.Resources; } }
@@ -42,7 +41,6 @@ namespace Android.Views
         public void StartAnimation(Animation animation) { Animation = animation; }
         public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; }
         public virtual void SetBackgroundColor(Color color) { }
-        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { Background = d; }
         public bool Post(Action action) { Android.OS.Looper.MainLooper.Post(action); return true; }
         public bool PostDelayed(Action action, long delayMillis) { Android.OS.Looper.MainLooper.Post(action, delayMillis); return true; }
         public View RootView { get { View v = this; while (v.Parent != null) v = v.Parent; return v; } }
@@ -66,7 +64,6 @@ namespace Android.Views
             public int LeftMargin { get; set; }
             public int TopMargin { get; set; }
             public int RightMargin { get; set; }
-            public int BottomMargin { get; set; }
         }
     }
 }

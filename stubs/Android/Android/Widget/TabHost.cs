@@ -19,7 +19,6 @@ namespace Android.Widget
 
         public TabWidget TabWidget { get; private set; }
         public FrameLayout TabContentView { get; private set; }
-        public event EventHandler<TabChangeEventArgs> TabChanged;
 
         /// <summary>Finds the TabWidget (@android:id/tabs) and the content frame (@android:id/tabcontent).</summary>
         public void Setup()
@@ -45,7 +44,6 @@ namespace Android.Widget
                 CurrentTab = 0;
         }
 
-        public int TabCount { get { return specs.Count; } }
         public string CurrentTabTag { get { return current < 0 ? null : specs[current].Tag; } }
 
         public int CurrentTab
@@ -66,8 +64,6 @@ namespace Android.Widget
                     TabContentView.AddView(spec.Content);
                 if (listener != null)
                     listener.OnTabChanged(spec.Tag);
-                if (TabChanged != null)
-                    TabChanged(this, new TabChangeEventArgs(spec.Tag));
             }
         }
 
@@ -81,12 +77,6 @@ namespace Android.Widget
         public interface ITabContentFactory : Android.Runtime.IJavaObject
         {
             View CreateTabContent(string tag);
-        }
-
-        public class TabChangeEventArgs : EventArgs
-        {
-            public TabChangeEventArgs(string tabId) { TabId = tabId; }
-            public string TabId { get; private set; }
         }
 
         public partial class TabSpec : Java.Lang.Object
@@ -117,7 +107,6 @@ namespace Android.Widget
         public TabWidget(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         internal TabHost Host;
-        public int TabCount { get { return ChildCount; } }
 
         public override void AddView(View child)
         {

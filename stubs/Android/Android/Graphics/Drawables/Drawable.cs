@@ -1,5 +1,4 @@
-// Stand-in of Android.Graphics.Drawables (Drawable, BitmapDrawable, ShapeDrawable with its ShaderFactory,
-// PaintDrawable, ColorDrawable) and Drawables.Shapes.Shape: drawables keep what they are made of; nothing is drawn.
+// Stand-in of Android.Graphics.Drawables (Drawable, ShapeDrawable with its ShaderFactory, PaintDrawable) and Drawables.Shapes.Shape: drawables keep what they are made of; nothing is drawn.
 using Android.Graphics.Drawables.Shapes;
 
 namespace Android.Graphics.Drawables
@@ -7,24 +6,7 @@ namespace Android.Graphics.Drawables
     public abstract partial class Drawable : Java.Lang.Object
     {
         public Rect Bounds { get; private set; } = new Rect();
-        public virtual int IntrinsicWidth { get { return -1; } }
-        public virtual int IntrinsicHeight { get { return -1; } }
         public virtual void Draw(Canvas canvas) { }
-    }
-
-    public partial class BitmapDrawable : Drawable
-    {
-        public BitmapDrawable(Bitmap bitmap) { Bitmap = bitmap; }
-        public BitmapDrawable(Android.Content.Res.Resources res, Bitmap bitmap) { Bitmap = bitmap; }
-        public Bitmap Bitmap { get; private set; }
-        public override int IntrinsicWidth { get { return Bitmap == null ? -1 : Bitmap.Width; } }
-        public override int IntrinsicHeight { get { return Bitmap == null ? -1 : Bitmap.Height; } }
-    }
-
-    public partial class ColorDrawable : Drawable
-    {
-        public ColorDrawable(Color color) { Color = color; }
-        public Color Color { get; private set; }
     }
 
     public partial class ShapeDrawable : Drawable

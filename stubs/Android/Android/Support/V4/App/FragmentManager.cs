@@ -24,7 +24,6 @@ namespace Android.Support.V4.App
 
         public int BackStackEntryCount { get { return backStack.Count; } }
         public IList<Fragment> Fragments { get { return added.ToList(); } }
-        public event EventHandler BackStackChanged;
 
         internal bool IsAdded(Fragment f) { return added.Contains(f); }
         int Target { get { return parent == null ? state : parent.State; } }
@@ -62,21 +61,6 @@ namespace Android.Support.V4.App
 
         public void PopBackStack() { Looper.MainLooper.Post(() => PopBackStackImmediate()); }
 
-        public void PopBackStack(string name, int flags)
-        {
-            Looper.MainLooper.Post(() =>
-            {
-                int i = backStack.FindLastIndex(t => t.Name == name);
-                if (i < 0)
-                    return;
-                int keep = (flags & PopBackStackInclusive) != 0 ? i : i + 1;
-                while (backStack.Count > keep)
-                    PopBackStackImmediate();
-            });
-        }
-
-        public const int PopBackStackInclusive = 1;
-
         public bool PopBackStackImmediate()
         {
             ExecutePendingTransactions();
@@ -102,8 +86,6 @@ namespace Android.Support.V4.App
                     case OpKind.Show: Show(op.Fragment, true); break;
                 }
             }
-            if (BackStackChanged != null)
-                BackStackChanged(this, EventArgs.Empty);
             return true;
         }
 
@@ -135,11 +117,7 @@ namespace Android.Support.V4.App
                 }
             }
             if (t.AddToStack)
-            {
                 backStack.Add(t);
-                if (BackStackChanged != null)
-                    BackStackChanged(this, EventArgs.Empty);
-            }
         }
 
         void Add(Fragment f)
@@ -336,8 +314,6 @@ namespace Android.Support.V4.App
         public FragmentTransaction Hide(Fragment fragment) { return Op(FragmentManager.OpKind.Hide, fragment); }
         public FragmentTransaction Show(Fragment fragment) { return Op(FragmentManager.OpKind.Show, fragment); }
         public FragmentTransaction AddToBackStack(string name) { AddToStack = true; Name = name; return this; }
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) { return this; }
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) { return this; }
         public bool IsEmpty { get { return Ops.Count == 0; } }
 
         public int Commit()
