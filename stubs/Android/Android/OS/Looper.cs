@@ -88,6 +88,9 @@ namespace Android.OS
         /// AndroidEnvironment.UnhandledExceptionRaiser and, unhandled, kills the app.</summary>
         public static void Run(Action action)
         {
+            // the UI thread is the one that runs the queue (a test may pump from another thread than it started on)
+            if (main != null && main.IsPrepared)
+                main.Thread = Thread.CurrentThread;
             try
             {
                 action();
