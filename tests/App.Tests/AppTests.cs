@@ -13,11 +13,12 @@ using Xunit;
 
 namespace App.Tests
 {
-    // The MantisConnect stand-in with the app's Mantis project, and the phone's data folder; the tests run one
+    // The MantisConnect stand-in with the app's Mantis project, the route web service stand-in, and the phone's data folder; the tests run one
     // after another, as the phone and the Mantis client keep their state in static fields.
     public sealed class PhoneFixture : IDisposable
     {
         public readonly MantisServer Mantis;
+        public readonly PrilavexService.Service Routes = PrilavexService.Service.Start();
         public readonly string DataRoot = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
 
         public PhoneFixture()
@@ -32,6 +33,7 @@ namespace App.Tests
             listener.Stop();
             Mantis = MantisServer.Start(port, store);
             Environment.SetEnvironmentVariable("MANTIS_SOAP_URL", Mantis.Url);
+            Environment.SetEnvironmentVariable("PRILAVEX_SERVICE_URL", Routes.Url);
             Environment.SetEnvironmentVariable("ANDROID_DATA_ROOT", DataRoot);
         }
 
@@ -58,6 +60,7 @@ namespace App.Tests
         public void Dispose()
         {
             Mantis.Dispose();
+            Routes.Dispose();
         }
     }
 
