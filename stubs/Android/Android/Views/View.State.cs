@@ -77,13 +77,16 @@ namespace Android.Views
         public void SetOnKeyListener(IOnKeyListener l) { keyListener = l; }
 
         /// <summary>A view from a layout gets its layout_width and layout_height (match_parent, wrap_content, or a
-        /// size in dp or px) as its layout parameters.</summary>
+        /// size in dp or px) as its layout parameters, and its visibility.</summary>
         partial void OnReadAttributes(Android.Util.IAttributeSet attrs)
         {
             string w = attrs.GetAttributeValue(Android.Runtime.AppResources.AndroidNamespace, "layout_width");
             string h = attrs.GetAttributeValue(Android.Runtime.AppResources.AndroidNamespace, "layout_height");
             if (w != null || h != null)
                 LayoutParameters = new ViewGroup.LayoutParams(LayoutSize(w), LayoutSize(h));
+            string visibility = attrs.GetAttributeValue(Android.Runtime.AppResources.AndroidNamespace, "visibility");
+            if (visibility != null)
+                Visibility = visibility == "gone" ? ViewStates.Gone : visibility == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
         }
 
         static int LayoutSize(string v)
