@@ -12,6 +12,9 @@ namespace Android.App
         public static Android.Content.Context Context { get { return ActivityThread.Application; } }
 
         public virtual void OnCreate() { }
+
+        /// <summary>The application is every context's application context (the app casts it to its own class).</summary>
+        public override Android.Content.Context ApplicationContext { get { return this; } }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly)]

@@ -6,6 +6,12 @@ namespace Android.Widget
 {
     public partial class ImageView
     {
+        /// <summary>The bitmap or file shown, when the image was set by one.</summary>
+        public Android.Graphics.Bitmap ImageBitmap { get; private set; }
+        public Android.Net.Uri ImageUri { get; private set; }
+        public void SetImageBitmap(Android.Graphics.Bitmap bm) { ImageBitmap = bm; }
+        public void SetImageURI(Android.Net.Uri uri) { ImageUri = uri; }
+
         public override Bitmap DrawingCache
         {
             get

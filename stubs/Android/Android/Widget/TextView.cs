@@ -11,6 +11,10 @@ namespace Android.Widget
     {
         string text = "";
 
+        public enum BufferType { Normal, Spannable, Editable }
+        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+        public void SetText(Java.Lang.ICharSequence text, BufferType type) { TextFormatted = text; }
+
         protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public TextView(Context context) : base(context) { }
