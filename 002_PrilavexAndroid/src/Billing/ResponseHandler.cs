@@ -15,12 +15,6 @@ namespace Prilavex.Android.Billing
 			observer = purchaseObserver;
 		}
 
-		public static void Unregister(RoutePurchaseObserver purchaseObserver)
-		{
-			if (observer == purchaseObserver)
-				observer = null;
-		}
-
 		public static void CheckBillingSupportedResponse(bool supported)
 		{
 			if (observer != null)

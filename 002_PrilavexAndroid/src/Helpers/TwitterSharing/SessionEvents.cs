@@ -23,20 +23,12 @@ namespace Prilavex.Android.Helpers.TwitterSharing
 		static readonly List<ILogoutListener> logoutListeners = new List<ILogoutListener>();
 
 		public static void AddAuthListener(IAuthListener listener) { authListeners.Add(listener); }
-		public static void RemoveAuthListener(IAuthListener listener) { authListeners.Remove(listener); }
 		public static void AddLogoutListener(ILogoutListener listener) { logoutListeners.Add(listener); }
-		public static void RemoveLogoutListener(ILogoutListener listener) { logoutListeners.Remove(listener); }
 
 		public static void OnLoginSuccess()
 		{
 			foreach (var listener in authListeners.ToArray())
 				listener.OnAuthSucceed();
-		}
-
-		public static void OnLoginError(string error)
-		{
-			foreach (var listener in authListeners.ToArray())
-				listener.OnAuthFail(error);
 		}
 
 		public static void OnLogoutBegin()
