@@ -19,24 +19,13 @@ namespace Android.Runtime
         public string Signature { get; }
         public string Connector { get; }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class PreserveAttribute : Attribute
-    {
-        public bool AllMembers { get; set; }
-        public bool Conditional { get; set; }
     }
 
     public static class ResourceIdManager
     {
-        static bool updated;
-
         /// <summary>Resource ids are the ones compiled into each Resource class; nothing to update on the stand-in.</summary>
         public static void UpdateIdValues()
         {
-            updated = true;
         }
     }
 }

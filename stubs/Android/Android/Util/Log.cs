@@ -17,9 +17,5 @@ namespace Android.Util
         public static int Warn(string tag, string msg) { return Write("W", tag, msg); }
         public static int Error(string tag, string msg) { return Write("E", tag, msg); }
         public static int Verbose(string tag, string format, params object[] args) { return Write("V", tag, string.Format(format, args)); }
-        public static int Debug(string tag, string format, params object[] args) { return Write("D", tag, string.Format(format, args)); }
-        public static int Info(string tag, string format, params object[] args) { return Write("I", tag, string.Format(format, args)); }
-        public static int Warn(string tag, string format, params object[] args) { return Write("W", tag, string.Format(format, args)); }
-        public static int Error(string tag, string format, params object[] args) { return Write("E", tag, string.Format(format, args)); }
     }
 }

@@ -36,9 +36,6 @@ namespace Java.Lang
             }
         }
 
-        /// <summary>The handle the peer holds now, without making one.</summary>
-        protected IntPtr PeerHandle { get { return handle; } }
-
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
         {
             lock (peers)
@@ -75,8 +72,6 @@ namespace Java.Lang
         }
 
         protected virtual void Dispose(bool disposing) { }
-
-        public virtual Object JavaCast<T>() { return this; }
 
         public static implicit operator Object(string s) { return s == null ? null : new Java.Lang.String(s); }
         public static implicit operator Object(int i) { return new Integer(i); }
