@@ -1869,6 +1869,9 @@ namespace Prilavex.Lib.Android
 			SynchronizeHistory(login,password);
 			SynchronizeFavorite(login,password);
 			SynchronizeFavoritePoi(login,password);
+			// SetFavourites and SetFavouritePOIs send nothing for an id the phone has already: send the phone's lists
+			FavoriteRequest(login,password);
+			FavoritePoiRequest(login,password);
 		}
 
 		public string GetNewId()

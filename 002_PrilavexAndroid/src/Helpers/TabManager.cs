@@ -55,7 +55,8 @@ namespace Prilavex.Android.Helpers
 		    if (IsRegister)
 		    {
 		        IsRegister = false;
-		        return;
+		        if (LastTab != null && LastTab.Tag == tabId)
+		            return;
 		    }
 
 		    try

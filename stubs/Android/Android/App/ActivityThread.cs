@@ -43,6 +43,7 @@ namespace Android.App
             ForeignIntents.Clear();
             Android.Widget.Toast.Shown.Clear();
             Android.Locations.LocationManager.Reset();
+            Android.Content.SharedPreferencesFile.Reset();
             AppAssembly = app;
             string manifest = Path.Combine(AppDir, "AndroidManifest.xml");
             packageName = File.Exists(manifest) ? (string)XDocument.Load(manifest).Root.Attribute("package") : app.GetName().Name.ToLowerInvariant();

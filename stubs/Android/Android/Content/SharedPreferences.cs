@@ -46,6 +46,9 @@ namespace Android.Content
             }
         }
 
+        /// <summary>Forgets the files read so far (a new phone reads its own).</summary>
+        public static void Reset() { lock (open) open.Clear(); }
+
         SharedPreferencesFile(string path)
         {
             this.path = path;

@@ -116,6 +116,7 @@ namespace Android.Widget
                 adapter = value;
                 if (adapter != null)
                     adapter.RegisterDataSetObserver(observer = observer ?? new RowObserver(this));
+                RemoveAllViews(); // a new adapter gets no row views of the old one to reuse
                 LayoutRows();
             }
         }
