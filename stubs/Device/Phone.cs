@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using Android.App;
 using Android.Gms.Maps;
 using Android.OS;
@@ -17,6 +18,9 @@ namespace Device
     public class Phone
     {
         readonly StringBuilder output = new StringBuilder();
+        int soundsShown = Android.Media.MediaPlayer.Played.Count, postsShown = Com.Facebook.Android.Facebook.Posts.Count;
+        // pool threads busy without the app (a test host's own)
+        int idleBusy = BusyPoolThreads();
 
         /// <summary>The exception the app died of, or null while it runs.</summary>
         public Exception Crash { get; private set; }
@@ -111,6 +115,29 @@ namespace Device
 
         public void Pump() { Guard(() => { }); }
 
+        /// <summary>Waits for the work the app queued on background threads (ThreadPool, Task) to finish and post
+        /// back: pumps until the queue is idle and no more pool threads are busy than before the app started.</summary>
+        public void Settle(int timeoutMillis = 20000)
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(timeoutMillis);
+            for (int quiet = 0; quiet < 3 && DateTime.UtcNow < end && Crash == null; )
+            {
+                Pump();
+                int busy = BusyPoolThreads();
+                idleBusy = Math.Min(idleBusy, busy);
+                quiet = busy > idleBusy ? 0 : quiet + 1;
+                Thread.Sleep(20);
+            }
+        }
+
+        static int BusyPoolThreads()
+        {
+            int available, max, io;
+            ThreadPool.GetAvailableThreads(out available, out io);
+            ThreadPool.GetMaxThreads(out max, out io);
+            return max - available;
+        }
+
         #region commands
 
         public void Tap(string id, int n = 0)
@@ -172,7 +199,7 @@ namespace Device
         {
             foreach (var map in Maps())
             {
-                var m = map.Markers.FirstOrDefault(x => x.Title == title);
+                var m = map.Markers.FirstOrDefault(x => x.Visible && x.Title == title);
                 if (m != null)
                 {
                     Guard(() => map.Tap(m));
@@ -186,7 +213,7 @@ namespace Device
 
         #region the screen
 
-        /// <summary>The views of the window in front: the top activity's, and any dialogs over it.</summary>
+        /// <summary>The views of the window in front: the top activity's, and any dialogs and popups over it.</summary>
         public IEnumerable<View> Roots
         {
             get
@@ -195,6 +222,8 @@ namespace Device
                 if (ActivityThread.Current != null)
                     roots.Add(ActivityThread.Current.Window.DecorView);
                 roots.AddRange(ActivityThread.Dialogs.Select(d => d.Window.DecorView));
+                lock (PopupWindow.Showing)
+                    roots.AddRange(PopupWindow.Showing.Select(p => p.ContentView));
                 return roots;
             }
         }
@@ -241,10 +270,12 @@ namespace Device
 
         IEnumerable<GoogleMap> Maps() { return Visible().OfType<MapView>().Select(m => m.Map); }
 
-        /// <summary>The window in front as text: each visible view with its class, id, text and state; list rows;
-        /// open dialogs, toasts shown since the last screen, and the markers of maps on screen.</summary>
+        /// <summary>The window in front as text, once the app's background work is done: each visible view with its
+        /// class, id, text and state; list rows; open dialogs and popups; toasts shown, sounds started and Facebook
+        /// posts made since the last screen; and the visible markers of maps on screen.</summary>
         public string Screen()
         {
+            Settle();
             var sb = new StringBuilder();
             if (Crash != null)
                 sb.AppendLine("the app has crashed: " + Crash.GetType().Name + ": " + Crash.Message);
@@ -267,17 +298,32 @@ namespace Device
                 sb.AppendLine();
                 Dump(d.Window.DecorView, 1, sb);
             }
+            lock (PopupWindow.Showing)
+                foreach (var p in PopupWindow.Showing)
+                {
+                    sb.AppendLine("popup");
+                    Dump(p.ContentView, 1, sb);
+                }
             lock (Toast.Shown)
             {
                 foreach (var t in Toast.Shown)
                     sb.AppendLine("toast \"" + t + "\"");
                 Toast.Shown.Clear();
             }
+            var played = Android.Media.MediaPlayer.Played;
+            lock (played)
+                for (; soundsShown < played.Count; soundsShown++)
+                    sb.AppendLine("sound " + played[soundsShown]);
+            var posts = Com.Facebook.Android.Facebook.Posts;
+            lock (posts)
+                for (; postsShown < posts.Count; postsShown++)
+                    sb.AppendLine("facebook " + posts[postsShown].Key + " " + string.Join(", ", posts[postsShown].Value.KeySet().Select(k => k + "=" + posts[postsShown].Value.GetString(k))));
             foreach (var map in Maps())
             {
                 sb.AppendLine("map " + map.CameraPosition);
-                foreach (var m in map.Markers)
-                    sb.AppendLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "  marker \"{0}\" ({1:0.#####}, {2:0.#####}){3}", m.Title, m.Position.Latitude, m.Position.Longitude, m.IsInfoWindowShown ? " [info window]" : ""));
+                foreach (var m in map.Markers.Where(x => x.Visible))
+                    sb.AppendLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "  marker \"{0}\" ({1:0.#####}, {2:0.#####}){3}{4}", m.Title, m.Position.Latitude, m.Position.Longitude,
+                        m.Snippet != null ? " \"" + m.Snippet + "\"" : "", m.IsInfoWindowShown ? " [info window]" : ""));
                 if (map.Polylines.Count > 0)
                     sb.AppendLine("  polylines " + string.Join(", ", map.Polylines.Select(p => p.Points.Count + " points")));
             }
@@ -303,6 +349,10 @@ namespace Device
                 if (!v.Enabled) sb.Append(" [disabled]");
                 var tabs = v as TabHost;
                 if (tabs != null && tabs.CurrentTabTag != null) sb.Append(" tab=" + tabs.CurrentTabTag);
+                var web = v as Android.Webkit.WebView;
+                if (web != null && web.Url != null)
+                    sb.Append(" " + web.Url + ": \"" + System.Text.RegularExpressions.Regex.Replace(System.Net.WebUtility.HtmlDecode(
+                        System.Text.RegularExpressions.Regex.Replace(web.Html ?? "", "<[^>]*>", " ")), @"\s+", " ").Trim() + "\"");
                 sb.AppendLine();
                 depth++;
             }

@@ -58,11 +58,14 @@ namespace Android.OS
 
         internal static Java.Lang.Object ToJava(object o)
         {
+            if (o is int i) return new Java.Lang.Integer(i);
+            if (o is bool b) return new Java.Lang.Boolean(b);
             return o == null ? null : o as Java.Lang.Object ?? (o is string s ? new Java.Lang.String(s) : new Android.Runtime.JavaObject(o));
         }
 
         internal static object FromJava(Java.Lang.Object o)
         {
+            if (o is Java.Lang.Primitive p) return p.ToType(typeof(object), null);
             return o is Android.Runtime.JavaObject w ? w.Instance : o is Java.Lang.String s ? (object)s.ToString() : o;
         }
     }

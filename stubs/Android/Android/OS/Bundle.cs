@@ -8,6 +8,7 @@ namespace Android.OS
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         public bool ContainsKey(string key) { return values.ContainsKey(key); }
+        public ICollection<string> KeySet() { return values.Keys; }
         public void PutString(string key, string value) { values[key] = value; }
         public string GetString(string key) { object v; return values.TryGetValue(key, out v) ? v as string : null; }
         public void PutInt(string key, int value) { values[key] = value; }

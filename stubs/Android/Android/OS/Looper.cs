@@ -11,6 +11,7 @@ namespace Android.OS
         static Looper main;
         readonly Queue<Action> queue = new Queue<Action>();
         readonly List<KeyValuePair<DateTime, Action>> delayed = new List<KeyValuePair<DateTime, Action>>();
+        readonly List<Func<bool>> idleHandlers = new List<Func<bool>>();
         int busy;
 
         public Thread Thread { get; private set; }
@@ -43,6 +44,9 @@ namespace Android.OS
                 delayed.RemoveAll(d => d.Value == action);
         }
 
+        /// <summary>A handler run each time the queue goes idle, until it answers false (MessageQueue.IdleHandler).</summary>
+        internal void AddIdleHandler(Func<bool> handler) { lock (queue) idleHandlers.Add(handler); }
+
         /// <summary>Counts work running off the UI thread (AsyncTask workers) that will post back.</summary>
         internal void BeginWork() { Interlocked.Increment(ref busy); }
         internal void EndWork() { lock (queue) { Interlocked.Decrement(ref busy); Monitor.PulseAll(queue); } }
@@ -71,6 +75,8 @@ namespace Android.OS
                     }
                     else if (quiet < 3)
                     {
+                        if (quiet == 0)
+                            idleHandlers.RemoveAll(h => !h());
                         // threads of the app's own (ThreadPool) may still post: wait a little before calling it idle
                         Monitor.Wait(queue, 30);
                         quiet++;

@@ -100,16 +100,16 @@ namespace Com.Facebook.Android
         /// <summary>Runs the request on a worker thread and tells the listener there.</summary>
         public void Request(string graphPath, Bundle parameters, string httpMethod, IRequestListener listener, Java.Lang.Object state)
         {
-            new Thread(() =>
+            ThreadPool.QueueUserWorkItem(_ =>
             {
                 try { listener.OnComplete(fb.Request(graphPath, parameters, httpMethod), state); }
                 catch (FacebookError e) { listener.OnFacebookError(e, state); }
-            }).Start();
+            });
         }
 
         public void Logout(Context context, IRequestListener listener)
         {
-            new Thread(() => listener.OnComplete(fb.Logout(context), null)).Start();
+            ThreadPool.QueueUserWorkItem(_ => listener.OnComplete(fb.Logout(context), null));
         }
 
         public interface IRequestListener : global::Android.Runtime.IJavaObject

@@ -12,10 +12,11 @@ namespace Java.Lang
         public static implicit operator Object(bool b) { return new Boolean(b); }
     }
 
-    public sealed partial class Boolean : Object
+    public sealed partial class Boolean : Primitive
     {
         readonly bool value;
         public Boolean(bool value) { this.value = value; }
+        protected override IConvertible Value { get { return value; } }
         public override string ToString() { return value ? "true" : "false"; }
         public override bool Equals(object obj) { return obj is Boolean b && b.value == value; }
         public override int GetHashCode() { return value ? 1 : 0; }

@@ -86,10 +86,11 @@ namespace Java.Lang
         public override int GetHashCode() { return value == null ? 0 : value.GetHashCode(); }
     }
 
-    public partial class Integer : Object
+    public partial class Integer : Primitive
     {
         readonly int value;
         public Integer(int value) { this.value = value; }
+        protected override IConvertible Value { get { return value; } }
         public int IntValue() { return value; }
         public override string ToString() { return value.ToString(); }
         public override bool Equals(object obj) { return obj is Integer i && i.value == value; }

@@ -71,6 +71,12 @@ namespace Android.Gms.Maps
         void Move(CameraUpdate update)
         {
             CameraPosition = update.Apply(this);
+            CameraChanged();
+        }
+
+        /// <summary>Tells the camera listeners of the camera position, through the UI queue.</summary>
+        internal void CameraChanged()
+        {
             var position = CameraPosition;
             Android.OS.Looper.MainLooper.Post(() =>
             {
@@ -198,7 +204,19 @@ namespace Android.Gms.Maps
     /// <summary>The view of a map on screen.</summary>
     public partial class MapView : FrameLayout
     {
-        public MapView(Context context) : base(context) { Map = new GoogleMap(this); }
+        public MapView(Context context) : base(context)
+        {
+            Map = new GoogleMap(this);
+            // the first layout of the map on screen: its first camera change, as Android's map gives
+            Android.OS.Looper.MainLooper.AddIdleHandler(() =>
+            {
+                var a = Android.App.ActivityThread.Current;
+                if (a == null || !IsShown || RootView != a.Window.DecorView)
+                    return true;
+                Map.CameraChanged();
+                return false;
+            });
+        }
         public GoogleMap Map { get; private set; }
     }
 
