@@ -611,7 +611,7 @@ namespace MantisLib
             // --------------------------------------------
             foreach (IssueData mantisData in xIssueDatas)
             {
-                MantisPrimaryIssue newIssue = CreatePrimaryIssue(mantisData.id, mantisData.summary, "", "", "", "");
+                MantisPrimaryIssue newIssue = CreatePrimaryIssue(mantisData.id, mantisData.summary, mantisData.description, mantisData.steps_to_reproduce, "", "");
 
                 // --------------------------------------------------------------
                 // Parse out all of the grunge work

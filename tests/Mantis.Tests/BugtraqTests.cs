@@ -92,7 +92,7 @@ namespace Mantis.Tests
         public void An_issue_is_created_updated_and_deleted()
         {
             MantisAccountInformation account = LogOn(mantis.FilterAll);
-            MantisPrimaryIssue issue = Bugtraq.CreatePrimaryIssue(0, "Wrong distance", "shows miles", "", "applog", "20");
+            MantisPrimaryIssue issue = Bugtraq.CreatePrimaryIssue(0, "Wrong distance", "shows miles", "open a route", "applog", "20");
             issue.IsCreate = true;
             issue.Project = account.SelectedProject;
             Bugtraq.CreateOrUpdateIssues(account, issue);
@@ -106,6 +106,9 @@ namespace Mantis.Tests
             Bugtraq.CreateOrUpdateIssues(account, listed);
             Assert.Equal("Wrong distance unit", stored.Summary);
             Assert.Equal(80, stored.Status);
+            Assert.Equal(new[] { "shows miles", "open a route" }, new[] { stored.Description, stored.StepsToReproduce });
+            MantisPrimaryIssue reread = account.SelectedProject.SelFilter.Issues.Single(i => i.ID == listed.ID);
+            Assert.Equal(new[] { "Wrong distance unit", "80", "shows miles", "open a route" }, new[] { reread.Summary, reread.Status, reread.Description, reread.Steps_To_Reproduce });
 
             Bugtraq.DeleteIssue(account, listed.ID.ToString());
             Assert.Null(mantis.Store.GetIssue(listed.ID));
