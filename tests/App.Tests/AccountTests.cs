@@ -222,7 +222,7 @@ namespace App.Tests
             screen = phone.Run("screen");
             Assert.Contains("#generalListTitle \"Dune cafe\"", screen);
             Assert.DoesNotContain("Lighthouse", screen);
-            Assert.Equal(new[] { 101 }, Account("getFavouritePOIs", email).Values<int>());
+            Assert.Equal(new[] { 101 }, Account("getFavouritePOIs", email).Children<JProperty>().Select(p => (int)p.Value));
             Assert.Null(phone.Crash);
         }
 
