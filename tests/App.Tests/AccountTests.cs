@@ -186,13 +186,16 @@ namespace App.Tests
 
             phone.Run("tap Favorieten");
             Assert.Contains("#title \"Walcheren coast\"", phone.Run("screen"));
+            phone.Run("tap title");
+            Assert.Contains("#routename \"Walcheren coast\"", phone.Run("screen"));
+            phone.Run("back");
             phone.Run("tap Punten");
             string screen = phone.Run("screen");
             Assert.Contains("#generalListTitle \"Lighthouse\"", screen);
             Assert.DoesNotContain("Walcheren coast", screen);
 
             phone.Run("tap Lighthouse");
-            Assert.Contains("Lighthouse", phone.Run("screen"));
+            Assert.Contains("#moreinfo_title \"Lighthouse\"", phone.Run("screen"));
             Assert.Null(phone.Crash);
         }
 
