@@ -86,6 +86,7 @@ namespace Prilavex.Android.Fragments
 
         private void HerstelRoutesClick(object sender, EventArgs e)
         {
+            new Billing.BillingService { Context = Activity }.RestoreTransactionsMethod();
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
