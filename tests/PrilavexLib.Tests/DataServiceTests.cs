@@ -100,7 +100,7 @@ namespace PrilavexLib.Tests
         {
             var ds = Open();
             var nodes = ds.GetRouteNodes();
-            Assert.Equal(8, nodes.Count);
+            Assert.Equal(9, nodes.Count);
             Assert.Equal(new[] { "1", "2", "7", "8" }, nodes.Single(n => n.RouteNodeId == "3").AdjacentNodes.OrderBy(s => s));
 
             var adjacent = ds.GetAdjacentRouteNodes("3");

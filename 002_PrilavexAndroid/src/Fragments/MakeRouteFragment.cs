@@ -143,6 +143,7 @@ namespace Prilavex.Android.Fragments
         {
 			this.GetView<LinearLayout>(Resource.Id.map_content, out _mapcontent);
 			this.GetView<LinearLayout>(Resource.Id.namecontent, out _namecontent);
+			IsNameView = false;
 			this.GetView<Button> (Resource.Id.nextButton, out _next);
 			this.GetView<TextView>(Resource.Id.distance, out _distanceText);
 			this.GetView<LinearLayout> (Resource.Id.distance_layout, out _distanceLayout);

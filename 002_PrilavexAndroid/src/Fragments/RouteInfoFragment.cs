@@ -186,6 +186,9 @@ namespace Prilavex.Android.Fragments {
 				_moreinfo.Visibility = ViewStates.Gone;
 				_start.Visibility = ViewStates.Gone;
 			}
+			if (this.PreviousView == Previous.MAKE_ROUTE) {
+				_title.Click += (sender, e) => { RouteNameFragment.RouteId = RouteID; ((TabNavigatorActivity)Activity).NavigateTo(new RouteNameFragment(), true); };
+			}
 			if (this.PreviousView == Previous.START_ROUTE) {
 				_start.Text = Resources.GetString(Resource.String.Tekentabel_opslaan);
             } else {

@@ -145,11 +145,11 @@ namespace Prilavex.Android.Helpers.Adapters
 					v = row;
 					row = (View)v.Parent;
 				}
-				// This ListView position indexes items directly, without the cursor mapping that
-				// GetView uses.
+				// The ListView position goes through the cursor mapping, as in GetView, so a row
+				// still finds its route once rows above it were removed.
 				var position = ((ListView)row).GetPositionForView(v);
 				if(ClickRoute != null)
-					ClickRoute(items[position]);
+					ClickRoute(items[GetCursorPosition(position)]);
 			}
 		}
 
@@ -205,12 +205,13 @@ namespace Prilavex.Android.Helpers.Adapters
 				row = (View)v.Parent;
 			}
 			var position = ((ListView)row).GetPositionForView(v);
-			// Remove runs on the base adapter before OnRemove is called, and both get the same
-			// ListView position.
+			var cursorPosition = GetCursorPosition(position);
+			// Remove runs on the base adapter with the ListView position; OnRemove gets the
+			// position of the route in items, taken before the removal changes the mapping.
 			Remove(position);
 
 			if (OnRemove != null)
-				OnRemove(position);
+				OnRemove(cursorPosition);
 			// The tracking fields are cleared because the confirmed row's button is gone with the
 			// row.
 			selectedButton = null;

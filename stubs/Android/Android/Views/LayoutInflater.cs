@@ -77,7 +77,10 @@ namespace Android.Views
                 if (group == null)
                     throw new InflateException(parent.GetType().Name + " cannot hold the child view " + e.Name.LocalName);
                 if (e.Name.LocalName == "requestFocus")
+                {
+                    parent.RequestFocus();
                     continue;
+                }
                 View child;
                 if (e.Name.LocalName == "include")
                 {
