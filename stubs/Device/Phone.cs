@@ -299,11 +299,15 @@ namespace Device
                 Dump(d.Window.DecorView, 1, sb);
             }
             lock (PopupWindow.Showing)
-                foreach (var p in PopupWindow.Showing)
+            {
+                // the open popups, and those that opened and closed again since the last screen
+                foreach (var p in PopupWindow.Showing.Union(PopupWindow.Shown))
                 {
-                    sb.AppendLine("popup");
+                    sb.AppendLine("popup " + p.GetType().Name + (PopupWindow.Showing.Contains(p) ? "" : " (closed)"));
                     Dump(p.ContentView, 1, sb);
                 }
+                PopupWindow.Shown.Clear();
+            }
             lock (Toast.Shown)
             {
                 foreach (var t in Toast.Shown)
@@ -335,7 +339,7 @@ namespace Device
             if (v == null || v.Visibility != ViewStates.Visible)
                 return;
             var g = v as ViewGroup;
-            bool plain = g != null && IdName(v) == null && !(v is AbsListView) && !(v is TabHost) && !v.Selected;
+            bool plain = g != null && IdName(v) == null && !(v is AbsListView) && !(v is TabHost) && !(v is Android.Webkit.WebView) && !v.Selected;
             if (!plain)
             {
                 sb.Append(new string(' ', depth * 2)).Append(v.GetType().Name);

@@ -8,6 +8,8 @@ namespace Android.Widget
     {
         /// <summary>The popups showing now, the newest last.</summary>
         public static readonly List<PopupWindow> Showing = new List<PopupWindow>();
+        /// <summary>The popups shown since the device runner last read them, closed or not.</summary>
+        public static readonly List<PopupWindow> Shown = new List<PopupWindow>();
 
         public PopupWindow(int width, int height) { Width = width; Height = height; }
         public PopupWindow(View contentView, int width, int height, bool focusable) : this(width, height)
@@ -26,7 +28,10 @@ namespace Android.Widget
         {
             lock (Showing)
                 if (!Showing.Contains(this))
+                {
                     Showing.Add(this);
+                    Shown.Add(this);
+                }
         }
 
         public virtual void Dismiss()
