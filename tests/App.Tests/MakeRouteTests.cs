@@ -212,7 +212,7 @@ namespace App.Tests
             phone.Run("tap route_remove_image 0");
             phone.Run("tap route_remove_button 0");
             phone.Run("tap route_remove_image 1");
-            phone.Run("tap route_remove_button 0");
+            phone.Run("tap route_remove_button 1");
             Assert.Equal(new[] { "Rondje B" }, RoutesOnThePhone().Select(r => r.Title));
 
             phone.Run("tap fragment_route_list_edit_button");
