@@ -427,7 +427,7 @@ namespace Prilavex.Android.Fragments
 				}
 				_distanceNext.Text = route.SpecialPoints[index - 1].DistanceToNextnode;
 				_distanceCurrent.Text = route.SpecialPoints[index - 2].DistanceToNextnode;
-				if (route.SpecialPoints.Count == index + 1)
+				if (route.SpecialPoints.Count == index)
 				{
 					myLastLocation = new Location(_myLocation);
 					routeDone = true;
@@ -643,10 +643,6 @@ namespace Prilavex.Android.Fragments
 			Location.DistanceBetween(_myLocation.Latitude, _myLocation.Longitude, specialPoint.Latitude, specialPoint.Longitude, results);
 			if (results[0] < radius)
 			{
-				if (_nextNodeIndex + 1 == route.SpecialPoints.Count && _nextNodeIndex != null)
-				{
-					return true;
-				}
 				if (_nextNodeIndex != null)
 				{
 					_nextNodeIndex = _nextNodeIndex + 1;
