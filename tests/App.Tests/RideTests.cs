@@ -22,8 +22,8 @@ namespace App.Tests
 
         public RideTests(PhoneFixture fixture) { this.fixture = fixture; }
 
-        /// <summary>The ride of a favourite route, started from its route screen.</summary>
-        Phone Ride(string routeId, string title)
+        /// <summary>The route screen of a favourite route.</summary>
+        Phone RouteScreen(string routeId, string title)
         {
             var phone = fixture.Start();
             var data = ((BaseActivity)ActivityThread.Current).DataService;
@@ -31,6 +31,13 @@ namespace App.Tests
             data.SetFavourites(null, null, routeId);
             phone.Run("tap Favorieten");
             phone.Run("tap title");
+            return phone;
+        }
+
+        /// <summary>The ride of a favourite route, started from its route screen.</summary>
+        Phone Ride(string routeId, string title)
+        {
+            var phone = RouteScreen(routeId, title);
             phone.Run("tap start");
             return phone;
         }
@@ -107,9 +114,11 @@ namespace App.Tests
         }
 
         [Fact]
-        public void MenuStop_AsksFirst_ThenEndsTheRide()
+        public void MenuStop_AsksFirst_ThenEndsTheRide_StartedFromMoreInfo()
         {
-            var phone = Ride("12", "Walcheren coast");
+            var phone = RouteScreen("12", "Walcheren coast");
+            phone.Run("tap moreinfo");
+            phone.Run("tap startButton");
             phone.Run("tap LinearLayout03");
             phone.Run("tap StopRouteButton");
             string s = phone.Run("screen");
@@ -120,7 +129,7 @@ namespace App.Tests
             Assert.DoesNotContain("#PopupStopButton", phone.Run("screen"));
             phone.Run("tap StopRouteButton");
             phone.Run("tap PopupStopButton");
-            Assert.Contains("#routename \"Walcheren coast\"", phone.Run("screen"));
+            Assert.Contains("#startButton \"Start route\"", phone.Run("screen"));
         }
 
         [Fact]
