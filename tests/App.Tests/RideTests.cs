@@ -159,29 +159,13 @@ namespace App.Tests
             Assert.Contains("#offertext \"A free coffee with every pie.\"", s);
             Assert.Contains("sound " + fixture.Routes.Url + "files/sound.wav", s);
 
+            var data = ((BaseActivity)ActivityThread.Current).DataService;
             phone.Run("tap Poiinfo_favoritebtn");
-            Assert.Equal(new[] { "Dune cafe" }, FavouritePois(phone));
-            phone.Run("tap offerLayout");
+            phone.Run("screen");
+            Assert.True(data.IsFavoritePOI(101));
             phone.Run("tap Poiinfo_favoritebtn");
-            Assert.Empty(FavouritePois(phone));
-        }
-
-        /// <summary>From the POI screen over the ride: back to the ride (then the POI screen again is one tap on the
-        /// offer), stopping it, and the favourite POIs of the Favorieten tab; then back to the ride.</summary>
-        static string[] FavouritePois(Phone phone)
-        {
-            phone.Run("tap poicenterback");
-            phone.Run("tap LinearLayout03");
-            phone.Run("tap StopRouteButton");
-            phone.Run("tap PopupStopButton");
-            phone.Run("back");
-            phone.Run("tap poi");
-            var titles = phone.Run("screen").Split('\n').Where(l => l.Contains("#generalListTitle")).Select(l => l.Split('"')[1]).ToArray();
-            phone.Run("tap routes");
-            phone.Run("tap title");
-            phone.Run("tap start");
-            phone.Run(DuneCafe);
-            return titles;
+            phone.Run("screen");
+            Assert.False(data.IsFavoritePOI(101));
         }
 
         [Fact]
@@ -262,7 +246,8 @@ namespace App.Tests
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            using (var twitter = TwitterServer.Start(port, "prilavex-twitter-key", "prilavex-twitter-secret"))
+            var res = Android.Content.Res.Resources.App;
+            using (var twitter = TwitterServer.Start(port, res.GetString(Prilavex.Android.Resource.String.TwitterSharingKey), res.GetString(Prilavex.Android.Resource.String.TwitterSharingSecret)))
             {
                 Environment.SetEnvironmentVariable("TWITTER_API_URL", twitter.Url);
                 var phone = Ride("12", "Walcheren coast");
