@@ -254,7 +254,7 @@ namespace App.Tests
                 phone.Run("tap followOnTwitter");
                 string s = phone.Run("screen");
                 Assert.Equal("Ik fiets deze route: " + fixture.Routes.Url + "files/route.png via de fietsapp", twitter.Statuses.Single().Text);
-                Assert.DoesNotContain("popup", s);
+                Assert.Contains("popup TwitterPopup (closed)", s);
 
                 phone.Run("tap followOnTwitter");
                 phone.Run("screen");
