@@ -6,7 +6,6 @@ using Device;
 using Newtonsoft.Json.Linq;
 using Prilavex.Android;
 using Prilavex.Android.Activities;
-using Prilavex.Android.Fragments;
 using Prilavex.Lib.Android;
 using Xunit;
 
@@ -196,9 +195,8 @@ namespace App.Tests
             Assert.DoesNotContain("Walcheren coast", screen);
 
             phone.Run("tap Lighthouse");
-            var shown = ((BaseActivity)ActivityThread.Current).SupportFragmentManager.FindFragmentById(Resource.Id.realtabcontent);
-            Assert.IsType<PoiInfoFragment>(shown);
-            Assert.Equal(102, PoiInfoFragment.POI_ID);
+            Assert.Contains("#moreinfo_title \"Lighthouse\"", phone.Run("screen"));
+            Assert.Null(phone.Crash);
         }
 
         [Fact]
