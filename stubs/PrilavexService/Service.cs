@@ -365,7 +365,7 @@ namespace PrilavexService
             return nodes;
         }
 
-        /// <summary>The junctions next to a node, each with the way there: its points, then the start and the end point.</summary>
+        /// <summary>The junctions next to a node, each with the way there: its points from junction to junction, then the start and the end point.</summary>
         JArray AdjacentNodes(string id)
         {
             var result = new JArray();
@@ -385,7 +385,7 @@ namespace PrilavexService
                 for (int i = 1; i < all.Count; i++)
                     km += Km((double)all[i - 1][0], (double)all[i - 1][1], (double)all[i][0], (double)all[i][1]);
                 result.Add(new JObject { ["id"] = to["id"], ["title"] = to["title"], ["lat"] = to["lat"], ["long"] = to["long"],
-                    ["distance"] = km.ToString("0.00", CultureInfo.InvariantCulture), ["route"] = Points(way.Concat(ends)) });
+                    ["distance"] = km.ToString("0.00", CultureInfo.InvariantCulture), ["route"] = Points(all.Concat(ends)) });
             }
             return result;
         }

@@ -57,7 +57,7 @@ namespace App.Tests
             screen = phone.Run("screen");
             Assert.Contains("#distance \"5\"", screen);
             Assert.Contains(Node("4", "51.502", "3.483", true), screen);
-            Assert.Contains("polylines 1 points", screen);
+            Assert.Contains("polylines 3 points", screen);
 
             phone.Run("tap nextButton");
             phone.Run("tap nextNameButton");
@@ -117,7 +117,7 @@ namespace App.Tests
             phone.Run("marker 1");
             string screen = phone.Run("screen");
             Assert.Contains("#distance \"16\"", screen);
-            Assert.Contains("polylines 1 points, 1 points, 2 points", screen);
+            Assert.Contains("polylines 3 points, 3 points, 4 points", screen);
             Assert.Contains(Node("1", "51.4426", "3.5736", true), screen);
             Assert.Contains(Node("3", "51.4988", "3.6136", false), screen);
 

@@ -108,7 +108,7 @@ namespace PrilavexLib.Tests
             var veere = adjacent.Single(a => a.NodeID == "8");
             Assert.Equal(51.4988, veere.StartPoint.Latitude, 4);
             Assert.Equal(3.666, veere.EndPoint.Longitude, 4);
-            Assert.Single(veere.AdjacentNodes);
+            Assert.Equal(3, veere.AdjacentNodes.Count);
             Assert.Equal("6.56", veere.Distance);
         }
 
