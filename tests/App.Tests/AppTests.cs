@@ -27,14 +27,28 @@ namespace App.Tests
             store.AddUser("applog", "YOUR_PASSWORD");
             store.AddProject(31, "PrilavexAppLog", "Log", "Crash");
             store.AddMember(31, "applog");
+            Mantis = MantisServer.Start(FreePort(), store);
+            Environment.SetEnvironmentVariable("MANTIS_SOAP_URL", Mantis.Url);
+            Environment.SetEnvironmentVariable("PRILAVEX_SERVICE_URL", Routes.Url);
+            Environment.SetEnvironmentVariable("ANDROID_DATA_ROOT", DataRoot);
+        }
+
+        static int FreePort()
+        {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            Mantis = MantisServer.Start(port, store);
-            Environment.SetEnvironmentVariable("MANTIS_SOAP_URL", Mantis.Url);
-            Environment.SetEnvironmentVariable("PRILAVEX_SERVICE_URL", Routes.Url);
-            Environment.SetEnvironmentVariable("ANDROID_DATA_ROOT", DataRoot);
+            return port;
+        }
+
+        /// <summary>The Twitter stand-in with the app's own key and secret; the app is pointed at it.</summary>
+        public TwitterService.TwitterServer StartTwitter()
+        {
+            var res = Android.Content.Res.Resources.App;
+            var twitter = TwitterService.TwitterServer.Start(FreePort(), res.GetString(Resource.String.TwitterSharingKey), res.GetString(Resource.String.TwitterSharingSecret));
+            Environment.SetEnvironmentVariable("TWITTER_API_URL", twitter.Url);
+            return twitter;
         }
 
         /// <summary>The app's folder of log and stack-trace files waiting for Mantis.</summary>

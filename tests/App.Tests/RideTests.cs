@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Android.App;
 using Device;
 using Prilavex.Android.Activities;
@@ -242,14 +240,8 @@ namespace App.Tests
         [Fact]
         public void FollowOnTwitter_TweetsTheRoute_OnceAsTheStandInTakesNoDuplicate()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var res = Android.Content.Res.Resources.App;
-            using (var twitter = TwitterServer.Start(port, res.GetString(Prilavex.Android.Resource.String.TwitterSharingKey), res.GetString(Prilavex.Android.Resource.String.TwitterSharingSecret)))
+            using (var twitter = fixture.StartTwitter())
             {
-                Environment.SetEnvironmentVariable("TWITTER_API_URL", twitter.Url);
                 var phone = Ride("12", "Walcheren coast");
                 phone.Run("tap followOnTwitter");
                 string s = phone.Run("screen");

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Android.App;
 using Android.Gms.Maps;
 using Com.Android.Vending.Billing;
@@ -218,28 +216,11 @@ namespace App.Tests
             Assert.Empty(((BaseActivity)ActivityThread.Current).DataService.GetMyRouteList());
         }
 
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        TwitterServer StartTwitter()
-        {
-            var res = Android.Content.Res.Resources.App;
-            var twitter = TwitterServer.Start(FreePort(), res.GetString(Prilavex.Android.Resource.String.TwitterSharingKey), res.GetString(Prilavex.Android.Resource.String.TwitterSharingSecret));
-            Environment.SetEnvironmentVariable("TWITTER_API_URL", twitter.Url);
-            return twitter;
-        }
-
         [Fact]
         public void Twitter_SignsInWithAPin_AndTweetsTheRoute_AndTheSameTweetAgainIsADuplicate()
         {
             var phone = OpenShopRoute("Walcheren coast");
-            using (var twitter = StartTwitter())
+            using (var twitter = fixture.StartTwitter())
             {
                 phone.Run("tap twitter");
                 phone.Run("screen");
@@ -257,7 +238,7 @@ namespace App.Tests
         public void Twitter_SignInRefused_ShowsThatSharingFailed()
         {
             var phone = OpenShopRoute("Walcheren coast");
-            using (var twitter = StartTwitter())
+            using (var twitter = fixture.StartTwitter())
             {
                 twitter.SignedIn = false;
 
