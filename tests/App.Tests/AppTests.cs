@@ -65,6 +65,19 @@ namespace App.Tests
             return Phone.Start(typeof(PrilavexApplication).Assembly);
         }
 
+        /// <summary>Starts the app with a favourite route and opens its route screen from the Favorieten tab, as the
+        /// user does: that screen has the star, more info and the start of the ride.</summary>
+        public Phone FavouriteRouteScreen(string routeId, string title)
+        {
+            var phone = Start();
+            var data = ((Prilavex.Android.Activities.BaseActivity)ActivityThread.Current).DataService;
+            data.AddRoute(new Prilavex.Model.Route { RouteId = routeId, Title = title, Distance = "30", Region = "region4" });
+            data.SetFavourites(null, null, routeId);
+            phone.Run("tap Favorieten");
+            phone.Tap(title);
+            return phone;
+        }
+
         public Issue[] Issues(string category)
         {
             lock (Mantis.Store.Sync)

@@ -20,22 +20,10 @@ namespace App.Tests
 
         public RideTests(PhoneFixture fixture) { this.fixture = fixture; }
 
-        /// <summary>The route screen of a favourite route.</summary>
-        Phone RouteScreen(string routeId, string title)
-        {
-            var phone = fixture.Start();
-            var data = ((BaseActivity)ActivityThread.Current).DataService;
-            data.AddRoute(new Prilavex.Model.Route { RouteId = routeId, Title = title, Distance = "30", Region = "region4" });
-            data.SetFavourites(null, null, routeId);
-            phone.Run("tap Favorieten");
-            phone.Run("tap title");
-            return phone;
-        }
-
         /// <summary>The ride of a favourite route, started from its route screen.</summary>
         Phone Ride(string routeId, string title)
         {
-            var phone = RouteScreen(routeId, title);
+            var phone = fixture.FavouriteRouteScreen(routeId, title);
             phone.Run("tap start");
             return phone;
         }
@@ -114,7 +102,7 @@ namespace App.Tests
         [Fact]
         public void MenuStop_AsksFirst_ThenEndsTheRide_StartedFromMoreInfo()
         {
-            var phone = RouteScreen("12", "Walcheren coast");
+            var phone = fixture.FavouriteRouteScreen("12", "Walcheren coast");
             phone.Run("tap moreinfo");
             phone.Run("tap startButton");
             phone.Run("tap LinearLayout03");

@@ -29,18 +29,6 @@ namespace App.Tests
             return phone;
         }
 
-        // Opens route 12 as the Favorieten tab does, from a favourite: its screen then has the star and more info.
-        Phone OpenFavouriteRoute()
-        {
-            var phone = fixture.Start();
-            var dataService = ((BaseActivity)ActivityThread.Current).DataService;
-            dataService.AddRoute(new Prilavex.Model.Route { RouteId = "12", Title = "Walcheren coast", Distance = "31.5", Region = "region4" });
-            dataService.SetFavourites(null, null, "12");
-            phone.Run("tap Favorieten");
-            phone.Tap("Walcheren coast");
-            return phone;
-        }
-
         static GoogleMap Map(Phone phone) { return phone.Visible().OfType<MapView>().Single().Map; }
 
         [Fact]
@@ -135,7 +123,7 @@ namespace App.Tests
         [Fact]
         public void MoreInfo_ShowsTheTitleAndLongDescription_AndStartsTheRoute()
         {
-            var phone = OpenFavouriteRoute();
+            var phone = fixture.FavouriteRouteScreen("12", "Walcheren coast");
 
             phone.Run("tap moreinfo");
             string screen = phone.Run("screen");
@@ -147,7 +135,7 @@ namespace App.Tests
         [Fact]
         public void Favourite_TheStarsOfTheRouteScreenAndMoreInfo_RemoveAndAddTheRoute()
         {
-            var phone = OpenFavouriteRoute();
+            var phone = fixture.FavouriteRouteScreen("12", "Walcheren coast");
             var dataService = ((BaseActivity)ActivityThread.Current).DataService;
             Assert.Contains("#favorite", phone.Run("screen"));
             Assert.True(dataService.IsFavorite("12"));
