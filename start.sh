@@ -11,11 +11,14 @@ TWITTER_PORT=${TWITTER_PORT:-8123}
 strings=002_PrilavexAndroid/Resources/values/Strings.xml
 twitter_key=$(sed -n 's/.*name="TwitterSharingKey">\([^<]*\)<.*/\1/p' $strings)
 twitter_secret=$(sed -n 's/.*name="TwitterSharingSecret">\([^<]*\)<.*/\1/p' $strings)
+# the phone's data folder (as stubs/Android chooses it); the Twitter stand-in keeps the access tokens it issued beside it
+data_root=${ANDROID_DATA_ROOT:-${TMPDIR:-/tmp}/android-standin}
+mkdir -p "$data_root"
 mono stubs/PrilavexService/bin/Debug/net48/PrilavexService.exe "$ROUTES_PORT" >&2 &
 routes=$!
 mono stubs/MantisService/bin/Debug/net48/MantisService.exe "$MANTIS_PORT" applog YOUR_PASSWORD 31 PrilavexAppLog Log Crash >&2 &
 mantis=$!
-mono stubs/TwitterService/bin/Debug/net48/TwitterService.exe "$TWITTER_PORT" "$twitter_key" "$twitter_secret" >&2 &
+mono stubs/TwitterService/bin/Debug/net48/TwitterService.exe "$TWITTER_PORT" "$twitter_key" "$twitter_secret" "$data_root/twitter-tokens" >&2 &
 twitter=$!
 trap 'kill $routes $mantis $twitter' EXIT
 sleep 1

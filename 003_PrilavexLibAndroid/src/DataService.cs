@@ -44,7 +44,7 @@ namespace Prilavex.Lib.Android
 			if (!refresh)
 			{
 				response = DataRepository.GetRoutes (region,isStandard);
-				if (response.Count == 0) {
+				if (!response.Any(x => x.Local == 0)) {
 					refresh = true;
 				}
 			}

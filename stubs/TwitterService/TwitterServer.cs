@@ -1,7 +1,8 @@
 // Stand-in of the Twitter API that 007 calls: OAuth 1.0a request token, the sign-in page that shows a PIN, access token,
 // status update and update with media, each request's OAuth (HMAC-SHA1) signature checked against the consumer and token
 // secrets. One registered app and one user; the user at the sign-in page is signed in and allows the app, unless
-// SignedIn is false. Run: TwitterService PORT CONSUMER_KEY CONSUMER_SECRET
+// SignedIn is false. The access tokens issued are kept in TOKENFILE, when one is given, so that they outlast a restart
+// (as Twitter keeps them). Run: TwitterService PORT CONSUMER_KEY CONSUMER_SECRET [TOKENFILE]
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -32,7 +33,7 @@ namespace TwitterService
         }
 
         readonly HttpListener listener = new HttpListener();
-        readonly string consumerKey, consumerSecret;
+        readonly string consumerKey, consumerSecret, tokenFile;
         readonly Dictionary<string, RequestToken> requestTokens = new Dictionary<string, RequestToken>();
         readonly Dictionary<string, string> accessTokens = new Dictionary<string, string>();
         readonly Random random = new Random();
@@ -43,17 +44,22 @@ namespace TwitterService
         public bool SignedIn = true;
         public string Url { get; private set; }
 
-        TwitterServer(int port, string consumerKey, string consumerSecret)
+        TwitterServer(int port, string consumerKey, string consumerSecret, string tokenFile)
         {
             this.consumerKey = consumerKey;
             this.consumerSecret = consumerSecret;
+            this.tokenFile = tokenFile;
+            if (tokenFile != null && File.Exists(tokenFile))
+                foreach (var line in File.ReadAllLines(tokenFile).Select(l => l.Split(' ')).Where(l => l.Length == 2))
+                    accessTokens[line[0]] = line[1];
             Url = "http://127.0.0.1:" + port;
             listener.Prefixes.Add(Url + "/");
         }
 
-        public static TwitterServer Start(int port, string consumerKey, string consumerSecret)
+        /// <summary>Starts the stand-in; the access tokens it issues are kept in tokenFile when one is given.</summary>
+        public static TwitterServer Start(int port, string consumerKey, string consumerSecret, string tokenFile = null)
         {
-            var server = new TwitterServer(port, consumerKey, consumerSecret);
+            var server = new TwitterServer(port, consumerKey, consumerSecret, tokenFile);
             server.listener.Start();
             new Thread(server.Serve) { IsBackground = true }.Start();
             return server;
@@ -61,12 +67,12 @@ namespace TwitterService
 
         public static void Main(string[] args)
         {
-            if (args.Length != 3)
+            if (args.Length != 3 && args.Length != 4)
             {
-                Console.Error.WriteLine("usage: TwitterService PORT CONSUMER_KEY CONSUMER_SECRET");
+                Console.Error.WriteLine("usage: TwitterService PORT CONSUMER_KEY CONSUMER_SECRET [TOKENFILE]");
                 Environment.Exit(2);
             }
-            using (var server = Start(int.Parse(args[0]), args[1], args[2]))
+            using (var server = Start(int.Parse(args[0]), args[1], args[2], args.Length == 4 ? args[3] : null))
             {
                 Console.WriteLine("Twitter API stand-in listening on " + server.Url);
                 Thread.Sleep(Timeout.Infinite);
@@ -154,6 +160,8 @@ namespace TwitterService
                     requestTokens.Remove(token);
                     string accessToken = "1-" + NewKey(), accessSecret = NewKey();
                     accessTokens[accessToken] = accessSecret;
+                    if (tokenFile != null)
+                        File.AppendAllText(tokenFile, accessToken + " " + accessSecret + "\n");
                     type = "text/plain";
                     return "oauth_token=" + accessToken + "&oauth_token_secret=" + accessSecret + "&user_id=1&screen_name=standin";
 

@@ -167,6 +167,26 @@ namespace App.Tests
         }
 
         [Fact]
+        public void AMadeRoute_DoesNotKeepTheShopsRoutesOut_OfAlleRoutes()
+        {
+            var phone = fixture.Start();
+            MakeRoute(phone, "Rondje", "1", "2");
+            phone.Run("back");
+            phone.Run("back");
+
+            phone.Run("tap Winkel");
+            phone.Run("tap shop_all_routes_button");
+            string shop = phone.Run("screen");
+            foreach (var title in new[] { "Middelburg ring", "Walcheren coast", "Dunes of Schouwen" })
+                Assert.Contains("\"" + title + "\"", shop);
+            Assert.DoesNotContain("\"Rondje\"", shop);
+
+            phone.Run("tap Home");
+            phone.Run("tap buttonRoute");
+            Assert.Contains("#route_title \"Rondje\"", phone.Run("screen"));
+        }
+
+        [Fact]
         public void MijnRoutes_ListsTheRoutesOnThePhone_ARowOpensItsRoute_AndARemovedRouteStaysOutAfterARestart()
         {
             var phone = fixture.Start();
@@ -211,8 +231,10 @@ namespace App.Tests
             phone.Run("tap fragment_route_list_edit_button");
             phone.Run("tap route_remove_image 0");
             phone.Run("tap route_remove_button 0");
+            Assert.DoesNotContain("#route_remove_button", phone.Run("screen"));
             phone.Run("tap route_remove_image 1");
-            phone.Run("tap route_remove_button 1");
+            Assert.Single(phone.Run("screen").Split('\n'), line => line.Contains("#route_remove_button"));
+            phone.Run("tap route_remove_button 0");
             Assert.Equal(new[] { "Rondje B" }, RoutesOnThePhone().Select(r => r.Title));
 
             phone.Run("tap fragment_route_list_edit_button");

@@ -93,6 +93,7 @@ namespace Dslv.Tests
             var adapter = new ItemsAdapter(context, Names.ToList());
             list.Adapter = adapter;
             adapter.ChangeCursor(Cursor());
+            Android.OS.Looper.MainLooper.Pump();
             return adapter;
         }
 
@@ -106,6 +107,7 @@ namespace Dslv.Tests
 
         string[] Rows()
         {
+            Android.OS.Looper.MainLooper.Pump(); // the rows are laid out again on the UI queue
             return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(Resource.Id.name).Text).ToArray();
         }
 

@@ -1,5 +1,5 @@
 // Stand-in of Android.Widget.AdapterView, AbsListView and ListView: a list shows one row view per adapter
-// item (all rows, stacked, each RowHeight pixels high), redone whenever the adapter tells of a change.
+// item (all rows, stacked, each RowHeight pixels high), redone on the UI queue whenever the adapter tells of a change.
 using System;
 using Android.Content;
 using Android.Database;
@@ -202,8 +202,9 @@ namespace Android.Widget
         {
             readonly AbsListView list;
             public RowObserver(AbsListView list) { this.list = list; }
-            public override void OnChanged() { list.LayoutRows(); }
-            public override void OnInvalidated() { list.LayoutRows(); }
+            // As on a phone, the rows are laid out again on the next pass of the UI queue, not at once.
+            public override void OnChanged() { list.Post(list.LayoutRows); }
+            public override void OnInvalidated() { list.Post(list.LayoutRows); }
         }
     }
 
