@@ -13,7 +13,6 @@ twitter_key=$(sed -n 's/.*name="TwitterSharingKey">\([^<]*\)<.*/\1/p' $strings)
 twitter_secret=$(sed -n 's/.*name="TwitterSharingSecret">\([^<]*\)<.*/\1/p' $strings)
 # the phone's data folder (as stubs/Android chooses it); the Twitter stand-in keeps the access tokens it issued beside it
 data_root=${ANDROID_DATA_ROOT:-${TMPDIR:-/tmp}/android-standin}
-mkdir -p "$data_root"
 mono stubs/PrilavexService/bin/Debug/net48/PrilavexService.exe "$ROUTES_PORT" >&2 &
 routes=$!
 mono stubs/MantisService/bin/Debug/net48/MantisService.exe "$MANTIS_PORT" applog YOUR_PASSWORD 31 PrilavexAppLog Log Crash >&2 &
