@@ -117,6 +117,16 @@ namespace SocialSharing.Tests
         }
 
         [Fact]
+        public void Posting_an_image_with_a_text_outside_latin_2_keeps_the_text()
+        {
+            var tokens = SignedIn().Tokens;
+            string text = "Rit langs de Дніпро 🚴 " + Guid.NewGuid().ToString("N");
+            var twitter = new TwitterSharing(StandIn.Key, StandIn.Secret);
+            Assert.Equal(SharingStatus.SUCCEED, Post(twitter, t => t.Post(Image, "ride.jpg", tokens.Oauth_token, tokens.Oauth_token_secret, "image/jpeg", text)));
+            Assert.Equal(text, server.Statuses.Last().Text);
+        }
+
+        [Fact]
         public void Posts_signed_with_wrong_tokens_fail()
         {
             var tokens = SignedIn().Tokens;

@@ -157,10 +157,10 @@ namespace Galnolio.SocialSharing.Twitter
 				
 				
 				
-				// Checked before the status code because a duplicate rejection also comes back as
-				// non-OK. A body containing both "code" and "187" anywhere, as in an error object
-				// with code 187, reports DUPLICATE instead of FAILED.
-				if (res.Content.Contains("code") && res.Content.Contains("187"))
+				// A duplicate rejection comes back as non-OK: an error body containing both "code"
+				// and "187", as in an error object with code 187, reports DUPLICATE instead of
+				// FAILED. A success is never taken for a duplicate.
+				if (res.StatusCode != System.Net.HttpStatusCode.OK && res.Content.Contains("code") && res.Content.Contains("187"))
 				{
 					if (OnPostCompleted != null) OnPostCompleted(this,SharingStatus.DUPLICATE);
 				}
@@ -260,15 +260,13 @@ namespace Galnolio.SocialSharing.Twitter
 			string fileHeader = string.Format(
 				"Content-Disposition: file; name=\"media[]\"; filename=\"{0}\"",fileName);
 
-			// All text parts, including the message, are turned into bytes with ISO-8859-2; the
-			// image bytes are written unencoded.
-			System.Text.Encoding win1250 = 
-				System.Text.Encoding.GetEncoding("iso-8859-2");
+			// All text parts, including the message, are turned into bytes with UTF-8, as the
+			// service reads them; the image bytes are written unencoded.
+			System.Text.Encoding utf8 = System.Text.Encoding.UTF8;
 
 			var sb = new System.Text.StringBuilder();
 			sb.Append(beginBoundary + "\r\n"
-			          + "Content-Disposition: form-data; name=\"status\"\r\n\r\n"
-			          + "\r\n");
+			          + "Content-Disposition: form-data; name=\"status\"\r\n\r\n");
 			sb.Append(message + "\r\n");
 			// Second part: headers for the image, ending with a blank line after which the raw
 			// bytes follow.
@@ -288,12 +286,12 @@ namespace Galnolio.SocialSharing.Twitter
 			// Disposing the stream ends the body before GetResponse is called.
 			using(System.IO.Stream reqStream = request.GetRequestStream ())
 			{
-				byte[] multipartFormData = win1250.GetBytes (sb.ToString());
+				byte[] multipartFormData = utf8.GetBytes (sb.ToString());
 				reqStream.Write (multipartFormData, 0, multipartFormData.Length);
 
 				//Write the contents of the file
 				reqStream.Write(imageData, 0, imageData.Length);
-				multipartFormData = win1250.GetBytes(lastBoundary);
+				multipartFormData = utf8.GetBytes(lastBoundary);
 				reqStream.Write(multipartFormData, 0, multipartFormData.Length);
 			}
 
