@@ -19,11 +19,14 @@ namespace Prilavex.Lib.Android
 
         public override void Open()
         {
+           Close();
            sqlConnection = new SQLiteConnection(handler.WritableDatabase.Path);
         }
 
         public override void Close()
         {
+            if (sqlConnection != null)
+                sqlConnection.Close();
             handler.Close();
         }
     }

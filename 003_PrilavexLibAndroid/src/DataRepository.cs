@@ -758,7 +758,7 @@ namespace Prilavex.Lib.Android
 
         public void ClearRouteDetail()
         {
-            SQLConnection.Query<Route>("DELETE FROM RouteDetail ");
+            SQLConnection.Query<Route>("DELETE FROM RouteDetailSQL ");
             SQLConnection.Query<Route>("DELETE FROM RouteDetailsPicture ");
             SQLConnection.Query<Route>("DELETE FROM SpecialNodeLocation ");
             SQLConnection.Query<Route>("DELETE FROM NodeLocation ");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text;
 using Prilavex.Lib.Android.JSONDeserializers;
 using Prilavex.Model;
@@ -67,9 +68,9 @@ namespace Prilavex.Lib.Android
 				}
 				if(isStandard != null && isStandard.HasValue)
 				{
-					if(parameters.Count == 0)
-					{ // Fill with default value
-						FillWithDefault(ref parameters ,2);
+					if(parameters.Count < 2)
+					{ // Fill with default value for the region and the date not given
+						FillWithDefault(ref parameters ,2 - parameters.Count);
 					}
 					parameters.Add (isStandard.Value?"1":"0");
 				}
@@ -279,7 +280,7 @@ namespace Prilavex.Lib.Android
 				if (refresh) {
 					// Get from WebService and serialize
 					var ws = new WSRequest ("getFavourites");
-					var poststring = "email=" + email + "&password=" + password;
+					var poststring = "email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 					var json = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 					var arrayString = JSONDeserializers.SimpleDeserializer<string>.DeserializeArray (json);
 
@@ -326,7 +327,7 @@ namespace Prilavex.Lib.Android
 				if (refresh) {
 					// Get from WebService and serialize
 					var ws = new WSRequest ("getHistory");
-					var poststring = "email=" + email + "&password=" + password;
+					var poststring = "email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 					var json = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 					list = JSONDeserializers.SimpleDeserializer<HistoryElement>.DeserializeArray (json);
 					
@@ -382,7 +383,7 @@ namespace Prilavex.Lib.Android
 				if (refresh) {
 					// Get from WebService and serialize
 					var ws = new WSRequest ("getFavouritePOIs");
-					var poststring = "email=" + email + "&password=" + password;
+					var poststring = "email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 					var json = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 					var arrayInt = JSONDeserializers.SimpleDeserializer<int>.Deserialize (json);
 					
@@ -464,7 +465,7 @@ namespace Prilavex.Lib.Android
 						}
 						
 						var ws = new WSRequest ("setFavouritePOIs");
-						var poststring = "setFavouritePOIs=" + ids + "&email=" + email + "&password=" + password;
+						var poststring = "setFavouritePOIs=" + WebUtility.UrlEncode (ids) + "&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 						var jsonResponse = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 						response = JSONDeserializers.SimpleDeserializer<SetMethodsResponse>.DeserializeToObject (jsonResponse);
 						
@@ -564,7 +565,7 @@ namespace Prilavex.Lib.Android
 						ids = ids.Remove(ids.Length-1);
 						
 						var ws = new WSRequest ("setFavouritePOIs");
-						var poststring = "setFavouritePOIs=" + ids + "&email=" + email + "&password=" + password;
+						var poststring = "setFavouritePOIs=" + WebUtility.UrlEncode (ids) + "&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 						var jsonResponse = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 						response = JSONDeserializers.SimpleDeserializer<SetMethodsResponse>.DeserializeToObject (jsonResponse);
 						
@@ -668,7 +669,7 @@ namespace Prilavex.Lib.Android
 						ids = ids.Remove(ids.Length-1);
 						
 						var ws = new WSRequest ("setFavourites");
-						var poststring = "setFavourites=" + ids + "&email=" + email + "&password=" + password;
+						var poststring = "setFavourites=" + WebUtility.UrlEncode (ids) + "&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 						var jsonResponse = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 						response = JSONDeserializers.SimpleDeserializer<SetMethodsResponse>.DeserializeToObject (jsonResponse);
 						
@@ -762,7 +763,7 @@ namespace Prilavex.Lib.Android
 						}
 						
 						var ws = new WSRequest ("setFavourites");
-						var poststring = "setFavourites=" + ids + "&email=" + email + "&password=" + password;
+						var poststring = "setFavourites=" + WebUtility.UrlEncode (ids) + "&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 						var jsonResponse = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 						response = JSONDeserializers.SimpleDeserializer<SetMethodsResponse>.DeserializeToObject (jsonResponse);
 						
@@ -849,7 +850,7 @@ namespace Prilavex.Lib.Android
 					var json = JsonConvert.SerializeObject(list);
 					
 					var ws = new WSRequest ("setHistory");
-					var poststring = "setHistory=" + json + "&email=" + email + "&password=" + password;
+					var poststring = "setHistory=" + WebUtility.UrlEncode (json) + "&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 					var jsonResponse = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 					response = JSONDeserializers.SimpleDeserializer<SetMethodsResponse>.DeserializeToObject (jsonResponse);
 					
@@ -932,7 +933,7 @@ namespace Prilavex.Lib.Android
 						var json = JsonConvert.SerializeObject(list);
 						
 						var ws = new WSRequest ("setHistory");
-						var poststring = "setHistory=" + json + "&email=" + email + "&password=" + password;
+						var poststring = "setHistory=" + WebUtility.UrlEncode (json) + "&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 						var jsonResponse = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 						response = JSONDeserializers.SimpleDeserializer<SetMethodsResponse>.DeserializeToObject (jsonResponse);
 						
@@ -1000,7 +1001,7 @@ namespace Prilavex.Lib.Android
 				if(response == null)
 				{
 					var ws = new WSRequest ("getAccount");
-					var poststring = "getAccount=true&email=" + email + "&password=" + password;
+					var poststring = "getAccount=true&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 					var json = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 					response = Helpers.JSONDeserializers.LorsavexDeserializer.Deserialize (json);
 					if(response.Email != null)
@@ -1071,10 +1072,15 @@ namespace Prilavex.Lib.Android
 			try {
 
 				var ws = new WSRequest ("createAccount");
-				result = "createAccount=true&email=" + email + "&password=" + password + "&newsletter=" + (newsletter?"1":"0") + "&name=" + name + "&firstname=" + firstname;
+				result = "createAccount=true&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password) + "&newsletter=" + (newsletter?"1":"0") + "&name=" + WebUtility.UrlEncode (name) + "&firstname=" + WebUtility.UrlEncode (firstname);
 				var json = WSDescriptor.SendPostRequest (ws, result).JsonString;
 				response = JSONDeserializers.SimpleDeserializer<AccountResponse>.DeserializeToObject (json);
 
+				if(!string.IsNullOrEmpty (response.Error))
+				{
+					// The server refused the account (e.g. USEREXISTS): it is neither saved nor sent again
+					return response;
+				}
 				if(response.Result != "OK")
 				{
 					// Save request in a stackable fifo in case of network problem
@@ -1149,10 +1155,10 @@ namespace Prilavex.Lib.Android
 				var parameters = new List<string>();
 				parameters.Add (id.ToString ());
 				var ws = new WSRequest ("modifyAccount",parameters);
-				result = "modifyAccount=true&email=" + email + "&password=" + password + "&newsletter=" + (newsletter?"1":"0");
+				result = "modifyAccount=true&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password) + "&newsletter=" + (newsletter?"1":"0");
 				if(!string.IsNullOrEmpty (newPassword))
 				{
-					result = result + "&newPassword=" + (newPassword);
+					result = result + "&newPassword=" + WebUtility.UrlEncode (newPassword);
 				}
 				var json = WSDescriptor.SendPostRequest (ws, result).JsonString;
 				response = JSONDeserializers.SimpleDeserializer<AccountResponse>.DeserializeToObject (json);
@@ -1179,7 +1185,8 @@ namespace Prilavex.Lib.Android
 				// Save request in a stackable fifo in case of network problem
 				_request.Add(new FifoRequest{
 					Type = RequestType.modifyAccount.ToString(),
-					Body = result
+					Body = result,
+					Login = id.ToString() // the account's id, which the request's address holds
 				});
 				
 			}
@@ -1441,7 +1448,7 @@ namespace Prilavex.Lib.Android
 				}
 						
 				var ws = new WSRequest ("setFavourites");
-				var poststring = "setFavourites=" + ids + "&email=" + email + "&password=" + password;
+				var poststring = "setFavourites=" + WebUtility.UrlEncode (ids) + "&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 				var jsonResponse = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 				response = JSONDeserializers.SimpleDeserializer<SetMethodsResponse>.DeserializeToObject (jsonResponse);
 				if(response.Status == "OK")
@@ -1478,10 +1485,10 @@ namespace Prilavex.Lib.Android
 				}
 						
 				var ws = new WSRequest ("setFavouritePOIs");
-				var poststring = "setFavouritePOIs=" + ids + "&email=" + email + "&password=" + password;
+				var poststring = "setFavouritePOIs=" + WebUtility.UrlEncode (ids) + "&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 				var jsonResponse = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 				response = JSONDeserializers.SimpleDeserializer<SetMethodsResponse>.DeserializeToObject (jsonResponse);
-				if(response.Status != string.Empty)
+				if(response.Status == "OK")
 				{
 					var request = _request.FirstOrDefault (x => x.Type == RequestType.setFavouritePois.ToString ());
 					if(request != null)
@@ -1505,10 +1512,10 @@ namespace Prilavex.Lib.Android
 				var json = JsonConvert.SerializeObject(history);
 				
 				var ws = new WSRequest ("setHistory");
-				var poststring = "setHistory=" + json + "&email=" + email + "&password=" + password;
+				var poststring = "setHistory=" + WebUtility.UrlEncode (json) + "&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 				var jsonResponse = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 				response = JSONDeserializers.SimpleDeserializer<SetMethodsResponse>.DeserializeToObject (jsonResponse);
-				if(response.Status != string.Empty)
+				if(response.Status == "OK")
 				{
 					var request = _request.FirstOrDefault (x => x.Type == RequestType.setHistory.ToString ());
 					if(request != null)
@@ -1530,6 +1537,25 @@ namespace Prilavex.Lib.Android
 				var ws = new WSRequest ("createAccount");
 				var jsonResponse = WSDescriptor.SendPostRequest (ws, req.Body).JsonString;
 				response = JSONDeserializers.SimpleDeserializer<AccountResponse>.DeserializeToObject (jsonResponse);
+				if(response.Result != string.Empty)
+				{
+					_request.Remove(req);
+				}
+			}
+			catch (Exception e) {
+				
+			}
+			return response;
+		}
+
+		public AccountResponse RequestModifyAccount(FifoRequest req)
+		{
+			AccountResponse response = new AccountResponse ();
+			try {
+				var ws = new WSRequest ("modifyAccount", new List<string>{ req.Login });
+				var jsonResponse = WSDescriptor.SendPostRequest (ws, req.Body).JsonString;
+				response = JSONDeserializers.SimpleDeserializer<AccountResponse>.DeserializeToObject (jsonResponse);
+				// Answered: a change the server refuses (e.g. made already, so the old password fails) is not sent again
 				if(response.Result != string.Empty)
 				{
 					_request.Remove(req);
@@ -1565,6 +1591,13 @@ namespace Prilavex.Lib.Android
 			{
 
 				RequestCreateAccount(a);
+			}
+
+			var modifications = _request.Where (x => x.Type == RequestType.modifyAccount.ToString ()).ToList();
+
+			foreach(FifoRequest m in modifications)
+			{
+				RequestModifyAccount(m);
 			}
 		}
 
@@ -1603,7 +1636,7 @@ namespace Prilavex.Lib.Android
 			List<HistoryElement> response = null;
 			try {
 				var ws = new WSRequest ("getHistory");
-				var poststring = "email=" + email + "&password=" + password;
+				var poststring = "email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 				var json = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 				response = JSONDeserializers.SimpleDeserializer<HistoryElement>.DeserializeArray (json);
 			}
@@ -1630,7 +1663,7 @@ namespace Prilavex.Lib.Android
 			var response = new List<Favourite>();
 			try {
 				var ws = new WSRequest ("getFavourites");
-				var poststring = "email=" + email + "&password=" + password;
+				var poststring = "email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 				var json = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 				var arrayString = JSONDeserializers.SimpleDeserializer<string>.DeserializeArray (json);
 
@@ -1665,7 +1698,7 @@ namespace Prilavex.Lib.Android
 			var response = new List<POIFavourite>();
 			try {
 				var ws = new WSRequest ("getFavouritePOIs");
-				var poststring = "email=" + email + "&password=" + password;
+				var poststring = "email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password);
 				var json = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 				var arrayInt = JSONDeserializers.SimpleDeserializer<int>.Deserialize (json);
 				if(arrayInt != null)

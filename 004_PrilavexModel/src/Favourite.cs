@@ -15,7 +15,6 @@ namespace Prilavex.Model
 
         public string Date { get; set; }
 
-        [AutoIncrement]
         public int Position { get; set; }
     }
 }

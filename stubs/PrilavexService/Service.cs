@@ -153,7 +153,7 @@ namespace PrilavexService
             response.Close();
         }
 
-        /// <summary>The body as the client writes it: name=value pairs joined by '&', values not encoded.</summary>
+        /// <summary>An application/x-www-form-urlencoded body: name=value pairs joined by '&', each name and value URL-encoded.</summary>
         static Dictionary<string, string> ParseForm(string body)
         {
             var form = new Dictionary<string, string>();
@@ -161,7 +161,7 @@ namespace PrilavexService
             {
                 int eq = pair.IndexOf('=');
                 if (eq > 0)
-                    form[pair.Substring(0, eq)] = pair.Substring(eq + 1);
+                    form[WebUtility.UrlDecode(pair.Substring(0, eq))] = WebUtility.UrlDecode(pair.Substring(eq + 1));
             }
             return form;
         }

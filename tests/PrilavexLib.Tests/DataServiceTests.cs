@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.InteropServices;
+using System.Text;
 using Prilavex.Lib.Android;
 using Prilavex.Model;
 using Xunit;
@@ -43,6 +45,25 @@ namespace PrilavexLib.Tests
             var schouwen = ds.GetRouteListByPrice("region2").Single();
             Assert.Equal(51.65, schouwen.StartLat, 4);
             Assert.Equal("1.99", schouwen.Price);
+            Assert.Equal(new[] { "12" }, Open().GetRouteListByDistance("region4", null, true).Select(r => r.RouteId));
+        }
+
+        [Fact]
+        public void RoutesChangedSinceALocalTimeOnAPhoneInTheDutchTimeZone()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Amsterdam");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                // route 15 changed on 1 April 2014 at 00:00 UTC, 02:00 summer time
+                Assert.Equal(new[] { "15", "21" }, Open().GetRouteListByDistance("", new DateTime(2014, 4, 1, 2, 0, 0)).Select(r => r.RouteId));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]
@@ -119,13 +140,27 @@ namespace PrilavexLib.Tests
             var created = Open().CreateAccount(email, Password, true, "Visser", "Anna");
             Assert.Equal("OK", created.Result);
             Assert.True(created.UserId > 0);
-            Assert.Equal("USEREXISTS", Open().CreateAccount(email, "other", false, "Bakker", "Piet").Error);
+            var refused = Open();
+            Assert.Equal("USEREXISTS", refused.CreateAccount(email, "other", false, "Bakker", "Piet").Error);
+            Assert.Null(refused.GetAccount(email, "other"));
 
             var account = Open().GetAccount(email, Password);
             Assert.Equal(created.UserId, account.UserID);
             Assert.Equal("Anna", account.FirstName);
             Assert.True(account.Newsletter);
             Assert.Null(Open().GetAccount(email, "wrong"));
+        }
+
+        [Fact]
+        public void AnAccountKeepsAPlusInItsEmailAndAnAmpersandInItsNameAndPassword()
+        {
+            string email = "anna+" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@mail.example";
+            Assert.Equal("OK", Open().CreateAccount(email, "ge&heim", false, "Jansen & Zn", "Anna").Result);
+
+            var account = Open().GetAccount(email, "ge&heim");
+            Assert.Equal(email, account.Email);
+            Assert.Equal("Jansen & Zn", account.Name);
+            Assert.Null(Open().GetAccount(email, "ge"));
         }
 
         [Fact]
@@ -151,6 +186,11 @@ namespace PrilavexLib.Tests
             Assert.Equal(new[] { "15", "21" }, other.GetRemoteFavourites(email, Password).Select(f => f.RouteId).OrderBy(s => s));
             Assert.Equal(new[] { "15", "21" }, other.GetLocalFavourites().Select(f => f.RouteId).OrderBy(s => s));
             Assert.Equal(new[] { 103, 104 }, other.GetRemoteFavouritePOI(email, Password).Select(f => f.PoiID).OrderBy(i => i));
+
+            string empty = NewAccount();
+            other.Synchronize(empty, Password);
+            Assert.Equal(new[] { "15", "21" }, other.GetRemoteFavourites(empty, Password).Select(f => f.RouteId).OrderBy(s => s));
+            Assert.Equal(new[] { 103, 104 }, other.GetRemoteFavouritePOI(empty, Password).Select(f => f.PoiID).OrderBy(i => i));
         }
 
         [Fact]
@@ -242,6 +282,36 @@ namespace PrilavexLib.Tests
         }
 
         [Fact]
+        public void FavouritePoisAndHistorySetBeforeTheirAccountIsCreatedReachItOnceItIs()
+        {
+            string email = Guid.NewGuid().ToString("N").Substring(0, 8) + "@mail.example";
+            var ds = Open();
+            WhileDown(() =>
+            {
+                ds.CreateAccount(email, Password, false, "Jansen", "Els");
+                ds.SetFavouritePOIs(email, Password, 101);
+                ds.SetHistory(email, Password, new HistoryElement { RouteId = "12", Timestamp = "8/1/2014" });
+            });
+
+            ds.RepeatRequest(); // the account is created after the favourite POIs and the history are refused
+            ds.RepeatRequest();
+            Assert.Equal(new[] { 101 }, ds.GetRemoteFavouritePOI(email, Password).Select(f => f.PoiID));
+            Assert.Equal(new[] { "12" }, ds.GetRemoteHistory(email, Password).Select(h => h.RouteId));
+        }
+
+        [Fact]
+        public void APasswordChangedWhileTheServerIsDownIsChangedOnceItIsUp()
+        {
+            string email = Guid.NewGuid().ToString("N").Substring(0, 8) + "@mail.example";
+            var ds = Open();
+            int id = ds.CreateAccount(email, Password, false, "Visser", "Anna").UserId;
+            WhileDown(() => ds.ModifyAccount(id, email, Password, false, "changed"));
+
+            ds.RepeatRequest();
+            Assert.NotNull(Open().GetAccount(email, "changed"));
+        }
+
+        [Fact]
         public void WithTheServerDownAndNothingStoredReadsComeBackEmpty()
         {
             var ds = Open();
@@ -269,6 +339,48 @@ namespace PrilavexLib.Tests
             var upgraded = phone.Open();
             Assert.Null(upgraded.GetRouteById("12"));
             Assert.Equal(3, upgraded.GetRouteListByDistance("").Count);
+
+            using (var db = new SQLite.SQLiteConnection(Path.Combine(phone.DataDir, "mapped.db")))
+            {
+                db.CreateTable<Favourite>();
+                db.CreateTable<POIFavourite>();
+            }
+        }
+
+        [Fact]
+        public void ClearingTheRoutesTakesTheirDetailsOffThePhone()
+        {
+            var phone = new Phone();
+            var ds = phone.Open();
+            ds.GetRouteListByDistance("");
+            ds.GetRouteDetails("15");
+            ds.Close();
+            var repository = new AndroidDataRepository(phone);
+            repository.Open();
+            repository.ClearRoute();
+            repository.Close();
+
+            WhileDown(() => Assert.Null(phone.Open().GetRouteDetails("15")));
+        }
+
+        [DllImport("libc")]
+        static extern int readlink(string path, byte[] buffer, int size);
+
+        [Fact]
+        public void ClosingTheDataServiceClosesItsDatabaseFile()
+        {
+            var phone = new Phone();
+            var ds = phone.Open();
+            ds.Open();
+            ds.Close();
+
+            string file = Path.Combine(phone.DataDir, "databases", "prilavex.db");
+            var buffer = new byte[4096];
+            Assert.DoesNotContain(Directory.GetFiles("/proc/self/fd"), fd =>
+            {
+                int n = readlink(fd, buffer, buffer.Length);
+                return n > 0 && Encoding.UTF8.GetString(buffer, 0, n) == file;
+            });
         }
     }
 }

@@ -7,9 +7,9 @@ namespace Prilavex.Lib.Android.Helpers
 		public static double ToUnixTimestamp(DateTime dt)
 		{
 			DateTime dtDateTime = dt;
-			DateTime unixBase = new DateTime(1970, 1, 1);
+			DateTime unixBase = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-			return (dtDateTime-unixBase.ToLocalTime()).TotalSeconds;
+			return (dtDateTime.ToUniversalTime()-unixBase).TotalSeconds;
 		}
 
 	}

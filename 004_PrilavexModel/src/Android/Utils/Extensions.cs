@@ -27,7 +27,7 @@ namespace Prilavex.Model.Android.Utils
             }
             catch
             {
-                return double.Parse(val.Replace('.', ','), NumberStyles.AllowDecimalPoint, NumberFormatInfo.InvariantInfo);
+                return double.Parse(val.Replace(',', '.'), NumberStyles.AllowDecimalPoint, NumberFormatInfo.InvariantInfo);
             }
         }
     }
