@@ -154,7 +154,6 @@ namespace MantisLib
                     {
                         callback(result);
                     }
-                    if (e.Error != null) ThrowException(e.Error);
                 };
                 svc.mc_versionAsync();
             }
@@ -238,39 +237,39 @@ namespace MantisLib
                         result.Result = ex.Message;
                         result.Exception = ex;
                     }
-                    if (callback != null && (attachments == null || attachments.Length == 0))
+                    if (attachments == null || attachments.Length == 0 || result.ResultType != ResutTypes.Ok)
                     {
-                        callback(result);
+                        if (callback != null) callback(result);
                     }
-                    else if (callback != null && attachments != null && attachments.Length > 0)
+                    else
                     {
                         string issueId = result.Result;
                         result.Result += " att: ";
+                        string[] attachIds = new string[attachments.Length];
+                        int pending = attachments.Length;
 
                         Stack<MantisAttachment> attachStack = new Stack<MantisAttachment>(attachments);
 
                         svc.mc_issue_attachment_addCompleted += delegate(object send, mc_issue_attachment_addCompletedEventArgs args)
                         {
-                            try
+                            lock (attachIds)
                             {
-                                result.Result += args.Result + ",";
-                                 
-                                if (args.UserState != null)
+                                try
                                 {
-                                    int runningCount = -1;
-                                    if (int.TryParse(args.UserState.ToString(), out runningCount) && runningCount == 0)
-                                    {
-                                        result.Result = result.Result.TrimEnd(new char[] { ',' });
-                                        callback(result);
-                                    }
+                                    // the user state is the attachment's place in attachments
+                                    attachIds[(int)args.UserState] = args.Result;
                                 }
-                            }
-                            catch (Exception ex)
-                            {
-                                result.ResultType = ResutTypes.Exception;
-                                result.Result = ex.Message;
-                                result.Exception = ex;
-                                callback(result);
+                                catch (Exception ex)
+                                {
+                                    result.ResultType = ResutTypes.Exception;
+                                    result.Result = ex.Message;
+                                    result.Exception = ex;
+                                }
+                                if (--pending == 0)
+                                {
+                                    if (result.ResultType == ResutTypes.Ok) result.Result += string.Join(",", attachIds);
+                                    if (callback != null) callback(result);
+                                }
                             }
                         };
 
@@ -285,7 +284,6 @@ namespace MantisLib
                         }
 
                     }
-                    if (e.Error != null) ThrowException(e.Error);
                 };
                 svc.mc_issue_addAsync(SVC_USERNAME, SVC_PASSWORD, issue);
 
@@ -410,7 +408,6 @@ namespace MantisLib
                     {
                         callback(result);
                     }
-                    if (e.Error != null) ThrowException(e.Error);
                 };
                 svc.mc_issue_attachment_addAsync(SVC_USERNAME, SVC_PASSWORD, issueId,
                                                 attachment.FileName,

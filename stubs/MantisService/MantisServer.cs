@@ -32,6 +32,9 @@ namespace MantisService
         private XElement body;
 
         public MantisStore Store { get; private set; }
+        // Attachment uploads taken in late, by file name, in milliseconds: a large file reaches a real Mantis after the small
+        // ones sent with it
+        public readonly Dictionary<string, int> UploadDelays = new Dictionary<string, int>();
         public int Port { get; private set; }
         public string Url { get { return "http://127.0.0.1:" + Port + "/api/soap/mantisconnect.php"; } }
 
@@ -74,6 +77,9 @@ namespace MantisService
                 XDocument request = XDocument.Load(context.Request.InputStream);
                 XElement requestBody = request.Root.Element(Env + "Body");
                 XElement operation = requestBody.Elements().First();
+                int delay;
+                if (operation.Name.LocalName == "mc_issue_attachment_add" && UploadDelays.TryGetValue((string)operation.Element("name") ?? "", out delay))
+                    Thread.Sleep(delay);
                 XElement result;
                 lock (Store.Sync)
                 {

@@ -212,6 +212,7 @@ namespace MantisService
 
         internal Attachment AddAttachment(Issue issue, string fileName, string contentType, byte[] content)
         {
+            if (issue.Attachments.Any(a => a.FileName == fileName)) throw new MantisFault("Duplicate filename.");
             Attachment attachment = new Attachment { Id = nextId++, FileName = fileName, ContentType = contentType, Content = content };
             issue.Attachments.Add(attachment);
             return attachment;

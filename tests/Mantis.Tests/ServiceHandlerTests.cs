@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -24,6 +25,26 @@ namespace Mantis.Tests
             ServiceHandler.SetupReporter(MantisFixture.User, "Reporter One", "reporter@localhost", "1", MantisFixture.Password);
             ServiceHandler.SetupRequiredConfiguration("Android 4.4", "212", "Nexus 5", "App", MantisFixture.ProjectId.ToString());
             ServiceHandler.SetupCategory("crash");
+            mantis.Server.UploadDelays.Clear();
+        }
+
+        // Runs each completion posted to it on a worker, as the phone's UI queue runs them, and keeps what escapes one:
+        // on the phone that exception would end the app
+        private sealed class PostedCompletions : SynchronizationContext
+        {
+            public readonly List<Exception> Escaped = new List<Exception>();
+            public readonly AutoResetEvent Ran = new AutoResetEvent(false);
+
+            public override void Post(SendOrPostCallback callback, object state)
+            {
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    SetSynchronizationContext(this);
+                    try { callback(state); }
+                    catch (Exception ex) { lock (Escaped) Escaped.Add(ex); }
+                    Ran.Set();
+                });
+            }
         }
 
         private static MantisAttachment[] TwoAttachments()
@@ -77,6 +98,8 @@ namespace Mantis.Tests
             Assert.True(versionDone.WaitOne(20000));
             Assert.Equal(MantisStore.Version, version.Result);
 
+            // the first attachment sent is stored last
+            mantis.Server.UploadDelays["shot.png"] = 1500;
             MantisAttachment[] attachments = TwoAttachments();
             new ServiceHandler().SVC_MC_IssueAddAsync("Crash in background", "two files", Reproducibilities.ALWAYS,
                 Priorities.HIGH, Status.ACKNOWLEDGED, Severities.CRASH, attachments, r => { added = r; addDone.Set(); });
@@ -84,9 +107,76 @@ namespace Mantis.Tests
 
             Assert.Equal(ResutTypes.Ok, added.ResultType);
             Issue issue = mantis.Store.GetIssue(int.Parse(added.Result.Split(' ')[0]));
-            // the callback comes with the last attachment sent; the other one may still be on its way
-            for (int i = 0; i < 100 && issue.Attachments.Count < 2; i++) Thread.Sleep(50);
             AssertStored(issue, "Crash in background", attachments);
+            Assert.Equal(issue.Id + " att: " + string.Join(",", attachments.Select(a => issue.Attachments.Single(s => s.FileName == a.FileName).Id)), added.Result);
+        }
+
+        [Fact]
+        public void A_failed_async_call_comes_to_the_callback_and_throws_on_no_thread()
+        {
+            ServiceHandler.SetupConfiguration("http://127.0.0.1:" + MantisFixture.FreePort() + "/api/soap/mantisconnect.php");
+            PostedCompletions completions = new PostedCompletions();
+            MantisResult version = null;
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(completions);
+            try { new ServiceHandler().SVC_MC_VersionAsync(r => version = r); }
+            finally { SynchronizationContext.SetSynchronizationContext(previous); }
+
+            Assert.True(completions.Ran.WaitOne(20000));
+            Assert.Equal(ResutTypes.Exception, version.ResultType);
+            Assert.Empty(completions.Escaped);
+        }
+
+        [Fact]
+        public void A_failed_async_add_sends_no_attachment_and_calls_back_its_fault()
+        {
+            ServiceHandler.SetupCategory("nosuch");
+            int before = mantis.Store.Issues.Count;
+            MantisResult added = null;
+            ManualResetEvent addDone = new ManualResetEvent(false);
+            new ServiceHandler().SVC_MC_IssueAddAsync("Crash in an unknown category", "two files", Reproducibilities.ALWAYS,
+                Priorities.HIGH, Status.ACKNOWLEDGED, Severities.CRASH, TwoAttachments(), r => { added = r; addDone.Set(); });
+            Assert.True(addDone.WaitOne(20000));
+
+            Assert.Equal(ResutTypes.Exception, added.ResultType);
+            Assert.Contains("Category 'nosuch' not found", added.Result);
+            Assert.Equal(before, mantis.Store.Issues.Count);
+        }
+
+        [Fact]
+        public void An_async_add_without_a_callback_still_sends_the_attachments()
+        {
+            MantisAttachment[] attachments = TwoAttachments();
+            new ServiceHandler().SVC_MC_IssueAddAsync("Crash with no one waiting", "two files", Reproducibilities.ALWAYS,
+                Priorities.HIGH, Status.ACKNOWLEDGED, Severities.CRASH, attachments, null);
+
+            Issue issue = null;
+            for (int i = 0; i < 200 && (issue == null || issue.Attachments.Count < 2); i++)
+            {
+                Thread.Sleep(50);
+                issue = mantis.Store.Issues.FirstOrDefault(s => s.Summary == "Crash with no one waiting");
+            }
+            Assert.NotNull(issue);
+            AssertStored(issue, "Crash with no one waiting", attachments);
+        }
+
+        [Fact]
+        public void An_async_add_with_a_refused_attachment_calls_back_once_all_are_answered()
+        {
+            // the last attachment sent is stored last; a second file of the same name is refused
+            mantis.Server.UploadDelays["log.txt"] = 1500;
+            MantisAttachment[] attachments = TwoAttachments().Concat(TwoAttachments().Skip(1)).ToArray();
+            int calls = 0;
+            MantisResult added = null;
+            ManualResetEvent addDone = new ManualResetEvent(false);
+            new ServiceHandler().SVC_MC_IssueAddAsync("Crash with the shot twice", "three files", Reproducibilities.ALWAYS,
+                Priorities.HIGH, Status.ACKNOWLEDGED, Severities.CRASH, attachments, r => { Interlocked.Increment(ref calls); added = r; addDone.Set(); });
+            Assert.True(addDone.WaitOne(20000));
+
+            Assert.Equal(ResutTypes.Exception, added.ResultType);
+            Assert.Contains("Duplicate filename", added.Exception.InnerException.Message);
+            AssertStored(mantis.Store.Issues.Single(s => s.Summary == "Crash with the shot twice"), "Crash with the shot twice", attachments.Take(2).ToArray());
+            Assert.Equal(1, calls);
         }
 
         [Fact]
