@@ -34,7 +34,7 @@ namespace Galnolio.Mantis
 
             try
             {
-                File.WriteAllText(filePath, description, Encoding.UTF8);
+                File.AppendAllText(filePath, description, Encoding.UTF8);
             }
             catch (Exception)
             {

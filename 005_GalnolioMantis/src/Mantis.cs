@@ -11,6 +11,7 @@ namespace Galnolio.Mantis
     public class Mantis : IMException, IMLog, IMantisPublisher, IMantis
     {
         static Mantis instance=null;
+        static readonly object instanceSync = new object();
 
         /// <summary>
         /// The object is created on first read, and every later read returns that same object, so
@@ -20,11 +21,14 @@ namespace Galnolio.Mantis
         {
             get
             {
-                if (instance==null)
+                lock (instanceSync)
                 {
-                    instance = new Mantis();
+                    if (instance==null)
+                    {
+                        instance = new Mantis();
+                    }
+                    return instance;
                 }
-                return instance;
             }
         }
 

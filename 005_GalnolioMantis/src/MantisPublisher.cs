@@ -30,12 +30,14 @@ namespace Galnolio.Mantis
 
             foreach (String file in files)
             {
-                if (file.Contains("Stacktrace"))
+                String fileName = Path.GetFileName(file);
+
+                if (fileName.Contains("Stacktrace"))
                 {
                     this.Publish(file, this.Config.ExceptionCategoryName);
                 }
 
-                if (file.Contains("Log"))
+                if (fileName.Contains("Log"))
                 {
                     this.Publish(file, this.Config.LogCategoryName);
                 }

@@ -329,6 +329,7 @@ namespace MantisLib
                 {
                     xAcctInfo.Projects = new List<MantisProject>();
                 }
+                xAcctInfo.Projects.Clear();
 
                 // --------------------------------------------
                 // Go through all the Returned Projects and Assign them to the Account 
