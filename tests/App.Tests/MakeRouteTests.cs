@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Android.App;
+using Android.Widget;
 using Device;
 using Prilavex.Android;
 using Prilavex.Android.Activities;
@@ -78,6 +80,24 @@ namespace App.Tests
             var route = RoutesOnThePhone().Single();
             Assert.Equal(new object[] { "Rondje Koudekerke", "Kort", "5", 1 }, new object[] { route.Title, route.Description, route.Distance, route.Local });
             Assert.Null(phone.Crash);
+        }
+
+        [Fact]
+        public void MakeRoute_JunctionsCloseTogetherInNeighbouringCells_ShowAsOneMarker()
+        {
+            var phone = fixture.Start();
+            // The junctions on the phone: two in the corners of the 10 x 10 grid (cells of 0.04 degrees), and two 0.001 degrees
+            // apart on either side of the border between two cells.
+            using (var db = new SQLite.SQLiteConnection(Path.Combine(fixture.DataRoot, "prilavex.android", "databases", "prilavex.db")))
+                foreach (var node in new[] { new[] { 52.0, 4.0 }, new[] { 52.4, 4.4 }, new[] { 52.1995, 4.21 }, new[] { 52.2005, 4.21 } })
+                    db.Insert(new RouteNodesSQL { RouteNodeId = (db.Table<RouteNodesSQL>().Count() + 1).ToString(), Title = "Knooppunt", Latitude = node[0], Longitude = node[1] });
+
+            phone.Run("tap buttonMakeRoute");
+
+            string screen = phone.Run("screen");
+            Assert.Contains("marker \"\" (52.2, 4.21) \"false\"", screen);
+            Assert.DoesNotContain("marker \"3\"", screen);
+            Assert.Contains("marker \"2\" (52.4, 4.4)", screen);
         }
 
         [Fact]
@@ -214,6 +234,26 @@ namespace App.Tests
             Assert.DoesNotContain("Walcheren coast", screen);
             Assert.Contains("#route_title \"Rondje\"", screen);
             Assert.Null(phone.Crash);
+        }
+
+        [Fact]
+        public void MijnRoutes_AfterARemoval_TheRowOfTheNextRouteShowsNoPictureOfTheRemovedOne_AndOneTapOpensItsConfirmButton()
+        {
+            var phone = fixture.Start();
+            var dataService = ((BaseActivity)ActivityThread.Current).DataService;
+            dataService.AddRoute(new Route { RouteId = "12", Title = "Walcheren coast", Distance = "31.5", Region = "region4", IsBought = true, Picture = fixture.Routes.Url + "files/route.png" });
+            dataService.AddRoute(new Route { RouteId = "made-A", Title = "Rondje A", Distance = "5", IsBought = true, Local = 1 });
+            System.Func<ImageView> firstIcon = () => phone.Visible().OfType<ImageView>().First(v => Phone.IdName(v) == "route_icon");
+            phone.Run("tap buttonRoute");
+            Assert.NotNull(firstIcon().ImageUri);
+
+            phone.Run("tap fragment_route_list_edit_button");
+            phone.Run("tap route_remove_image 0");
+            phone.Run("tap route_remove_button 0");
+            Assert.Contains("#route_title \"Rondje A\"", phone.Run("screen"));
+            Assert.Null(firstIcon().ImageUri);
+            phone.Run("tap route_remove_image 0");
+            Assert.Contains("#route_remove_button", phone.Run("screen"));
         }
 
         [Fact]

@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Android.App;
 using Android.Gms.Maps;
 using Com.Android.Vending.Billing;
 using Device;
+using Prilavex.Android;
 using Prilavex.Android.Activities;
 using Prilavex.Android.Billing;
+using Prilavex.Model;
 using TwitterService;
 using Xunit;
 
@@ -118,6 +122,28 @@ namespace App.Tests
 
             Assert.Equal(4, Map(phone).Markers.Count);
             Assert.DoesNotContain(Map(phone).Markers, m => m.Position.Latitude == 51.53 && m.Position.Longitude == 3.44);
+        }
+
+        [Fact]
+        public void RouteInfo_APictureThatCouldNotBeFetched_IsFetchedAndKeptOnTheNextVisit()
+        {
+            var phone = fixture.Start();
+            var data = ((BaseActivity)ActivityThread.Current).DataService;
+            data.AddRoute(new Route { RouteId = "12", Title = "Walcheren coast", Distance = "31.5", Region = "region4" });
+            data.AddRouteDetail(new RouteDetail { RouteId = "12", Title = "Walcheren coast", Distance = "31.5", Region = "region4", SpecialPoints = new List<SpecialNodeLocation>(),
+                RoutePoints = new List<NodeLocation>(), Pictures = new List<string>(), PicturesRetina = new List<string> { fixture.Routes.Url + "files/route.png" } });
+            data.SetFavourites(null, null, "12");
+            phone.Run("tap Favorieten");
+            fixture.Routes.Stop();
+            try { phone.Tap("Walcheren coast"); phone.Run("screen"); }
+            finally { fixture.Routes.Listen(); }
+
+            phone.Run("back");
+            phone.Tap("Walcheren coast");
+            phone.Run("screen");
+
+            string path = ((PrilavexApplication)ActivityThread.Application).PreferencesManager.GetImagePath("icon_route_12_0");
+            Assert.True(path != null && File.Exists(path), path);
         }
 
         [Fact]

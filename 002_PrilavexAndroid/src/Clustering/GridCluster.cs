@@ -5,6 +5,7 @@
  * The centroids of cells still in use after merging are returned, each with its point count as
  * Size.
  */
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Prilavex.Model;
@@ -72,7 +73,9 @@ namespace Prilavex.Android.Clustering
 		{
 			double deltaX = this.deltaX / 2;
 			double deltaY = this.deltaY / 2;
-			double MIN = MathTool.Min(deltaX, deltaY);
+			// The cell deltas are negative (they run from the north-east corner), so the threshold
+			// is taken from their sizes.
+			double MIN = MathTool.Min(Math.Abs(deltaX), Math.Abs(deltaY));
 			foreach (string neighborKey in neighborKeys)
 			{
 				if (!this.BucketsLookup.ContainsKey(neighborKey))

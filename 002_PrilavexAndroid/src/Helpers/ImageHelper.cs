@@ -21,10 +21,7 @@ namespace Prilavex.Android.Helpers
                 string pathToImage = baseFragment.PreferencesManager.GetImagePath(key);
                 if (string.IsNullOrEmpty(pathToImage))
                 {
-                    baseFragment.Activity.RunOnUiThread(() =>
-                    {
-                        pathToImage = Prilavex.Android.Helpers.FileHelper.GetFullPath(key, baseFragment.Activity);
-                    });
+                    pathToImage = Prilavex.Android.Helpers.FileHelper.GetFullPath(key, baseFragment.Activity);
 
                     Bitmap imageBitmap = null;
                     try
@@ -39,14 +36,14 @@ namespace Prilavex.Android.Helpers
                                 imageBitmap.Compress(Bitmap.CompressFormat.Jpeg, 85, stream);
                             }
                         }
+                        // Only a saved image is remembered, so a failed one is fetched again next time.
+                        baseFragment.PreferencesManager.SetImagePath(key, pathToImage);
                     }
                     catch (Exception e)
                     {
                         
                     }
 
-
-                    baseFragment.PreferencesManager.SetImagePath(key, pathToImage);
 
                     if (imageBitmap != null)
                     {

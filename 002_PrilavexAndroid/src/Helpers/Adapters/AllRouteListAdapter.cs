@@ -71,11 +71,12 @@ namespace Prilavex.Android.Helpers.Adapters
                 holder.Container.Click += new System.EventHandler(ClickItem);
 
 
-                holder.Image.SetImageResource(Resource.Drawable.route);
                 view.Tag = holder;
             }
       
             holder = view.Tag as AllRouteListAdapterViewHolder;
+            // The placeholder is set on every bind, so a reused row never keeps another route's picture.
+            holder.Image.SetImageResource(Resource.Drawable.route);
             holder.Title.Text = entry.Title;
             holder.Position = position;
 
@@ -121,7 +122,7 @@ namespace Prilavex.Android.Helpers.Adapters
 
                 if (ClickRoute != null) 
                 {
-                    ClickRoute(routeList[position]);
+                    ClickRoute(routeList[this.GetCursorPosition(position)]);
                 }
             }
         }

@@ -83,7 +83,6 @@ namespace Prilavex.Android.Helpers.Adapters
 
                 holder.RemoveButton.Click += new System.EventHandler(RemoveButtonClick);
 
-                holder.Image.SetImageResource(Resource.Drawable.route);
                 view.Tag = holder;
             }
 
@@ -91,6 +90,8 @@ namespace Prilavex.Android.Helpers.Adapters
 
 
             holder = view.Tag as FavouritePoisAdapterViewHolder;
+            // The placeholder is set on every bind, so a reused row never keeps another point's picture.
+            holder.Image.SetImageResource(Resource.Drawable.route);
             holder.Title.Text = entry.POI.poiTitle;
             holder.Position = position;
                 

@@ -65,12 +65,13 @@ namespace Prilavex.Android.Helpers.Adapters
                 viewHolder.Container.Click += ClickItem;
                 viewHolder.RemoveImage.Click += RemoveClick;
                 viewHolder.RemoveButton.Click += RemoveApplyClic;
-                viewHolder.Image.SetImageResource(Resource.Drawable.img_square_grey);
 				view.Tag = viewHolder;
 			}
 			view.LayoutParameters = new global::Android.Widget.AbsListView.LayoutParams(global::Android.Widget.AbsListView.LayoutParams.MatchParent, global::Android.Widget.AbsListView.LayoutParams.WrapContent);
 
 			viewHolder = view.Tag as FavouriteRoutesAdapterViewHolder;
+            // The placeholder is set on every bind, so a reused row never keeps another route's picture.
+            viewHolder.Image.SetImageResource(Resource.Drawable.img_square_grey);
             viewHolder.Title.Text = favouriteDetail.Route.Title;            
 		    if (string.IsNullOrEmpty(favouriteDetail.Route.Region))
 		    {

@@ -80,10 +80,11 @@ namespace Prilavex.Android.Helpers.Adapters
 
                 holder.RemoveButton.Click += new System.EventHandler(RemoveButtonClick);
 
-                holder.Image.SetImageResource(Resource.Drawable.route);
                 view.Tag = holder;
             }
             holder = view.Tag as HistoryAdapterViewHolder;
+            // The placeholder is set on every bind, so a reused row never keeps another entry's picture.
+            holder.Image.SetImageResource(Resource.Drawable.route);
             
             if (entry.Route != null)
             {

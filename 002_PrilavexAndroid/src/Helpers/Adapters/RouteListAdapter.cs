@@ -86,12 +86,19 @@ namespace Prilavex.Android.Helpers.Adapters
 				holder.Container.Click += ClickItem;
 				holder.RemoveImage.Click += RemoveClick;
 				holder.RemoveButton.Click += RemoveApplyClic;
-				holder.Image.SetImageResource(Resource.Drawable.empty_item);
 
 				cellView.Tag = holder;
 			}
 
 			holder = cellView.Tag as RouteListAdapterViewHolder;
+			// The placeholder is set on every bind, so a reused row never keeps another route's picture.
+			holder.Image.SetImageResource(Resource.Drawable.empty_item);
+			// A row view that held the open confirmation and is now bound to another row drops it.
+			if (holder.RemoveImage == selectedButton && holder.Position != position)
+			{
+				selectedButton = null;
+				editButtonShow = null;
+			}
 
 			holder.Title.Text = item.Title;
 			// The position is stored in the holder, and the holder and position are both handed to
@@ -114,10 +121,13 @@ namespace Prilavex.Android.Helpers.Adapters
 				holder.RemoveImage.Visibility = ViewStates.Visible;
 				holder.Arrow.Visibility = ViewStates.Gone;
 
-				// While a remove icon is selected, the confirm button's visibility on rebound rows
-				// is left unchanged, so the open confirmation stays visible.
-				if (selectedButton == null)
+				// The row of the selected remove icon keeps its open confirmation when rebound; every
+				// other row shows its icon unselected and no confirm button.
+				if (selectedButton != holder.RemoveImage)
+				{
+					holder.RemoveImage.Selected = false;
 					holder.RemoveButton.Visibility = ViewStates.Gone;
+				}
 			}
 			else
 			{

@@ -54,8 +54,6 @@ namespace Prilavex.Android.Helpers.Task
 			} catch (Exception ex) {
 				Log.Error("RegisterTask", ex.Message);
 				errorCode = 5; // ERROR CREATING ACCOUNT
-				Finish = true;
-				base.Cancel (true);
 			}
 			return null;
 		}

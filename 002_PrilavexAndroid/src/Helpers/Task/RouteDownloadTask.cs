@@ -26,20 +26,25 @@ namespace Prilavex.Android.Helpers.Task
  
         protected override Java.Lang.Object DoInBackground(params Java.Lang.Object[] native_parms)
 		{	
-			int percentage = 25;
-			fragment.SetProgressValue (percentage);
-			dataService.GetRouteDetails(routeId, false);
-			
-			percentage = percentage + 25;
-			fragment.SetProgressValue (percentage);
-			dataService.GetPOIList(routeId, false);
-			
-			percentage = percentage + 25;
-			fragment.SetProgressValue (percentage);
-			routeDetail = dataService.BuyRoute(routeId);
-			
-			percentage = percentage + 25;
-			fragment.SetProgressValue (percentage);
+			try {
+				int percentage = 25;
+				fragment.SetProgressValue (percentage);
+				dataService.GetRouteDetails(routeId, false);
+				
+				percentage = percentage + 25;
+				fragment.SetProgressValue (percentage);
+				dataService.GetPOIList(routeId, false);
+				
+				percentage = percentage + 25;
+				fragment.SetProgressValue (percentage);
+				routeDetail = dataService.BuyRoute(routeId);
+				
+				percentage = percentage + 25;
+				fragment.SetProgressValue (percentage);
+			} catch (Exception ex) {
+				// The failure is shown, and the route is not reported as downloaded.
+				Cancel (ex);
+			}
 			return null;
         }
 

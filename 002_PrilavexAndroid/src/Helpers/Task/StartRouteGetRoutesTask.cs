@@ -8,7 +8,7 @@ namespace Prilavex.Android.Helpers.Task
     public class StartRouteGetRoutesTask : SuperAsyncTask<object, object, object>
     {
         public StartRouteGetRoutesTask(BaseFragment activity)
-            : base(activity, 2130903072, 2130903092)
+            : base(activity, Resource.Layout.layout_route_list, Resource.Layout.view_load)
         {
         }
 

@@ -30,8 +30,8 @@ namespace Prilavex.Android.Helpers.TwitterSharing
 			try
 			{
 				Log.Debug("Facebook", "Response: " + response);
-				// The response must be a JSON object containing name, or the cast or the indexer
-				// throws; the catch below handles only FacebookError.
+				// The response must be a JSON object containing name, or the parse, the cast or the
+				// indexer throws; the second catch below takes that.
 				System.Json.JsonObject json = (System.Json.JsonObject)System.Json.JsonValue.Parse(response);
 				var name = (string)json["name"];
 
@@ -42,6 +42,10 @@ namespace Prilavex.Android.Helpers.TwitterSharing
 			catch (FacebookError e)
 			{
 				Log.Warn("Facebook", "Facebook Error: " + e.Message);
+			}
+			catch (System.Exception e)
+			{
+				Log.Warn("Facebook", "JSON Error in response: " + e.Message);
 			}
 		}
 	}

@@ -9,8 +9,8 @@ namespace Android.Widget
         /// <summary>The bitmap or file shown, when the image was set by one.</summary>
         public Android.Graphics.Bitmap ImageBitmap { get; private set; }
         public Android.Net.Uri ImageUri { get; private set; }
-        public void SetImageBitmap(Android.Graphics.Bitmap bm) { ImageBitmap = bm; }
-        public void SetImageURI(Android.Net.Uri uri) { ImageUri = uri; }
+        public void SetImageBitmap(Android.Graphics.Bitmap bm) { ImageBitmap = bm; ImageUri = null; ImageResource = 0; }
+        public void SetImageURI(Android.Net.Uri uri) { ImageUri = uri; ImageBitmap = null; ImageResource = 0; }
 
         public override Bitmap DrawingCache
         {

@@ -59,9 +59,12 @@ namespace Android.Widget
         /// <summary>The drawable resource shown, 0 for none.</summary>
         internal int ImageResource { get; private set; }
 
+        /// <summary>As on a phone, the resource replaces a bitmap or file shown before.</summary>
         public virtual void SetImageResource(int resId)
         {
             ImageResource = resId;
+            ImageBitmap = null;
+            ImageUri = null;
         }
     }
 }
