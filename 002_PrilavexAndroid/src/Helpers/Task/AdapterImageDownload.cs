@@ -69,10 +69,7 @@ namespace Prilavex.Android.Helpers.Task
                 Bitmap bitmap = null;
                 try
                 {
-                    baseFragment.Activity.RunOnUiThread(() =>
-                    {
-                        imagePath = FileHelper.GetFullPath(key, baseFragment.Activity);
-                    });
+                    imagePath = FileHelper.GetFullPath(key, baseFragment.Activity);
 
                     using (var stream = new URL(urldisplay).OpenStream())
                     {

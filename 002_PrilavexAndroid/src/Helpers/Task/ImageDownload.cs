@@ -31,8 +31,8 @@ namespace Prilavex.Android.Helpers.Task
 			
 			Bitmap bm = null;
 			try	{
-				var inputStream = new URL(imageUrl).OpenStream();
-				bm = BitmapFactory.DecodeStream (inputStream);	
+				using (var inputStream = new URL(imageUrl).OpenStream())
+					bm = BitmapFactory.DecodeStream (inputStream);	
 			} catch (Exception e) {
 				Log.Error("ImageDownload", e.Message);
 			}

@@ -17,6 +17,7 @@ namespace Prilavex.Android.Helpers.Task
 					((PoiInfoFragment)TaskFragment).SetFavourite ();
 				}				
 			} catch (Exception ex) {
+				CancelMessage = ex.Message;
 				Finish = true;
 				base.Cancel (true);
 			}

@@ -52,7 +52,8 @@ namespace Prilavex.Android.Helpers.Task
 						directionSteps.Steps = steps;
 					}
 				}
-			} catch {		
+			} catch (Exception ex) {		
+				CancelMessage = ex.Message;
 				Finish = true;
 				base.Cancel (true);
 			}

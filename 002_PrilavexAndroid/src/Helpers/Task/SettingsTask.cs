@@ -8,7 +8,7 @@ namespace Prilavex.Android.Helpers.Task
     public class SettingsTask : SuperAsyncTask<object, object, object>
     {
         public SettingsTask(BaseFragment activity)
-            : base(activity, 2130903072, 2130903092)
+            : base(activity, Resource.Layout.layout_route_list, Resource.Layout.view_load)
         {
         }
 
@@ -26,8 +26,9 @@ namespace Prilavex.Android.Helpers.Task
                     ((SettingsStartFragment) TaskFragment).LoadData();
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                CancelMessage = ex.Message;
                 Finish = true;
                 Cancel(true);
             }

@@ -35,6 +35,7 @@ namespace Prilavex.Android.Helpers.Task
 				}
 				
 			} catch (Exception ex) {
+				CancelMessage = ex.Message;
 				Finish = true;
 				base.Cancel (true);
 			}

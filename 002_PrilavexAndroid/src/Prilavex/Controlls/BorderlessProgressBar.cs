@@ -31,8 +31,7 @@ namespace Prilavex.Controlls
 			BorderlessProgressBar bar = new BorderlessProgressBar(context);
 			bar.SetCanceledOnTouchOutside(false);
 			bar.SetCancelable(false);
-			var progressBar = (ProgressBar)LayoutInflater.From(context).Inflate(Resource.Layout.MyProgressBar, null);
-			bar.AddContentView(progressBar, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent));
+			// The constructor has added the spinner already.
 			bar.Show();
 			return bar;
         }

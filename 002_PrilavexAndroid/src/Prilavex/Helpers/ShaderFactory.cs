@@ -93,8 +93,8 @@ namespace Prilavex.Helpers
 
         private Shader useAlertStylePressed(int height)
         {
-            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#000000"),Color.ParseColor("#a7aeb5"),Color.ParseColor("#222735"),Color.ParseColor("#3c414d")}
-            , new Single[]{0.0f, 1.0f, 0.51f, 0.654f}, Shader.TileMode.Clamp);
+            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#000000"),Color.ParseColor("#222735"),Color.ParseColor("#3c414d"),Color.ParseColor("#a7aeb5")}
+            , new Single[]{0.0f, 0.51f, 0.654f, 1.0f}, Shader.TileMode.Clamp);
         }
 
         private Shader useRedDeleteStyle(int height)
@@ -111,26 +111,26 @@ namespace Prilavex.Helpers
 
         private Shader useWhiteStyle(int height)
         {
-            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#dcdcdc"),Color.ParseColor("#fdfdfd"),Color.ParseColor("#f3f3f3")}
-            , new Single[]{0.0f, 1.0f, 0.601f}, Shader.TileMode.Clamp);
+            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#dcdcdc"),Color.ParseColor("#f3f3f3"),Color.ParseColor("#fdfdfd")}
+            , new Single[]{0.0f, 0.601f, 1.0f}, Shader.TileMode.Clamp);
         }
 
         private Shader useWhiteStylePressed(int height)
         {
-            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#b0b0b0"),Color.ParseColor("#fdfdfd"),Color.ParseColor("#d3d3d3")}
-            , new Single[]{0.0f, 1.0f, 0.601f}, Shader.TileMode.Clamp);
+            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#b0b0b0"),Color.ParseColor("#d3d3d3"),Color.ParseColor("#fdfdfd")}
+            , new Single[]{0.0f, 0.601f, 1.0f}, Shader.TileMode.Clamp);
         }
 
         private Shader useBlackStyle(int height)
         {
-            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#60656c"),Color.ParseColor("#262c36"),Color.ParseColor("#171f28"),Color.ParseColor("#252d36")}
-            , new Single[]{1.0f, 0.51f, 0.5f, 0.0f}, Shader.TileMode.Clamp);
+            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#252d36"),Color.ParseColor("#171f28"),Color.ParseColor("#262c36"),Color.ParseColor("#60656c")}
+            , new Single[]{0.0f, 0.5f, 0.51f, 1.0f}, Shader.TileMode.Clamp);
         }
 
         private Shader useBlackStylePressed(int height)
         {
-            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#7f252d36"),Color.ParseColor("#7f171f28"),Color.ParseColor("#262c36"),Color.ParseColor("#60656c")}
-            , new Single[]{1.0f, 0.51f, 0.5f, 0.0f}, Shader.TileMode.Clamp);
+            return new LinearGradient(0.0f, 0.0f, 0.0f, height, new Int32[]{Color.ParseColor("#60656c"),Color.ParseColor("#262c36"),Color.ParseColor("#7f171f28"),Color.ParseColor("#7f252d36")}
+            , new Single[]{0.0f, 0.5f, 0.51f, 1.0f}, Shader.TileMode.Clamp);
         }
 
         private Shader useWhiteActionSheetStyle(int height)
