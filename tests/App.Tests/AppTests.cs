@@ -144,6 +144,39 @@ namespace App.Tests
         }
 
         [Fact]
+        public void Message_IsShownAgain_AfterTheAppIsStartedAnew()
+        {
+            for (int start = 0; start < 2; start++)
+            {
+                var phone = fixture.Start();
+                phone.Run("tap buttonMakeRoute");
+                phone.Run("tap nextButton");
+                Assert.Contains("dialog \"Opgelet\": \"Kies ten minste twee punten op de kaart.\"", phone.Run("screen"));
+                phone.Run("dialog positive");
+            }
+        }
+
+        [Fact]
+        public void Message_AfterTheNoDataMessage_HasOnlyItsOwnButton()
+        {
+            fixture.Routes.Stop();
+            Phone phone;
+            try
+            {
+                phone = fixture.Start();
+                phone.Run("tap buttonMakeRoute");
+                Assert.Contains("dialog: \"Het laden is mislukt.\" [negative: OK] [positive: Opnieuw]", phone.Run("screen"));
+            }
+            finally
+            {
+                fixture.Routes.Listen();
+            }
+            phone.Run("dialog positive");
+            phone.Run("tap nextButton");
+            Assert.Contains("dialog \"Opgelet\": \"Kies ten minste twee punten op de kaart.\" [positive: OK]", phone.Run("screen"));
+        }
+
+        [Fact]
         public void Crash_OnTheUiThread_ReachesMantisAsAnIssueWithTheStackTrace()
         {
             var phone = fixture.Start();

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Android.App;
+using Android.Locations;
 using Device;
 using Prilavex.Android.Activities;
 using TwitterService;
@@ -119,6 +120,19 @@ namespace App.Tests
         }
 
         [Fact]
+        public void MenuStop_TurnsTheGpsOff()
+        {
+            var phone = Ride("12", "Walcheren coast");
+            Assert.True(LocationManager.GpsOn);
+            phone.Run("tap LinearLayout03");
+            phone.Run("tap StopRouteButton");
+            phone.Run("tap PopupStopButton");
+
+            Assert.Contains("#routename \"Walcheren coast\"", phone.Run("screen"));
+            Assert.False(LocationManager.GpsOn);
+        }
+
+        [Fact]
         public void PoiInRange_PlaysItsSoundAndShowsItsOffer_WhichOpensThePoi_AndItsStarAddsAndRemovesTheFavourite()
         {
             var phone = Ride("12", "Walcheren coast");
@@ -152,6 +166,17 @@ namespace App.Tests
             phone.Run("tap Poiinfo_favoritebtn");
             phone.Run("screen");
             Assert.False(data.IsFavoritePOI(101));
+        }
+
+        [Fact]
+        public void PoisInRangeOneAfterTheOther_EachPlaysItsSound()
+        {
+            var phone = Ride("12", "Walcheren coast");
+            phone.Run(DuneCafe);
+            Assert.Contains("sound " + fixture.Routes.Url + "files/sound.wav", phone.Run("screen"));
+
+            phone.Run("gps 51.5300 3.4400");
+            Assert.Contains("sound " + fixture.Routes.Url + "files/sound.wav", phone.Run("screen"));
         }
 
         [Fact]

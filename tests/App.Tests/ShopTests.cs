@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Android.App;
 using Android.Gms.Maps;
+using Android.Net;
 using Com.Android.Vending.Billing;
 using Device;
 using Prilavex.Android.Activities;
@@ -62,6 +63,41 @@ namespace App.Tests
 
             Assert.Contains("#shop_map_image", phone.Run("screen"));
             Assert.Null(phone.Crash);
+        }
+
+        [Fact]
+        public void RegionMap_FingerReleasedBesideTheMap_StaysOnTheMap()
+        {
+            var phone = fixture.Start();
+            phone.Run("tap Winkel");
+
+            phone.Run("tap shop_map_image 500 300");
+
+            Assert.Null(phone.Crash);
+            Assert.Contains("#shop_map_image", phone.Run("screen"));
+        }
+
+        [Fact]
+        public void AllRoutes_WithoutConnection_TheRetryButtonOpensAllRoutes()
+        {
+            var phone = fixture.Start();
+            phone.Run("tap Winkel");
+            ConnectivityManager.Connected = false;
+            try
+            {
+                phone.Run("tap shop_all_routes_button");
+                Assert.Contains("dialog: \"Er is geen internetverbinding.\" [negative: OK] [positive: Opnieuw]", phone.Run("screen"));
+            }
+            finally
+            {
+                ConnectivityManager.Connected = true;
+            }
+            phone.Run("dialog positive");
+
+            string screen = phone.Run("screen");
+            Assert.Contains("#allroutelist_title \"Alle routes\"", screen);
+            Assert.Contains("\"Walcheren coast\"", screen);
+            Assert.Contains("\"Dunes of Schouwen\"", screen);
         }
 
         [Fact]

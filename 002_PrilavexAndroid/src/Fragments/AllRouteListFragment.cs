@@ -152,6 +152,7 @@ namespace Prilavex.Android.Fragments
 		public override void OnDestroy ()
 		{
 			if (adapter != null) {
+				adapter.ChangeCursor (null);
 				adapter.Dispose ();
 				adapter = null;
 			}
@@ -181,6 +182,11 @@ namespace Prilavex.Android.Fragments
 		public void SetRoutesAdapter()
 		{
 			_routeListView.Visibility = ViewStates.Visible;
+			// The adapter of the sort before is let go with its cursor.
+			if (adapter != null) {
+				adapter.ChangeCursor(null);
+				adapter.Dispose();
+			}
 			this.adapter = new AllRouteListAdapter(this, Resource.Layout.AllRouteListItem, routeList, type);
 			_routeListView.Adapter = adapter;
 			// Builds one cursor row per route, with _id set to the list position and name set to

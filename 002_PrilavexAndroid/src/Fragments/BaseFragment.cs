@@ -2,9 +2,8 @@
  * Abstract base for the app's fragments. It collects the views found by GetView so OnDestroy can
  * dispose them, and it reaches DataService and stored preferences through the activity and the
  * application. It also reattaches a background task that outlives the fragment. Subclasses
- * implement InitializeWidgets, which OnActivityCreated calls once Widgets exists. The alert
- * dialogs are static and shared by every fragment, so they are built with the activity of the
- * first fragment that uses them.
+ * implement InitializeWidgets, which OnActivityCreated calls once Widgets exists. Each fragment
+ * builds its alert dialogs with its own activity, so they go with the fragment.
  */
 using System;
 using System.Collections.Generic;
@@ -26,11 +25,11 @@ namespace Prilavex.Android.Fragments
 	public abstract class BaseFragment : SherlockFragment, IDialogInterfaceOnKeyListener
 	{
         /// <summary>
-        /// Static fields hold one dialog for all fragments; the key listener set on Message is the
-        /// fragment that first built it.
+        /// The fragment's message dialog and its no-data dialog; the key listener set on Message is
+        /// the fragment.
         /// </summary>
-        private static AlertDialog _message;
-        private static AlertDialog _nodata_message;
+        private AlertDialog _message;
+        private AlertDialog _nodata_message;
 
         #region Protected abstract methods
 
@@ -252,27 +251,27 @@ namespace Prilavex.Android.Fragments
             // Runs on the UI thread, so it can be called from a background task.
             this.Activity.RunOnUiThread(() =>
             {
-                // If the shared dialog is already showing, the call does nothing and this message
+                // If the no-data dialog is already showing, the call does nothing and this message
                 // is not shown. The first button runs repeat when it is non-null. OK goes back
                 // only when finish is true.
-                if (!Message.IsShowing)
+                if (!NoDataMessage.IsShowing)
                 {
-                    Message.SetMessage(message);
+                    NoDataMessage.SetMessage(message);
 
 
-                    Message.SetButton(button, (o, args) =>
+                    NoDataMessage.SetButton(button, (o, args) =>
                     {
                         if (repeat != null)
                             repeat();
                     });
                     if (finish)
-                        Message.SetButton2("OK", (o, args) => { BackButtonClick(null, null); });
+                        NoDataMessage.SetButton2("OK", (o, args) => { BackButtonClick(null, null); });
                     else
-                        Message.SetButton2("OK", (o, args) => { });
+                        NoDataMessage.SetButton2("OK", (o, args) => { });
                     try
                     {
                         // Exceptions from Show are ignored, so a failed show leaves no trace.
-                        Message.Show();
+                        NoDataMessage.Show();
                     }
                     catch { }
                 }
@@ -290,7 +289,7 @@ namespace Prilavex.Android.Fragments
             this.Activity.RunOnUiThread(() =>
             {
                 // The title is set before the IsShowing check, so it can change a dialog already
-                // on screen. Other message types keep whatever title the shared dialog had last.
+                // on screen. Other message types keep whatever title the dialog had last.
                 switch (messageType)
                 {
                     case MessageType.Error:

@@ -830,7 +830,7 @@ namespace Prilavex.Android.Fragments
             {
             } while (!CanRefresh);
 
-            CanRefresh = true;
+            CanRefresh = false;
             for (int i = 0; i < _markers.Count; i++)
             {
                 viewModel = _markers[i];

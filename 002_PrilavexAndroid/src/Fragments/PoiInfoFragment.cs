@@ -153,6 +153,8 @@ namespace Prilavex.Android.Fragments
                     _soundController.SetMediaPlayer(this);
                     _soundController.ShowEvent += OnShowSoundController;
                     _soundController.HideEvent += OnHideSoundController;
+                    // MediaPlayer.Create returns the player prepared, so the listener is not called.
+                    OnPrepared(_mediaPlayer);
                 }
                 catch (RuntimeException ex)
                 {
@@ -207,6 +209,16 @@ namespace Prilavex.Android.Fragments
 			base.OnPause();
 			if(_mediaPlayer != null)
 				_mediaPlayer.Pause();
+		}
+
+		public override void OnDestroy()
+		{
+			if (_mediaPlayer != null)
+			{
+				_mediaPlayer.Release();
+				_mediaPlayer = null;
+			}
+			base.OnDestroy();
 		}
 
 		protected override void InitializeWidgets()

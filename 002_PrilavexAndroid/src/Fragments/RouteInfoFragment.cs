@@ -205,7 +205,8 @@ namespace Prilavex.Android.Fragments {
 			if (baseMapFragment == null)
 				baseMapFragment = (BaseMapFragment)FragmentManager.FindFragmentByTag("info_map");
 			var transaction = FragmentManager.BeginTransaction();
-			transaction.Remove(baseMapFragment);
+			if (baseMapFragment != null)
+				transaction.Remove(baseMapFragment);
 			transaction.Commit();
 			base.OnDestroyView();
 		}
@@ -644,7 +645,7 @@ namespace Prilavex.Android.Fragments {
 
         private bool IsValid(string idPoint)
         {
-            return PointInterest.First(x => x.Id == int.Parse(idPoint)).Status;
+            return PointInterest.Any(x => x.Id.ToString() == idPoint && x.Status);
         }
 
 		private void DownloadRoute() {

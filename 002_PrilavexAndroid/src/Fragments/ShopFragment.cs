@@ -48,6 +48,8 @@ namespace Prilavex.Android.Fragments
 
         private void AlleRoutesClick(object sender, EventArgs e)
         {
+            // The retry button of the no-connection dialog opens the list of ClickRegion: here all routes.
+            ClickRegion = RegionEnum.OTHER;
             if (((BaseActivity)Activity).IsConnect())
                 ((TabNavigatorActivity)Activity).NavigateTo(new AllRouteListFragment(), true);
             else
@@ -212,7 +214,8 @@ namespace Prilavex.Android.Fragments
                 else
                 {
                     img.DrawingCacheEnabled = false;
-                    result = hotspots.GetPixel(x,y);
+                    if (x >= 0 && y >= 0 && x < hotspots.Width && y < hotspots.Height)
+                        result = hotspots.GetPixel(x,y);
                     hotspots.Recycle();
                     hotspots.Dispose();
                     hotspots = null;

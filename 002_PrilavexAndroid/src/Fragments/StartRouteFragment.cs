@@ -93,6 +93,7 @@ namespace Prilavex.Android.Fragments
 		private CustomMediaController _soundController;
 		private ImageButton _showSoundControllerButton;
 		private int currentPoiID;
+		private int soundPoiID;
 		private readonly float VISITED_RADIUS = 50F;
 		#endregion
 
@@ -154,8 +155,11 @@ namespace Prilavex.Android.Fragments
 
 		public override void OnDestroyView()
 		{
+			if (baseMapFragment == null)
+				baseMapFragment = (BaseMapFragment)FragmentManager.FindFragmentByTag("route_map");
 			var trans = this.FragmentManager.BeginTransaction();
-			trans.Remove(baseMapFragment);
+			if (baseMapFragment != null)
+				trans.Remove(baseMapFragment);
 			trans.Commit();
 			base.OnDestroyView();
 		}
@@ -455,8 +459,15 @@ namespace Prilavex.Android.Fragments
 				_myLocation.Dispose();
 				_myLocation = null;
 			}
+			locationManager.RemoveUpdates(this);
+			locationManager.RemoveGpsStatusListener(this);
 			locationManager.Dispose();
 			locationManager = null;
+			if (_mediaPlayer != null)
+			{
+				_mediaPlayer.Release();
+				_mediaPlayer = null;
+			}
 			_followOnTwitterButton.Click -= FollowOnTwitterButtonClick;
 			_followOnFacebookButton.Click -= FollowOnFacebookButtonClick;
 			PrilavexApplication.SharingHelper = null;
@@ -473,7 +484,8 @@ namespace Prilavex.Android.Fragments
 				_view.Dispose();
 				_view = null;
 			}
-			polyline.Dispose();
+			if (polyline != null)
+				polyline.Dispose();
 			if (bitmapHolder != null)
 			{
 				for (int i = 0; i < bitmapHolder.Count ; i++)
@@ -662,11 +674,16 @@ namespace Prilavex.Android.Fragments
 				{
 					try
 					{
-						if (_mediaPlayer == null)
+						var created = false;
+						if (_mediaPlayer == null || soundPoiID != poi.poiID)
 						{
+							if (_mediaPlayer != null)
+								_mediaPlayer.Release();
 							_mediaPlayer = MediaPlayer.Create(Activity, global::Android.Net.Uri.Parse(poi.SoundFragment));
 							_mediaPlayer.SetAudioStreamType(global::Android.Media.Stream.Music);
 							_mediaPlayer.SetOnPreparedListener(this);
+							soundPoiID = poi.poiID;
+							created = true;
 						}
 						if (_soundController == null)
 						{
@@ -675,6 +692,9 @@ namespace Prilavex.Android.Fragments
 							_soundController.ShowEvent += OnShowSoundController;
 							_soundController.HideEvent += OnHideSoundController;
 						}
+						// MediaPlayer.Create returns the player prepared, so the listener is not called.
+						if (created)
+							OnPrepared(_mediaPlayer);
 					}
 					catch (Java.Lang.RuntimeException ex)
 					{
@@ -758,7 +778,7 @@ namespace Prilavex.Android.Fragments
 
 		private bool IsValid(string idPoint)
 		{
-			return PointInterest.First(x => x.Id == int.Parse(idPoint)).Status;
+			return PointInterest.Any(x => x.Id.ToString() == idPoint && x.Status);
 		}
 
 		#region ILocationListener implementation

@@ -72,15 +72,16 @@ namespace Prilavex.Android.Helpers
 				{
 					var ft = activity.SupportFragmentManager.BeginTransaction();
 					newTab.Fragment = Fragment.Instantiate(activity, newTab.Class.Namespace.ToLower() + "." + newTab.Class.Name, newTab.Args);
-					ft.Replace(global::Android.Resource.Attribute.Theme, newTab.Fragment);
+					ft.Replace(containerId, newTab.Fragment);
 					LastTab = newTab;
 				    ft.AddToBackStack(newTab.Fragment.Class.Name);
 				    ft.Commit();
 					activity.SupportFragmentManager.ExecutePendingTransactions();								
 				}
 			}
-			catch (System.Exception)
+			catch (System.Exception ex)
 			{
+				global::Android.Util.Log.Error("TabManager", ex.Message);
 			}          
 		}
 		#endregion

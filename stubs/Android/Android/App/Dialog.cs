@@ -1,5 +1,6 @@
 // Stand-in of Android.App.Dialog and AlertDialog (with its Builder): a dialog on screen is in
-// ActivityThread.Dialogs until it is dismissed; its buttons are pressed by the device runner.
+// ActivityThread.Dialogs until it is dismissed; its buttons are pressed by the device runner. As on a phone, a
+// dialog of an activity that is gone (finished, or of an earlier start of the app) cannot be shown.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -47,6 +48,9 @@ namespace Android.App
         {
             if (IsShowing)
                 return;
+            var activity = Context as Activity;
+            if (activity != null && !ActivityThread.Activities.Contains(activity))
+                throw new WindowManagerBadTokenException("Unable to add window -- token is not valid; is your activity running?");
             if (!created)
             {
                 created = true;

@@ -1,5 +1,5 @@
 // Stand-in of Android.Locations: Location (with the WGS84 distance) and the LocationManager, which delivers each
-// fix the device runner is given (Deliver) to the listeners on the UI thread.
+// fix the device runner is given (Deliver) to the listeners on the UI thread, until they are removed.
 using System;
 using System.Collections.Generic;
 using Android.OS;
@@ -58,7 +58,9 @@ namespace Android.Locations
             lock (listeners) if (!listeners.Contains(listener)) listeners.Add(listener);
         }
 
-        public bool AddGpsStatusListener(GpsStatus.IListener listener) { lock (listeners) gpsListeners.Add(listener); return true; }
+        public void RemoveUpdates(ILocationListener listener) { lock (listeners) listeners.Remove(listener); }
+        public bool AddGpsStatusListener(GpsStatus.IListener listener) { lock (listeners) if (!gpsListeners.Contains(listener)) gpsListeners.Add(listener); return true; }
+        public void RemoveGpsStatusListener(GpsStatus.IListener listener) { lock (listeners) gpsListeners.Remove(listener); }
         public GpsStatus GetGpsStatus(GpsStatus status) { return status ?? new GpsStatus(); }
         public Location GetLastKnownLocation(string provider) { return last == null ? null : new Location(last); }
 
@@ -75,6 +77,9 @@ namespace Android.Locations
                     l.OnLocationChanged(new Location(fix));
             });
         }
+
+        /// <summary>True while a listener asks for fixes: the GPS is on, and the phone shows its location icon.</summary>
+        public static bool GpsOn { get { lock (listeners) return listeners.Count > 0; } }
 
         /// <summary>Forgets every listener (a new phone).</summary>
         public static void Reset() { lock (listeners) { listeners.Clear(); gpsListeners.Clear(); } last = null; }

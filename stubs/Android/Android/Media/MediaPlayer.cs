@@ -1,5 +1,6 @@
 // Stand-in of Android.Media.MediaPlayer: plays nothing, but records each source it starts (Played) and keeps
-// its playing state and position; a created player reports prepared through the UI queue.
+// its playing state and position. A player made by Create is prepared already, as on a phone, so a prepared
+// listener set on it afterwards is not called.
 using System.Collections.Generic;
 using Android.Content;
 using Android.OS;
@@ -19,9 +20,7 @@ namespace Android.Media
 
         public static MediaPlayer Create(Context context, Android.Net.Uri uri)
         {
-            var p = new MediaPlayer { source = uri.ToString() };
-            Looper.MainLooper.Post(() => { if (p.prepared != null) p.prepared.OnPrepared(p); });
-            return p;
+            return new MediaPlayer { source = uri.ToString() };
         }
 
         public bool IsPlaying { get; private set; }

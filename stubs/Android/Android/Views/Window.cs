@@ -1,5 +1,6 @@
-// Stand-in of Android.Views.Window, WindowManager, Display, KeyEvent and the enums of Android.Views that the app uses:
-// a window is a decor FrameLayout holding the content view; the screen is 480x800 at density 1.5.
+// Stand-in of Android.Views.Window, WindowManager (and its BadTokenException), Display, KeyEvent and the enums of
+// Android.Views that the app uses: a window is a decor FrameLayout holding the content view; the screen is 480x800 at
+// density 1.5.
 using System;
 using Android.Content;
 using Android.Util;
@@ -41,6 +42,12 @@ namespace Android.Views
         internal Display(DisplayMetrics metrics) { this.metrics = metrics; }
         public int Width { get { return metrics.WidthPixels; } }
         public int Height { get { return metrics.HeightPixels; } }
+    }
+
+    /// <summary>Thrown when a window (a dialog) is added for an activity that is not running.</summary>
+    public partial class WindowManagerBadTokenException : Java.Lang.RuntimeException
+    {
+        public WindowManagerBadTokenException(string message) : base(message) { }
     }
 
     public enum Keycode { Back = 4 }
