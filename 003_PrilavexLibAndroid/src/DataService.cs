@@ -45,7 +45,8 @@ namespace Prilavex.Lib.Android
 			if (!refresh)
 			{
 				response = DataRepository.GetRoutes (region,isStandard);
-				if (!response.Any(x => x.Local == 0)) {
+				// The phone may hold only the routes of the regions opened so far, so all routes are asked anew
+				if (string.IsNullOrEmpty (region) || !response.Any(x => x.Local == 0)) {
 					refresh = true;
 				}
 			}

@@ -40,7 +40,7 @@ namespace PrilavexLib.Tests
         {
             var ds = Open();
             Assert.Equal(new[] { "15", "12" }, ds.GetRouteListByDistance("region4").Select(r => r.RouteId));
-            Assert.Equal(new[] { "12", "21", "15" }, ds.GetRouteListByPrice("", refresh: true).Select(r => r.RouteId));
+            Assert.Equal(new[] { "12", "21", "15" }, ds.GetRouteListByPrice("").Select(r => r.RouteId));
             Assert.Equal(new[] { "15", "12", "21" }, ds.GetRouteListByDistance("").Select(r => r.RouteId));
             var schouwen = ds.GetRouteListByPrice("region2").Single();
             Assert.Equal(51.65, schouwen.StartLat, 4);
