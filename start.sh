@@ -8,7 +8,7 @@ cd "$(dirname "$0")"
 ROUTES_PORT=${ROUTES_PORT:-8085}
 MANTIS_PORT=${MANTIS_PORT:-8081}
 TWITTER_PORT=${TWITTER_PORT:-8123}
-strings=002_PrilavexAndroid/Resources/values/Strings.xml
+strings=Prilavex.Android/Resources/values/Strings.xml
 twitter_key=$(sed -n 's/.*name="TwitterSharingKey">\([^<]*\)<.*/\1/p' $strings)
 twitter_secret=$(sed -n 's/.*name="TwitterSharingSecret">\([^<]*\)<.*/\1/p' $strings)
 # the phone's data folder (as stubs/Android chooses it); the Twitter stand-in keeps the access tokens it issued beside it
@@ -24,4 +24,4 @@ sleep 1
 export PRILAVEX_SERVICE_URL=http://127.0.0.1:$ROUTES_PORT/
 export MANTIS_SOAP_URL=http://127.0.0.1:$MANTIS_PORT/api/soap/mantisconnect.php
 export TWITTER_API_URL=http://127.0.0.1:$TWITTER_PORT
-mono stubs/Device/bin/Debug/net48/Device.exe 002_PrilavexAndroid/bin/Debug/net48/Prilavex.Android.dll
+mono stubs/Device/bin/Debug/net48/Device.exe Prilavex.Android/bin/Debug/net48/Prilavex.Android.dll

@@ -1,4 +1,4 @@
-// Stand-in of the route web service that WSDescriptor (003) calls: a small HTTP server on 127.0.0.1 serving the
+// Stand-in of the route web service that WSDescriptor (Prilavex.Lib.Android) calls: a small HTTP server on 127.0.0.1 serving the
 // 16 methods that DataService uses, with routes, POIs, POI types and the junction graph from seed.json beside it,
 // files (pictures, sounds) from files/, and accounts with their favourites, favourite POIs and history in memory
 // (and in a store file, when one is given, so that they outlast a restart of the program).

@@ -1,4 +1,4 @@
-// Stand-in of the Twitter API that 007 calls: OAuth 1.0a request token, the sign-in page that shows a PIN, access token,
+// Stand-in of the Twitter API that Galnolio.SocialSharing calls: OAuth 1.0a request token, the sign-in page that shows a PIN, access token,
 // status update and update with media, each request's OAuth (HMAC-SHA1) signature checked against the consumer and token
 // secrets. One registered app and one user; the user at the sign-in page is signed in and allows the app, unless
 // SignedIn is false. The access tokens issued are kept in TOKENFILE, when one is given, so that they outlast a restart
