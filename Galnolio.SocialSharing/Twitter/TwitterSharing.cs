@@ -4,7 +4,7 @@
  * OAuth 1 signing. Text-with-image builds a multipart body by hand and sends it synchronously,
  * using an authorization header from Manager. Every Post overload returns true at once, and the
  * real outcome arrives through OnPostCompleted. PrepareForAuth opens a TwitterPopup on the UI
- * thread, and FirstAutorizationStepCompleted turns its result into OnPrepareForAuthCompleted or a
+ * thread, and FirstAuthorizationStepCompleted turns its result into OnPrepareForAuthCompleted or a
  * GetToken call with the collected Pin.
  */
 using System;
@@ -26,7 +26,7 @@ namespace Galnolio.SocialSharing.Twitter
 		/// </summary>
 		private RequestTokenResult requestTokenResult;
 		/// <summary>
-		/// Created on the UI thread; FirstAutorizationStepCompleted reads its Pin and dismisses it.
+		/// Created on the UI thread; FirstAuthorizationStepCompleted reads its Pin and dismisses it.
 		/// </summary>
 		private TwitterPopup popupWindow;
 		/// <summary>
@@ -329,7 +329,7 @@ namespace Galnolio.SocialSharing.Twitter
 			this.activity = activity;
 			activity.RunOnUiThread(()=>
 			                       {
-				popupWindow = new TwitterPopup(activity, FirstAutorizationStepCompleted, requestTokenResult.Url,width,height);
+				popupWindow = new TwitterPopup(activity, FirstAuthorizationStepCompleted, requestTokenResult.Url,width,height);
 				
 			});
 
@@ -338,10 +338,10 @@ namespace Galnolio.SocialSharing.Twitter
 
 
 		/// <summary>
-		/// Firsts the autorization step completed.
+		/// Firsts the authorization step completed.
 		/// </summary>
 		/// <param name="error">Error.</param>
-		private void FirstAutorizationStepCompleted(string error) {
+		private void FirstAuthorizationStepCompleted(string error) {
 			// Called by the popup when sign-in ends; the Pin is copied before the popup is
 			// dismissed on the UI thread.
 			Pin = popupWindow.Pin;
