@@ -40,7 +40,7 @@ namespace Galnolio.SocialSharing.Twitter
 			var webClient = new TwitterWebViewClient(this);
 
 			// OnHtmlParsed is the callback the parser calls when it has finished.
-			twitterParser = new TwitterHtmlParser((Android.App.Activity)this,OnHtmlParsed);
+			twitterParser = new TwitterHtmlParser(this,OnHtmlParsed);
 			
 			webView.Settings.JavaScriptEnabled = true;
 			// The name HTMLPARSER must match window.HTMLPARSER in the script that
