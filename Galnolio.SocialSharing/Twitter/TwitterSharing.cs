@@ -98,7 +98,7 @@ namespace Galnolio.SocialSharing.Twitter
 
 			// The lambda runs when the response arrives, after Post has returned. Only HTTP 200
 			// counts as success, and any other status is reported as FAILED.
-			RestRequestAsyncHandle result = client.ExecuteAsyncPost(request,(res,callback) => 
+			client.ExecuteAsyncPost(request,(res,callback) => 
 			{
 				if (res.StatusCode != System.Net.HttpStatusCode.OK)
 				{
@@ -152,7 +152,7 @@ namespace Galnolio.SocialSharing.Twitter
 			
 
 
-			RestRequestAsyncHandle result = client.ExecuteAsyncPost(request,(res,callback) => 
+			client.ExecuteAsyncPost(request,(res,callback) => 
 			{
 				
 				
@@ -383,8 +383,7 @@ namespace Galnolio.SocialSharing.Twitter
 			// A Guid string has groups of 8, 4, 4, 4 and 12 hex digits. Substring(18) plus dash
 			// removal keeps the last 16 digits, giving a 28-character boundary of six tildes, 16
 			// hex digits and six tildes.
-			string uniqueBoundary = "~~~~~~" + Guid.NewGuid().ToString().Substring(18).Replace("-", string.Empty) + "~~~~~~";
-			return uniqueBoundary;
+			return "~~~~~~" + Guid.NewGuid().ToString().Substring(18).Replace("-", string.Empty) + "~~~~~~";
 		}
 	}
 
