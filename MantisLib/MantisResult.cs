@@ -6,7 +6,7 @@ namespace MantisLib
     {
         private string _Result;
         private object _UserState;
-        private ResutTypes _ResultType;
+        private ResultTypes _ResultType;
         private Exception _Exception;
 
 
@@ -22,7 +22,7 @@ namespace MantisLib
             set { _UserState = value; }
         }
 
-        public ResutTypes ResultType
+        public ResultTypes ResultType
         {
             get { return _ResultType; }
             set { _ResultType = value; }

@@ -132,13 +132,13 @@ namespace MantisLib
                     {
                         if (e.Error == null)
                         {
-                            result.ResultType = ResutTypes.Ok;
+                            result.ResultType = ResultTypes.Ok;
                             result.Result = e.Result;
                             result.UserState = e.UserState;
                         }
                         else
                         {
-                            result.ResultType = ResutTypes.Exception;
+                            result.ResultType = ResultTypes.Exception;
                             result.UserState = e.UserState;
                             result.Result = e.Error.Message;
                             result.Exception = e.Error;
@@ -146,7 +146,7 @@ namespace MantisLib
                     }
                     catch (Exception ex)
                     {
-                        result.ResultType = ResutTypes.Exception;
+                        result.ResultType = ResultTypes.Exception;
                         result.Result = ex.Message;
                         result.Exception = ex;
                     }
@@ -169,11 +169,11 @@ namespace MantisLib
                     string returnstring1 = svc.mc_version();
                     result.Result = returnstring1;
                     result.UserState = null;
-                    result.ResultType = ResutTypes.Ok;
+                    result.ResultType = ResultTypes.Ok;
                 }
                 catch (Exception ex)
                 {
-                    result.ResultType = ResutTypes.Exception;
+                    result.ResultType = ResultTypes.Exception;
                     result.Result = ex.Message;
                     result.Exception = ex;
                     ThrowException(ex);
@@ -219,13 +219,13 @@ namespace MantisLib
                     {
                         if (e.Error == null)
                         {
-                            result.ResultType = ResutTypes.Ok;
+                            result.ResultType = ResultTypes.Ok;
                             result.Result = e.Result;
                             result.UserState = e.UserState;
                         }
                         else
                         {
-                            result.ResultType = ResutTypes.Exception;
+                            result.ResultType = ResultTypes.Exception;
                             result.UserState = e.UserState;
                             result.Result = e.Error.Message;
                             result.Exception = e.Error;
@@ -233,11 +233,11 @@ namespace MantisLib
                     }
                     catch (Exception ex)
                     {
-                        result.ResultType = ResutTypes.Exception;
+                        result.ResultType = ResultTypes.Exception;
                         result.Result = ex.Message;
                         result.Exception = ex;
                     }
-                    if (attachments == null || attachments.Length == 0 || result.ResultType != ResutTypes.Ok)
+                    if (attachments == null || attachments.Length == 0 || result.ResultType != ResultTypes.Ok)
                     {
                         if (callback != null) callback(result);
                     }
@@ -261,13 +261,13 @@ namespace MantisLib
                                 }
                                 catch (Exception ex)
                                 {
-                                    result.ResultType = ResutTypes.Exception;
+                                    result.ResultType = ResultTypes.Exception;
                                     result.Result = ex.Message;
                                     result.Exception = ex;
                                 }
                                 if (--pending == 0)
                                 {
-                                    if (result.ResultType == ResutTypes.Ok) result.Result += string.Join(",", attachIds);
+                                    if (result.ResultType == ResultTypes.Ok) result.Result += string.Join(",", attachIds);
                                     if (callback != null) callback(result);
                                 }
                             }
@@ -318,7 +318,7 @@ namespace MantisLib
                     string issueId = svc.mc_issue_add(SVC_USERNAME, SVC_PASSWORD, issue);
                     result.Result = issueId;
                     result.UserState = null;
-                    result.ResultType = ResutTypes.Ok;
+                    result.ResultType = ResultTypes.Ok;
                     if (attachments != null && attachments.Length > 0)
                     {
                         result.Result += " att: ";
@@ -336,7 +336,7 @@ namespace MantisLib
                 }
                 catch (Exception ex)
                 {
-                    result.ResultType = ResutTypes.Exception;
+                    result.ResultType = ResultTypes.Exception;
                     result.Result = ex.Message;
                     result.Exception = ex;
                     ThrowException(ex);
@@ -362,11 +362,11 @@ namespace MantisLib
                                                                 attachment.FileContent);
                     result.Result = returnstring;
                     result.UserState = null;
-                    result.ResultType = ResutTypes.Ok;
+                    result.ResultType = ResultTypes.Ok;
                 }
                 catch (Exception ex)
                 {
-                    result.ResultType = ResutTypes.Exception;
+                    result.ResultType = ResultTypes.Exception;
                     result.Result = ex.Message;
                     result.Exception = ex;
                     ThrowException(ex);
@@ -386,13 +386,13 @@ namespace MantisLib
                     {
                         if (e.Error == null)
                         {
-                            result.ResultType = ResutTypes.Ok;
+                            result.ResultType = ResultTypes.Ok;
                             result.Result = e.Result;
                             result.UserState = e.UserState;
                         }
                         else
                         {
-                            result.ResultType = ResutTypes.Exception;
+                            result.ResultType = ResultTypes.Exception;
                             result.UserState = e.UserState;
                             result.Result = e.Error.Message;
                             result.Exception = e.Error;
@@ -400,7 +400,7 @@ namespace MantisLib
                     }
                     catch (Exception ex)
                     {
-                        result.ResultType = ResutTypes.Exception;
+                        result.ResultType = ResultTypes.Exception;
                         result.Result = ex.Message;
                         result.Exception = ex;
                     }

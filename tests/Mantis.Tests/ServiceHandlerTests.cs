@@ -82,7 +82,7 @@ namespace Mantis.Tests
             MantisResult result = new ServiceHandler().SVC_MC_IssueAdd("Crash on start", "stack trace attached", Reproducibilities.ALWAYS,
                 Priorities.HIGH, Status.ACKNOWLEDGED, Severities.CRASH, attachments);
 
-            Assert.Equal(ResutTypes.Ok, result.ResultType);
+            Assert.Equal(ResultTypes.Ok, result.ResultType);
             Issue issue = mantis.Store.GetIssue(int.Parse(result.Result.Split(' ')[0]));
             Assert.Equal(issue.Id + " att: " + string.Join(",", issue.Attachments.Select(a => a.Id)), result.Result);
             Assert.Equal("stack trace attached", issue.Description);
@@ -105,7 +105,7 @@ namespace Mantis.Tests
                 Priorities.HIGH, Status.ACKNOWLEDGED, Severities.CRASH, attachments, r => { added = r; addDone.Set(); });
             Assert.True(addDone.WaitOne(20000));
 
-            Assert.Equal(ResutTypes.Ok, added.ResultType);
+            Assert.Equal(ResultTypes.Ok, added.ResultType);
             Issue issue = mantis.Store.GetIssue(int.Parse(added.Result.Split(' ')[0]));
             AssertStored(issue, "Crash in background", attachments);
             Assert.Equal(issue.Id + " att: " + string.Join(",", attachments.Select(a => issue.Attachments.Single(s => s.FileName == a.FileName).Id)), added.Result);
@@ -123,7 +123,7 @@ namespace Mantis.Tests
             finally { SynchronizationContext.SetSynchronizationContext(previous); }
 
             Assert.True(completions.Ran.WaitOne(20000));
-            Assert.Equal(ResutTypes.Exception, version.ResultType);
+            Assert.Equal(ResultTypes.Exception, version.ResultType);
             Assert.Empty(completions.Escaped);
         }
 
@@ -138,7 +138,7 @@ namespace Mantis.Tests
                 Priorities.HIGH, Status.ACKNOWLEDGED, Severities.CRASH, TwoAttachments(), r => { added = r; addDone.Set(); });
             Assert.True(addDone.WaitOne(20000));
 
-            Assert.Equal(ResutTypes.Exception, added.ResultType);
+            Assert.Equal(ResultTypes.Exception, added.ResultType);
             Assert.Contains("Category 'nosuch' not found", added.Result);
             Assert.Equal(before, mantis.Store.Issues.Count);
         }
@@ -173,7 +173,7 @@ namespace Mantis.Tests
                 Priorities.HIGH, Status.ACKNOWLEDGED, Severities.CRASH, attachments, r => { Interlocked.Increment(ref calls); added = r; addDone.Set(); });
             Assert.True(addDone.WaitOne(20000));
 
-            Assert.Equal(ResutTypes.Exception, added.ResultType);
+            Assert.Equal(ResultTypes.Exception, added.ResultType);
             Assert.Contains("Duplicate filename", added.Exception.InnerException.Message);
             AssertStored(mantis.Store.Issues.Single(s => s.Summary == "Crash with the shot twice"), "Crash with the shot twice", attachments.Take(2).ToArray());
             Assert.Equal(1, calls);
@@ -202,7 +202,7 @@ namespace Mantis.Tests
 
             ServiceHandler.ShouldThrowExceptions = false;
             MantisResult result = new ServiceHandler().SVC_MC_IssueAttachmentAdd("1", TwoAttachments()[0]);
-            Assert.Equal(ResutTypes.Exception, result.ResultType);
+            Assert.Equal(ResultTypes.Exception, result.ResultType);
             Assert.Contains("Access denied", result.Result);
             Assert.Equal(before, mantis.Store.Issues.Count);
         }

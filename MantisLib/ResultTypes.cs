@@ -2,7 +2,7 @@ using System;
 
 namespace MantisLib
 {
-    public enum ResutTypes
+    public enum ResultTypes
     {
         Ok=1,
         Exception=2
