@@ -5,220 +5,220 @@ namespace MantisLib.MantisService {
     
     public partial class MantisConnect {
         
-        private mc_issue_updateCompletedEventHandler ac;
+        private mc_issue_updateCompletedEventHandler mc_issue_updateCompletedHandler;
         
-        private mc_issue_set_tagsCompletedEventHandler ad;
+        private mc_issue_set_tagsCompletedEventHandler mc_issue_set_tagsCompletedHandler;
         
-        private mc_issue_deleteCompletedEventHandler ae;
+        private mc_issue_deleteCompletedEventHandler mc_issue_deleteCompletedHandler;
         
-        private mc_issue_note_addCompletedEventHandler af;
+        private mc_issue_note_addCompletedEventHandler mc_issue_note_addCompletedHandler;
         
-        private mc_issue_note_deleteCompletedEventHandler ag;
+        private mc_issue_note_deleteCompletedEventHandler mc_issue_note_deleteCompletedHandler;
         
-        private mc_issue_note_updateCompletedEventHandler ah;
+        private mc_issue_note_updateCompletedEventHandler mc_issue_note_updateCompletedHandler;
         
-        private mc_issue_relationship_addCompletedEventHandler ai;
+        private mc_issue_relationship_addCompletedEventHandler mc_issue_relationship_addCompletedHandler;
         
-        private mc_issue_relationship_deleteCompletedEventHandler aj;
+        private mc_issue_relationship_deleteCompletedEventHandler mc_issue_relationship_deleteCompletedHandler;
         
-        private mc_issue_attachment_addCompletedEventHandler ak;
+        private mc_issue_attachment_addCompletedEventHandler mc_issue_attachment_addCompletedHandler;
         
-        private mc_issue_attachment_deleteCompletedEventHandler al;
+        private mc_issue_attachment_deleteCompletedEventHandler mc_issue_attachment_deleteCompletedHandler;
         
-        private mc_issue_attachment_getCompletedEventHandler am;
+        private mc_issue_attachment_getCompletedEventHandler mc_issue_attachment_getCompletedHandler;
         
-        private mc_project_addCompletedEventHandler an;
+        private mc_project_addCompletedEventHandler mc_project_addCompletedHandler;
         
-        private mc_project_deleteCompletedEventHandler ao;
+        private mc_project_deleteCompletedEventHandler mc_project_deleteCompletedHandler;
         
-        private mc_project_updateCompletedEventHandler ap;
+        private mc_project_updateCompletedEventHandler mc_project_updateCompletedHandler;
         
-        private mc_project_get_id_from_nameCompletedEventHandler aq;
+        private mc_project_get_id_from_nameCompletedEventHandler mc_project_get_id_from_nameCompletedHandler;
         
-        private mc_project_get_issuesCompletedEventHandler ar;
+        private mc_project_get_issuesCompletedEventHandler mc_project_get_issuesCompletedHandler;
         
-        private mc_project_get_issue_headersCompletedEventHandler at;
+        private mc_project_get_issue_headersCompletedEventHandler mc_project_get_issue_headersCompletedHandler;
         
-        private mc_project_get_usersCompletedEventHandler au;
+        private mc_project_get_usersCompletedEventHandler mc_project_get_usersCompletedHandler;
         
-        private mc_projects_get_user_accessibleCompletedEventHandler av;
+        private mc_projects_get_user_accessibleCompletedEventHandler mc_projects_get_user_accessibleCompletedHandler;
         
-        private mc_project_get_categoriesCompletedEventHandler aw;
+        private mc_project_get_categoriesCompletedEventHandler mc_project_get_categoriesCompletedHandler;
         
-        private mc_project_add_categoryCompletedEventHandler ax;
+        private mc_project_add_categoryCompletedEventHandler mc_project_add_categoryCompletedHandler;
         
-        private mc_project_delete_categoryCompletedEventHandler ay;
+        private mc_project_delete_categoryCompletedEventHandler mc_project_delete_categoryCompletedHandler;
         
-        private mc_project_rename_category_by_nameCompletedEventHandler az;
+        private mc_project_rename_category_by_nameCompletedEventHandler mc_project_rename_category_by_nameCompletedHandler;
         
-        private mc_project_get_versionsCompletedEventHandler ba;
+        private mc_project_get_versionsCompletedEventHandler mc_project_get_versionsCompletedHandler;
         
-        private mc_project_version_addCompletedEventHandler bb;
+        private mc_project_version_addCompletedEventHandler mc_project_version_addCompletedHandler;
         
-        private mc_project_version_updateCompletedEventHandler bc;
+        private mc_project_version_updateCompletedEventHandler mc_project_version_updateCompletedHandler;
         
-        private mc_project_version_deleteCompletedEventHandler bd;
+        private mc_project_version_deleteCompletedEventHandler mc_project_version_deleteCompletedHandler;
         
         /// <remarks/>
         public event mc_issue_updateCompletedEventHandler mc_issue_updateCompleted {
-            add { this.ac += value; }
-            remove { this.ac -= value; }
+            add { this.mc_issue_updateCompletedHandler += value; }
+            remove { this.mc_issue_updateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_set_tagsCompletedEventHandler mc_issue_set_tagsCompleted {
-            add { this.ad += value; }
-            remove { this.ad -= value; }
+            add { this.mc_issue_set_tagsCompletedHandler += value; }
+            remove { this.mc_issue_set_tagsCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_deleteCompletedEventHandler mc_issue_deleteCompleted {
-            add { this.ae += value; }
-            remove { this.ae -= value; }
+            add { this.mc_issue_deleteCompletedHandler += value; }
+            remove { this.mc_issue_deleteCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_note_addCompletedEventHandler mc_issue_note_addCompleted {
-            add { this.af += value; }
-            remove { this.af -= value; }
+            add { this.mc_issue_note_addCompletedHandler += value; }
+            remove { this.mc_issue_note_addCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_note_deleteCompletedEventHandler mc_issue_note_deleteCompleted {
-            add { this.ag += value; }
-            remove { this.ag -= value; }
+            add { this.mc_issue_note_deleteCompletedHandler += value; }
+            remove { this.mc_issue_note_deleteCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_note_updateCompletedEventHandler mc_issue_note_updateCompleted {
-            add { this.ah += value; }
-            remove { this.ah -= value; }
+            add { this.mc_issue_note_updateCompletedHandler += value; }
+            remove { this.mc_issue_note_updateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_relationship_addCompletedEventHandler mc_issue_relationship_addCompleted {
-            add { this.ai += value; }
-            remove { this.ai -= value; }
+            add { this.mc_issue_relationship_addCompletedHandler += value; }
+            remove { this.mc_issue_relationship_addCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_relationship_deleteCompletedEventHandler mc_issue_relationship_deleteCompleted {
-            add { this.aj += value; }
-            remove { this.aj -= value; }
+            add { this.mc_issue_relationship_deleteCompletedHandler += value; }
+            remove { this.mc_issue_relationship_deleteCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_attachment_addCompletedEventHandler mc_issue_attachment_addCompleted {
-            add { this.ak += value; }
-            remove { this.ak -= value; }
+            add { this.mc_issue_attachment_addCompletedHandler += value; }
+            remove { this.mc_issue_attachment_addCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_attachment_deleteCompletedEventHandler mc_issue_attachment_deleteCompleted {
-            add { this.al += value; }
-            remove { this.al -= value; }
+            add { this.mc_issue_attachment_deleteCompletedHandler += value; }
+            remove { this.mc_issue_attachment_deleteCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_issue_attachment_getCompletedEventHandler mc_issue_attachment_getCompleted {
-            add { this.am += value; }
-            remove { this.am -= value; }
+            add { this.mc_issue_attachment_getCompletedHandler += value; }
+            remove { this.mc_issue_attachment_getCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_addCompletedEventHandler mc_project_addCompleted {
-            add { this.an += value; }
-            remove { this.an -= value; }
+            add { this.mc_project_addCompletedHandler += value; }
+            remove { this.mc_project_addCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_deleteCompletedEventHandler mc_project_deleteCompleted {
-            add { this.ao += value; }
-            remove { this.ao -= value; }
+            add { this.mc_project_deleteCompletedHandler += value; }
+            remove { this.mc_project_deleteCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_updateCompletedEventHandler mc_project_updateCompleted {
-            add { this.ap += value; }
-            remove { this.ap -= value; }
+            add { this.mc_project_updateCompletedHandler += value; }
+            remove { this.mc_project_updateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_get_id_from_nameCompletedEventHandler mc_project_get_id_from_nameCompleted {
-            add { this.aq += value; }
-            remove { this.aq -= value; }
+            add { this.mc_project_get_id_from_nameCompletedHandler += value; }
+            remove { this.mc_project_get_id_from_nameCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_get_issuesCompletedEventHandler mc_project_get_issuesCompleted {
-            add { this.ar += value; }
-            remove { this.ar -= value; }
+            add { this.mc_project_get_issuesCompletedHandler += value; }
+            remove { this.mc_project_get_issuesCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_get_issue_headersCompletedEventHandler mc_project_get_issue_headersCompleted {
-            add { this.at += value; }
-            remove { this.at -= value; }
+            add { this.mc_project_get_issue_headersCompletedHandler += value; }
+            remove { this.mc_project_get_issue_headersCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_get_usersCompletedEventHandler mc_project_get_usersCompleted {
-            add { this.au += value; }
-            remove { this.au -= value; }
+            add { this.mc_project_get_usersCompletedHandler += value; }
+            remove { this.mc_project_get_usersCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_projects_get_user_accessibleCompletedEventHandler mc_projects_get_user_accessibleCompleted {
-            add { this.av += value; }
-            remove { this.av -= value; }
+            add { this.mc_projects_get_user_accessibleCompletedHandler += value; }
+            remove { this.mc_projects_get_user_accessibleCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_get_categoriesCompletedEventHandler mc_project_get_categoriesCompleted {
-            add { this.aw += value; }
-            remove { this.aw -= value; }
+            add { this.mc_project_get_categoriesCompletedHandler += value; }
+            remove { this.mc_project_get_categoriesCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_add_categoryCompletedEventHandler mc_project_add_categoryCompleted {
-            add { this.ax += value; }
-            remove { this.ax -= value; }
+            add { this.mc_project_add_categoryCompletedHandler += value; }
+            remove { this.mc_project_add_categoryCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_delete_categoryCompletedEventHandler mc_project_delete_categoryCompleted {
-            add { this.ay += value; }
-            remove { this.ay -= value; }
+            add { this.mc_project_delete_categoryCompletedHandler += value; }
+            remove { this.mc_project_delete_categoryCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_rename_category_by_nameCompletedEventHandler mc_project_rename_category_by_nameCompleted {
-            add { this.az += value; }
-            remove { this.az -= value; }
+            add { this.mc_project_rename_category_by_nameCompletedHandler += value; }
+            remove { this.mc_project_rename_category_by_nameCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_get_versionsCompletedEventHandler mc_project_get_versionsCompleted {
-            add { this.ba += value; }
-            remove { this.ba -= value; }
+            add { this.mc_project_get_versionsCompletedHandler += value; }
+            remove { this.mc_project_get_versionsCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_version_addCompletedEventHandler mc_project_version_addCompleted {
-            add { this.bb += value; }
-            remove { this.bb -= value; }
+            add { this.mc_project_version_addCompletedHandler += value; }
+            remove { this.mc_project_version_addCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_version_updateCompletedEventHandler mc_project_version_updateCompleted {
-            add { this.bc += value; }
-            remove { this.bc -= value; }
+            add { this.mc_project_version_updateCompletedHandler += value; }
+            remove { this.mc_project_version_updateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event mc_project_version_deleteCompletedEventHandler mc_project_version_deleteCompleted {
-            add { this.bd += value; }
-            remove { this.bd -= value; }
+            add { this.mc_project_version_deleteCompletedHandler += value; }
+            remove { this.mc_project_version_deleteCompletedHandler -= value; }
         }
     }
 }

@@ -409,9 +409,9 @@ namespace MantisLib.MantisService {
         }
         
         private void Onmc_issue_attachment_addCompleted(object arg) {
-            if ((this.ak != null)) {
+            if ((this.mc_issue_attachment_addCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ak(this, new mc_issue_attachment_addCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.mc_issue_attachment_addCompletedHandler(this, new mc_issue_attachment_addCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
