@@ -17,7 +17,7 @@ namespace MantisLib
         /// </summary>
         /// <param name="xIssue">The issue to convert</param>
         /// <returns>The issue data</returns>
-        public static IssueData CreateMantisIsssueData(MantisPrimaryIssue xIssue)
+        public static IssueData CreateMantisIssueData(MantisPrimaryIssue xIssue)
         {
             IssueData retData = new IssueData();
 

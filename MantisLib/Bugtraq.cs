@@ -479,7 +479,7 @@ namespace MantisLib
             // --------------------------------------------------------------
             // Convert the issue into an issue data structure
             // --------------------------------------------------------------
-            IssueData createdData = Bugtraq.CreateMantisIsssueData(xIssue);
+            IssueData createdData = Bugtraq.CreateMantisIssueData(xIssue);
 
             // --------------------------------------------
             // Set update the issue based on whether or not we need to create it
