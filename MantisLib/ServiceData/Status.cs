@@ -7,7 +7,7 @@ namespace MantisLib.ServiceData
         #region Fields
         ObjectRef _Status;
         public readonly static Status NEW = new Status() { Ref = new ObjectRef() { id = "10", name = "new" } };
-        public readonly static Status FEDBACK = new Status() { Ref = new ObjectRef() { id = "20", name = "feedback" } };
+        public readonly static Status FEEDBACK = new Status() { Ref = new ObjectRef() { id = "20", name = "feedback" } };
         public readonly static Status ACKNOWLEDGED = new Status() { Ref = new ObjectRef() { id = "30", name = "acknowledged" } };
         public readonly static Status CONFIRMED = new Status() { Ref = new ObjectRef() { id = "40", name = "confirmed" } };
         public readonly static Status ASSIGNED = new Status() { Ref = new ObjectRef() { id = "50", name = "assigned" } };
