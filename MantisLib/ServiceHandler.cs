@@ -166,8 +166,7 @@ namespace MantisLib
             {
                 try
                 {
-                    string returnstring1 = svc.mc_version();
-                    result.Result = returnstring1;
+                    result.Result = svc.mc_version();
                     result.UserState = null;
                     result.ResultType = ResultTypes.Ok;
                 }
@@ -355,12 +354,11 @@ namespace MantisLib
             {
                 try
                 {
-                    string returnstring = svc.mc_issue_attachment_add(SVC_USERNAME, SVC_PASSWORD,
+                    result.Result = svc.mc_issue_attachment_add(SVC_USERNAME, SVC_PASSWORD,
                                                                 issueId,
                                                                 attachment.FileName,
                                                                 attachment.FileType.TypeString,
                                                                 attachment.FileContent);
-                    result.Result = returnstring;
                     result.UserState = null;
                     result.ResultType = ResultTypes.Ok;
                 }
