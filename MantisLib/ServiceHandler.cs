@@ -186,10 +186,10 @@ namespace MantisLib
 
         #region MC_Issue_Add
 
-        public void SVC_MC_IssueAddAsync(string summary, string description, Reproducibilities reproductibility,
+        public void SVC_MC_IssueAddAsync(string summary, string description, Reproducibilities reproducibility,
                                         Priorities priority,
                                         Status status,
-                                        Severities serverity,
+                                        Severities severity,
                                         MantisAttachment[] attachments,
                                         Action<MantisResult> callback)
         {
@@ -198,10 +198,10 @@ namespace MantisLib
                 IssueData issue = new IssueData();
 
                 issue.category = ProjectCategory;
-                issue.reproducibility = reproductibility.Ref;
+                issue.reproducibility = reproducibility.Ref;
                 issue.priority = priority.Ref;
                 issue.status = status.Ref;
-                issue.severity = serverity.Ref;
+                issue.severity = severity.Ref;
                 issue.reporter = REPORTER;
                 issue.platform = Platform;
                 issue.os = OS;
@@ -289,9 +289,9 @@ namespace MantisLib
             }
         }
 
-        public MantisResult SVC_MC_IssueAdd(string summary, string description, Reproducibilities reproductibility,
+        public MantisResult SVC_MC_IssueAdd(string summary, string description, Reproducibilities reproducibility,
                                         Priorities priority, Status status,
-                                        Severities serverity, MantisAttachment[] attachments)
+                                        Severities severity, MantisAttachment[] attachments)
         {
             MantisResult result = new MantisResult();
             using (MantisConnect svc = new MantisConnect(SVC_URL))
@@ -299,10 +299,10 @@ namespace MantisLib
                 IssueData issue = new IssueData();
 
                 issue.category = ProjectCategory;
-                issue.reproducibility = reproductibility.Ref;
+                issue.reproducibility = reproducibility.Ref;
                 issue.priority = priority.Ref;
                 issue.status = status.Ref;
-                issue.severity = serverity.Ref;
+                issue.severity = severity.Ref;
                 issue.reporter = REPORTER;
                 issue.platform = Platform;
                 issue.os = OS;
