@@ -125,16 +125,14 @@ namespace Galnolio.Mantis
         /// </summary>
         private string GetSessionIdentifier()
         {
-            string _chars = "0123456789";
-            Char[] chars = new Char[_chars.Length];
+            string digits = "0123456789";
+            Char[] chars = new Char[digits.Length];
             Random random = new Random();
-            int i;
-            for (i = 0; i < _chars.Length; i++)
+            for (int i = 0; i < digits.Length; i++)
             {
-                chars[i] = _chars[random.Next(_chars.Length)];
+                chars[i] = digits[random.Next(digits.Length)];
             }
-            string result = new string(chars);
-            return result;
+            return new string(chars);
         }
 
     }
