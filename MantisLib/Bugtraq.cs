@@ -397,10 +397,10 @@ namespace MantisLib
             // --------------------------------------------
             if (xProjectNode.category != null) 
             {
-                foreach (object currObj in xProjectNode.category) 
+                foreach (string currCategory in xProjectNode.category) 
                 {
                     Projects.Category retCat = new MantisLib.Projects.Category();
-                    retCat.Name = (string)currObj;
+                    retCat.Name = currCategory;
                     retProject.Categories.Add(retCat);
                 }
             }
