@@ -103,7 +103,7 @@ namespace MantisLib.Lookups
             // --------------------------------------------
             // Convert to the String Value
             // --------------------------------------------
-            string xmlSeverities = xMantisService.mc_enum_get(xAcctInfo.Username, xAcctInfo.Password, xEnumType);
+            string xmlEnumeration = xMantisService.mc_enum_get(xAcctInfo.Username, xAcctInfo.Password, xEnumType);
 
             // --------------------------------------------
             // Initialize a new XML Document
@@ -114,7 +114,7 @@ namespace MantisLib.Lookups
             // --------------------------------------------
             // Load the Xml Doc from the 
             // --------------------------------------------
-            xmlDoc.LoadXml(xmlSeverities);
+            xmlDoc.LoadXml(xmlEnumeration);
 
             // --------------------------------------------
             // Get the list of nodes
