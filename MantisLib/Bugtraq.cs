@@ -459,9 +459,9 @@ namespace MantisLib
             // --------------------------------------------
             // Parse the id into an int
             // --------------------------------------------
-            int parsedIssueNumbr = int.Parse(xIssueID);
+            int parsedIssueNumber = int.Parse(xIssueID);
 
-            xMantisBugTracker.mc_issue_delete(xAcctInfo.Username, xAcctInfo.Password, parsedIssueNumbr);
+            xMantisBugTracker.mc_issue_delete(xAcctInfo.Username, xAcctInfo.Password, parsedIssueNumber);
         }
 
         /// <summary>
@@ -885,9 +885,9 @@ namespace MantisLib
             // --------------------------------------------
             // Go through the acquired references
             // --------------------------------------------
-            foreach (ObjectRef Projection in projectionList)
+            foreach (ObjectRef projection in projectionList)
             {
-                xLookups.Projections.Add(int.Parse(Projection.id), Projection.name);
+                xLookups.Projections.Add(int.Parse(projection.id), projection.name);
             }
 
             // --------------------------------------------
@@ -966,7 +966,7 @@ namespace MantisLib
             // --------------------------------------------
             // Derive the Statuss
             // --------------------------------------------
-            ObjectRef[] statuList = xMantisBugTracker.mc_enum_status(xAcctInfo.Username, xAcctInfo.Password);
+            ObjectRef[] statusList = xMantisBugTracker.mc_enum_status(xAcctInfo.Username, xAcctInfo.Password);
 
             // --------------------------------------------
             // Reset the Status Lists
@@ -976,7 +976,7 @@ namespace MantisLib
             // --------------------------------------------
             // Go through the acquired references
             // --------------------------------------------
-            foreach (ObjectRef stateObject in statuList)
+            foreach (ObjectRef stateObject in statusList)
             {
                 xLookups.States.Add(int.Parse(stateObject.id), stateObject.name);
             }
@@ -984,7 +984,7 @@ namespace MantisLib
             // --------------------------------------------
             // Derive the Access level
             // --------------------------------------------
-            ObjectRef[] acessLevelList =
+            ObjectRef[] accessLevelList =
                 xMantisBugTracker.mc_enum_access_levels(xAcctInfo.Username, xAcctInfo.Password);
 
             // --------------------------------------------
@@ -995,9 +995,9 @@ namespace MantisLib
             // --------------------------------------------
             // Go through the acquired references
             // --------------------------------------------
-            foreach (ObjectRef acessLevelObject in acessLevelList)
+            foreach (ObjectRef accessLevelObject in accessLevelList)
             {
-                xLookups.AccessLevels.Add(int.Parse(acessLevelObject.id), acessLevelObject.name);
+                xLookups.AccessLevels.Add(int.Parse(accessLevelObject.id), accessLevelObject.name);
             }
 
             // ----------------------------------------------------------------------
