@@ -132,13 +132,13 @@ namespace MantisLib
                     {
                         if (e.Error == null)
                         {
-                            result.ResultType = ResutTypes.Ok;
+                            result.ResultType = ResultTypes.Ok;
                             result.Result = e.Result;
                             result.UserState = e.UserState;
                         }
                         else
                         {
-                            result.ResultType = ResutTypes.Exception;
+                            result.ResultType = ResultTypes.Exception;
                             result.UserState = e.UserState;
                             result.Result = e.Error.Message;
                             result.Exception = e.Error;
@@ -146,7 +146,7 @@ namespace MantisLib
                     }
                     catch (Exception ex)
                     {
-                        result.ResultType = ResutTypes.Exception;
+                        result.ResultType = ResultTypes.Exception;
                         result.Result = ex.Message;
                         result.Exception = ex;
                     }
@@ -166,14 +166,13 @@ namespace MantisLib
             {
                 try
                 {
-                    string returnstring1 = svc.mc_version();
-                    result.Result = returnstring1;
+                    result.Result = svc.mc_version();
                     result.UserState = null;
-                    result.ResultType = ResutTypes.Ok;
+                    result.ResultType = ResultTypes.Ok;
                 }
                 catch (Exception ex)
                 {
-                    result.ResultType = ResutTypes.Exception;
+                    result.ResultType = ResultTypes.Exception;
                     result.Result = ex.Message;
                     result.Exception = ex;
                     ThrowException(ex);
@@ -187,10 +186,10 @@ namespace MantisLib
 
         #region MC_Issue_Add
 
-        public void SVC_MC_IssueAddAsync(string summary, string description, Reproducibilities reproductibility,
+        public void SVC_MC_IssueAddAsync(string summary, string description, Reproducibilities reproducibility,
                                         Priorities priority,
                                         Status status,
-                                        Severities serverity,
+                                        Severities severity,
                                         MantisAttachment[] attachments,
                                         Action<MantisResult> callback)
         {
@@ -199,10 +198,10 @@ namespace MantisLib
                 IssueData issue = new IssueData();
 
                 issue.category = ProjectCategory;
-                issue.reproducibility = reproductibility.Ref;
+                issue.reproducibility = reproducibility.Ref;
                 issue.priority = priority.Ref;
                 issue.status = status.Ref;
-                issue.severity = serverity.Ref;
+                issue.severity = severity.Ref;
                 issue.reporter = REPORTER;
                 issue.platform = Platform;
                 issue.os = OS;
@@ -219,13 +218,13 @@ namespace MantisLib
                     {
                         if (e.Error == null)
                         {
-                            result.ResultType = ResutTypes.Ok;
+                            result.ResultType = ResultTypes.Ok;
                             result.Result = e.Result;
                             result.UserState = e.UserState;
                         }
                         else
                         {
-                            result.ResultType = ResutTypes.Exception;
+                            result.ResultType = ResultTypes.Exception;
                             result.UserState = e.UserState;
                             result.Result = e.Error.Message;
                             result.Exception = e.Error;
@@ -233,11 +232,11 @@ namespace MantisLib
                     }
                     catch (Exception ex)
                     {
-                        result.ResultType = ResutTypes.Exception;
+                        result.ResultType = ResultTypes.Exception;
                         result.Result = ex.Message;
                         result.Exception = ex;
                     }
-                    if (attachments == null || attachments.Length == 0 || result.ResultType != ResutTypes.Ok)
+                    if (attachments == null || attachments.Length == 0 || result.ResultType != ResultTypes.Ok)
                     {
                         if (callback != null) callback(result);
                     }
@@ -261,13 +260,13 @@ namespace MantisLib
                                 }
                                 catch (Exception ex)
                                 {
-                                    result.ResultType = ResutTypes.Exception;
+                                    result.ResultType = ResultTypes.Exception;
                                     result.Result = ex.Message;
                                     result.Exception = ex;
                                 }
                                 if (--pending == 0)
                                 {
-                                    if (result.ResultType == ResutTypes.Ok) result.Result += string.Join(",", attachIds);
+                                    if (result.ResultType == ResultTypes.Ok) result.Result += string.Join(",", attachIds);
                                     if (callback != null) callback(result);
                                 }
                             }
@@ -290,9 +289,9 @@ namespace MantisLib
             }
         }
 
-        public MantisResult SVC_MC_IssueAdd(string summary, string description, Reproducibilities reproductibility,
+        public MantisResult SVC_MC_IssueAdd(string summary, string description, Reproducibilities reproducibility,
                                         Priorities priority, Status status,
-                                        Severities serverity, MantisAttachment[] attachments)
+                                        Severities severity, MantisAttachment[] attachments)
         {
             MantisResult result = new MantisResult();
             using (MantisConnect svc = new MantisConnect(SVC_URL))
@@ -300,10 +299,10 @@ namespace MantisLib
                 IssueData issue = new IssueData();
 
                 issue.category = ProjectCategory;
-                issue.reproducibility = reproductibility.Ref;
+                issue.reproducibility = reproducibility.Ref;
                 issue.priority = priority.Ref;
                 issue.status = status.Ref;
-                issue.severity = serverity.Ref;
+                issue.severity = severity.Ref;
                 issue.reporter = REPORTER;
                 issue.platform = Platform;
                 issue.os = OS;
@@ -318,7 +317,7 @@ namespace MantisLib
                     string issueId = svc.mc_issue_add(SVC_USERNAME, SVC_PASSWORD, issue);
                     result.Result = issueId;
                     result.UserState = null;
-                    result.ResultType = ResutTypes.Ok;
+                    result.ResultType = ResultTypes.Ok;
                     if (attachments != null && attachments.Length > 0)
                     {
                         result.Result += " att: ";
@@ -336,7 +335,7 @@ namespace MantisLib
                 }
                 catch (Exception ex)
                 {
-                    result.ResultType = ResutTypes.Exception;
+                    result.ResultType = ResultTypes.Exception;
                     result.Result = ex.Message;
                     result.Exception = ex;
                     ThrowException(ex);
@@ -355,18 +354,17 @@ namespace MantisLib
             {
                 try
                 {
-                    string returnstring = svc.mc_issue_attachment_add(SVC_USERNAME, SVC_PASSWORD,
+                    result.Result = svc.mc_issue_attachment_add(SVC_USERNAME, SVC_PASSWORD,
                                                                 issueId,
                                                                 attachment.FileName,
                                                                 attachment.FileType.TypeString,
                                                                 attachment.FileContent);
-                    result.Result = returnstring;
                     result.UserState = null;
-                    result.ResultType = ResutTypes.Ok;
+                    result.ResultType = ResultTypes.Ok;
                 }
                 catch (Exception ex)
                 {
-                    result.ResultType = ResutTypes.Exception;
+                    result.ResultType = ResultTypes.Exception;
                     result.Result = ex.Message;
                     result.Exception = ex;
                     ThrowException(ex);
@@ -386,13 +384,13 @@ namespace MantisLib
                     {
                         if (e.Error == null)
                         {
-                            result.ResultType = ResutTypes.Ok;
+                            result.ResultType = ResultTypes.Ok;
                             result.Result = e.Result;
                             result.UserState = e.UserState;
                         }
                         else
                         {
-                            result.ResultType = ResutTypes.Exception;
+                            result.ResultType = ResultTypes.Exception;
                             result.UserState = e.UserState;
                             result.Result = e.Error.Message;
                             result.Exception = e.Error;
@@ -400,7 +398,7 @@ namespace MantisLib
                     }
                     catch (Exception ex)
                     {
-                        result.ResultType = ResutTypes.Exception;
+                        result.ResultType = ResultTypes.Exception;
                         result.Result = ex.Message;
                         result.Exception = ex;
                     }
