@@ -96,7 +96,7 @@ namespace Prilavex.Lib.Android
             });
         }
 
-		public void UpdateSetiings(PoiType interest)
+		public void UpdateSettings(PoiType interest)
 		{
 			SQLConnection.Update(interest);
 		}
@@ -334,7 +334,7 @@ namespace Prilavex.Lib.Android
 		/// Getting settings
 		/// </summary>
 		/// <returns>The settings.</returns>
-		public List<PoiType> GetSetiings()
+		public List<PoiType> GetSettings()
 		{
 			var table = this.SQLConnection.Table<PoiType>();
 			return table.ToList();

@@ -409,7 +409,7 @@ namespace Prilavex.Lib.Android
 			return response;
 		}
 
-		public void UpdateFavourtiePosition(FavouriteDetail route)
+		public void UpdateFavouritePosition(FavouriteDetail route)
 		{
 			RepeatRequest ();
 			try {
@@ -419,7 +419,7 @@ namespace Prilavex.Lib.Android
 			}
 		}
 
-		public void UpdateFavourtiePosition(FavouritePoiDetail poi)
+		public void UpdateFavouritePosition(FavouritePoiDetail poi)
 		{
 			RepeatRequest ();
 			try {
@@ -1326,7 +1326,7 @@ namespace Prilavex.Lib.Android
 		{
 			RepeatRequest ();
 			try {
-				DataRepository.UpdateSetiings(point);
+				DataRepository.UpdateSettings(point);
 			} catch (Exception e) {
 				DataRepository.SQLConnection.Rollback ();
 			}
