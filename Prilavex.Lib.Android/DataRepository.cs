@@ -116,42 +116,42 @@ namespace Prilavex.Lib.Android
 		/// <summary>
 		/// Add new record to PoiType table
 		/// </summary>
-		/// <param name="route">Instance of the PoiType model</param>
-		public void Insert(Model.PoiType route)
+		/// <param name="poiType">Instance of the PoiType model</param>
+		public void Insert(Model.PoiType poiType)
 		{
 			//Insert the poi type into the database
-            route.Status=true;
-            switch (route.Id)
+            poiType.Status=true;
+            switch (poiType.Id)
             {
            case 1:
-                    route.ImagePath="icon_cycling_experience.png";
+                    poiType.ImagePath="icon_cycling_experience.png";
             break;
             case 2:
-                route.ImagePath="icon_sight.png";
+                poiType.ImagePath="icon_sight.png";
             break;
             case 3:
-                route.ImagePath="icon_bike_cafe.png";
+                poiType.ImagePath="icon_bike_cafe.png";
             break;
             case 4:
-                route.ImagePath="icon_bike_repair.png";
+                poiType.ImagePath="icon_bike_repair.png";
             break;
             case 5:
-                route.ImagePath="icon_bike_rent.png";
+                poiType.ImagePath="icon_bike_rent.png";
             break;
             case 6:
-                route.ImagePath="icon_horeca.png";
+                poiType.ImagePath="icon_horeca.png";
             break;
             case 7:
-                route.ImagePath="icon_ferry.png";
+                poiType.ImagePath="icon_ferry.png";
             break;
             case 8:
-                route.ImagePath="icon_vvv.png";
+                poiType.ImagePath="icon_vvv.png";
             break;
                             default:
                                 break;
         }
 
-            SQLConnection.Insert(route);
+            SQLConnection.Insert(poiType);
         }
 
 		/// <summary>
@@ -166,10 +166,10 @@ namespace Prilavex.Lib.Android
         /// <summary>
         /// Inserts the specified data record to History Database table
         /// </summary>
-        /// <param name="account">History element.</param>
-        public void Insert(HistoryElement account)
+        /// <param name="history">History element.</param>
+        public void Insert(HistoryElement history)
         {
-            int x = this.SQLConnection.Insert(account);
+            int x = this.SQLConnection.Insert(history);
         }
 
 		/// <summary>
@@ -197,9 +197,9 @@ namespace Prilavex.Lib.Android
 		public void Insert(RouteDetail detail)
 		{
 			//Parsing RouteDetail to sql type
-			RouteDetailSQL Route = detail.Parse();
+			RouteDetailSQL routeDetailSQL = detail.Parse();
 
-			this.SQLConnection.Insert(Route);
+			this.SQLConnection.Insert(routeDetailSQL);
 
 			//Adding photos to sql table ####################
 			foreach (var url in detail.Pictures)
@@ -244,7 +244,7 @@ namespace Prilavex.Lib.Android
 		public void Insert(RouteNodes node)
 		{
 			//Parse to SQL tables model
-			var signup = node.Parse();
+			var parsedNode = node.Parse();
 
 			//Getting adjacent list
 			if (node.AdjacentNodes != null)
@@ -262,7 +262,7 @@ namespace Prilavex.Lib.Android
 				}
 			}
 
-			this.SQLConnection.Insert(signup);
+			this.SQLConnection.Insert(parsedNode);
 		}
 
 		/// <summary>
@@ -272,8 +272,8 @@ namespace Prilavex.Lib.Android
 		public void Insert(AdjacentNode node, string mainNode)
 		{
 			//Parse to SQL tables model
-			var signup = node.Parse();
-			this.SQLConnection.Insert(signup);
+			var parsedNode = node.Parse();
+			this.SQLConnection.Insert(parsedNode);
 
 			foreach (var item in node.AdjacentNodes)
 			{
@@ -281,14 +281,14 @@ namespace Prilavex.Lib.Android
 				this.SQLConnection.Insert(item);
 			}
 
-			var id = signup.NodeID.ToString(); ;
+			var id = parsedNode.NodeID.ToString(); ;
 
 			if (this.SQLConnection.Table<RouteNodesAdjacentSQL>().Where(x => x.RouteNodeId == mainNode && x.AdjacentNodeId == id).Count() == 0)
 			{
 				this.SQLConnection.Insert(new RouteNodesAdjacentSQL()
 				{
 					RouteNodeId = mainNode,
-					AdjacentNodeId = signup.NodeID.ToString()
+					AdjacentNodeId = parsedNode.NodeID.ToString()
 				});
 			}
 		}
@@ -360,9 +360,9 @@ namespace Prilavex.Lib.Android
             return SQLConnection.Query<Favourite>("select * from Favourite order by Position");
         }
 
-        public void UpdateFavoritiesPosition(FavouriteDetail rout)
+        public void UpdateFavoritiesPosition(FavouriteDetail route)
         {
-			SQLConnection.Query<Favourite>("update Favourite set Position=(?) where Id=(?)", rout.Position, rout.Id);
+			SQLConnection.Query<Favourite>("update Favourite set Position=(?) where Id=(?)", route.Position, route.Id);
         }
 
         public List<HistoryElement> GetHistory()
@@ -521,17 +521,17 @@ namespace Prilavex.Lib.Android
                                      .Select(x => x.AdjacentNodeId).ToList();
             var adjacentNodes = new List<AdjacentNode>();
 
-            var eee = this.SQLConnection.Table<AdjacentNodeSQL>().ToList();
+            var storedNodes = this.SQLConnection.Table<AdjacentNodeSQL>().ToList();
 
             foreach (var item in nodes)
             {
-				AdjacentNodeSQL tmp2 = eee.FirstOrDefault(x => x.NodeID == item);
+				AdjacentNodeSQL nodeSQL = storedNodes.FirstOrDefault(x => x.NodeID == item);
 
-				if (tmp2 != null)
+				if (nodeSQL != null)
 				{
-					var d = tmp2.Parse();
-					d.AdjacentNodes = SQLConnection.Table<NodeLocation>().Where(x => x.RouteID == tmp2.NodeID).ToList();
-					adjacentNodes.Add(d);
+					var node = nodeSQL.Parse();
+					node.AdjacentNodes = SQLConnection.Table<NodeLocation>().Where(x => x.RouteID == nodeSQL.NodeID).ToList();
+					adjacentNodes.Add(node);
 				}
             }
 
@@ -557,14 +557,14 @@ namespace Prilavex.Lib.Android
 
         public POI GetPOIById(int id)
         {
-            POI position = null;
+            POI parsedPoi = null;
             POISQL poi = SQLConnection.Table<POISQL>().FirstOrDefault(x => x.poiID == id);
 
 			if (poi != null)
 			{
-				position = poi.Parse();
+				parsedPoi = poi.Parse();
 			}
-            return position;
+            return parsedPoi;
         }
 
 		/// <summary>

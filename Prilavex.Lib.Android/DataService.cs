@@ -532,20 +532,20 @@ namespace Prilavex.Lib.Android
 			return isFavorite;
 		}
 
-		public SetMethodsResponse SetFavouritePOIs(string email, string password, int favouriteIDs)
+		public SetMethodsResponse SetFavouritePOIs(string email, string password, int poiId)
 		{
 			RepeatRequest ();
 			SetMethodsResponse response = null;
 			
 			try {
-				if(!DataRepository.IsFavoritePOI(favouriteIDs))
+				if(!DataRepository.IsFavoritePOI(poiId))
 				{
 					if(string.IsNullOrEmpty(email) || string.IsNullOrEmpty(password))
 					{
 						DataRepository.SQLConnection.BeginTransaction();
 						
-						DataRepository.SQLConnection.Insert(new POIFavourite{PoiID=favouriteIDs, Date=DateTime.Today.ToShortDateString()});
-						var favorite = DataRepository.SQLConnection.Table<POIFavourite>().FirstOrDefault(x => x.PoiID == favouriteIDs);
+						DataRepository.SQLConnection.Insert(new POIFavourite{PoiID=poiId, Date=DateTime.Today.ToShortDateString()});
+						var favorite = DataRepository.SQLConnection.Table<POIFavourite>().FirstOrDefault(x => x.PoiID == poiId);
 						favorite.Position = favorite.Id;
 						DataRepository.SQLConnection.Update(favorite);
 						
@@ -560,7 +560,7 @@ namespace Prilavex.Lib.Android
 							sb.Append(i.PoiID);
 							sb.Append(",");
 						}
-						sb.Append(favouriteIDs);
+						sb.Append(poiId);
 						sb.Append(",");
 						var ids = sb.ToString();
 						ids = ids.Remove(ids.Length-1);
@@ -585,8 +585,8 @@ namespace Prilavex.Lib.Android
 						
 						DataRepository.SQLConnection.BeginTransaction();
 						
-						DataRepository.SQLConnection.Insert(new POIFavourite{PoiID=favouriteIDs, Date=DateTime.Today.ToShortDateString()});
-						var favorite = DataRepository.SQLConnection.Table<POIFavourite>().FirstOrDefault(x => x.PoiID == favouriteIDs);
+						DataRepository.SQLConnection.Insert(new POIFavourite{PoiID=poiId, Date=DateTime.Today.ToShortDateString()});
+						var favorite = DataRepository.SQLConnection.Table<POIFavourite>().FirstOrDefault(x => x.PoiID == poiId);
 						favorite.Position = favorite.Id;
 						DataRepository.SQLConnection.Update(favorite);
 						
@@ -595,12 +595,12 @@ namespace Prilavex.Lib.Android
 				}
 			}
 			catch (ResponseException e) {
-				if(!DataRepository.IsFavoritePOI (favouriteIDs))
+				if(!DataRepository.IsFavoritePOI (poiId))
 				{
 					DataRepository.SQLConnection.BeginTransaction();
 					
-					DataRepository.SQLConnection.Insert(new POIFavourite{PoiID=favouriteIDs, Date=DateTime.Today.ToShortDateString()});
-					var favorite = DataRepository.SQLConnection.Table<POIFavourite>().FirstOrDefault(x => x.PoiID == favouriteIDs);
+					DataRepository.SQLConnection.Insert(new POIFavourite{PoiID=poiId, Date=DateTime.Today.ToShortDateString()});
+					var favorite = DataRepository.SQLConnection.Table<POIFavourite>().FirstOrDefault(x => x.PoiID == poiId);
 					favorite.Position = favorite.Id;
 					DataRepository.SQLConnection.Update(favorite);
 					
@@ -635,21 +635,21 @@ namespace Prilavex.Lib.Android
 			}
 			return isFavorite;
 		}
-		public SetMethodsResponse SetFavourites(string email, string password, string favouriteIDs)
+		public SetMethodsResponse SetFavourites(string email, string password, string routeId)
 		{
 			RepeatRequest ();
 			SetMethodsResponse response = null;
 			int id = 0;
 
 			try {
-				if(!DataRepository.IsFavourite(favouriteIDs))
+				if(!DataRepository.IsFavourite(routeId))
 				{
-					if(string.IsNullOrEmpty(email) || string.IsNullOrEmpty(password) || !int.TryParse(favouriteIDs, out id))
+					if(string.IsNullOrEmpty(email) || string.IsNullOrEmpty(password) || !int.TryParse(routeId, out id))
 					{
 						DataRepository.SQLConnection.BeginTransaction();
 						
-						DataRepository.SQLConnection.Insert(new Favourite{RouteId=favouriteIDs, Date=DateTime.Today.ToShortDateString()});
-						var favorite = DataRepository.SQLConnection.Table<Favourite>().FirstOrDefault(x => x.RouteId == favouriteIDs);
+						DataRepository.SQLConnection.Insert(new Favourite{RouteId=routeId, Date=DateTime.Today.ToShortDateString()});
+						var favorite = DataRepository.SQLConnection.Table<Favourite>().FirstOrDefault(x => x.RouteId == routeId);
 						favorite.Position = favorite.Id;
 						DataRepository.SQLConnection.Update(favorite);
 						
@@ -664,7 +664,7 @@ namespace Prilavex.Lib.Android
 							sb.Append(i.RouteId);
 							sb.Append(",");
 						}
-						sb.Append(favouriteIDs);
+						sb.Append(routeId);
 						sb.Append(",");
 						var ids = sb.ToString();
 						ids = ids.Remove(ids.Length-1);
@@ -689,8 +689,8 @@ namespace Prilavex.Lib.Android
 
 						DataRepository.SQLConnection.BeginTransaction();
 						
-						DataRepository.SQLConnection.Insert(new Favourite{RouteId=favouriteIDs, Date=DateTime.Today.ToShortDateString()});
-						var favorite = DataRepository.SQLConnection.Table<Favourite>().FirstOrDefault(x => x.RouteId == favouriteIDs);
+						DataRepository.SQLConnection.Insert(new Favourite{RouteId=routeId, Date=DateTime.Today.ToShortDateString()});
+						var favorite = DataRepository.SQLConnection.Table<Favourite>().FirstOrDefault(x => x.RouteId == routeId);
 						favorite.Position = favorite.Id;
 						DataRepository.SQLConnection.Update(favorite);
 						
@@ -699,12 +699,12 @@ namespace Prilavex.Lib.Android
 				}
 			}
 			catch (ResponseException e) {
-				if(!DataRepository.IsFavourite (favouriteIDs))
+				if(!DataRepository.IsFavourite (routeId))
 				{
 					DataRepository.SQLConnection.BeginTransaction();
 					
-					DataRepository.SQLConnection.Insert(new Favourite{RouteId=favouriteIDs, Date=DateTime.Today.ToShortDateString()});
-					var favorite = DataRepository.SQLConnection.Table<Favourite>().FirstOrDefault(x => x.RouteId == favouriteIDs);
+					DataRepository.SQLConnection.Insert(new Favourite{RouteId=routeId, Date=DateTime.Today.ToShortDateString()});
+					var favorite = DataRepository.SQLConnection.Table<Favourite>().FirstOrDefault(x => x.RouteId == routeId);
 					favorite.Position = favorite.Id;
 					DataRepository.SQLConnection.Update(favorite);
 					
@@ -1068,13 +1068,13 @@ namespace Prilavex.Lib.Android
 		{
 			RepeatRequest ();
 			AccountResponse response = new AccountResponse ();
-			string result = string.Empty;
+			string poststring = string.Empty;
 
 			try {
 
 				var ws = new WSRequest ("createAccount");
-				result = "createAccount=true&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password) + "&newsletter=" + (newsletter?"1":"0") + "&name=" + WebUtility.UrlEncode (name) + "&firstname=" + WebUtility.UrlEncode (firstname);
-				var json = WSDescriptor.SendPostRequest (ws, result).JsonString;
+				poststring = "createAccount=true&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password) + "&newsletter=" + (newsletter?"1":"0") + "&name=" + WebUtility.UrlEncode (name) + "&firstname=" + WebUtility.UrlEncode (firstname);
+				var json = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 				response = JSONDeserializers.SimpleDeserializer<AccountResponse>.DeserializeToObject (json);
 
 				if(!string.IsNullOrEmpty (response.Error))
@@ -1088,7 +1088,7 @@ namespace Prilavex.Lib.Android
 					// Account creation is send as a string, a sender is not waiting one.
 					_request.Add(new FifoRequest{
 						Type = RequestType.createAccount.ToString(),
-						Body = result
+						Body = poststring
 					});
 				}
 
@@ -1124,7 +1124,7 @@ namespace Prilavex.Lib.Android
 				// Save request in a stackable fifo in case of network problem
 				_request.Add(new FifoRequest{
 					Type = RequestType.createAccount.ToString(),
-					Body = result
+					Body = poststring
 				});
 			
 			}
@@ -1148,7 +1148,7 @@ namespace Prilavex.Lib.Android
 			RepeatRequest ();
 			AccountResponse response = new AccountResponse ();
 			LorsavexAccount account = null;
-			string result = string.Empty;
+			string poststring = string.Empty;
 
 			try {
 				account = DataRepository.GetAccount(id);
@@ -1156,12 +1156,12 @@ namespace Prilavex.Lib.Android
 				var parameters = new List<string>();
 				parameters.Add (id.ToString ());
 				var ws = new WSRequest ("modifyAccount",parameters);
-				result = "modifyAccount=true&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password) + "&newsletter=" + (newsletter?"1":"0");
+				poststring = "modifyAccount=true&email=" + WebUtility.UrlEncode (email) + "&password=" + WebUtility.UrlEncode (password) + "&newsletter=" + (newsletter?"1":"0");
 				if(!string.IsNullOrEmpty (newPassword))
 				{
-					result = result + "&newPassword=" + WebUtility.UrlEncode (newPassword);
+					poststring = poststring + "&newPassword=" + WebUtility.UrlEncode (newPassword);
 				}
-				var json = WSDescriptor.SendPostRequest (ws, result).JsonString;
+				var json = WSDescriptor.SendPostRequest (ws, poststring).JsonString;
 				response = JSONDeserializers.SimpleDeserializer<AccountResponse>.DeserializeToObject (json);
 
 				if(response.Result == "OK")
@@ -1186,7 +1186,7 @@ namespace Prilavex.Lib.Android
 				// Save request in a stackable fifo in case of network problem
 				_request.Add(new FifoRequest{
 					Type = RequestType.modifyAccount.ToString(),
-					Body = result,
+					Body = poststring,
 					Login = id.ToString() // the account's id, which the request's address holds
 				});
 				
@@ -1753,16 +1753,16 @@ namespace Prilavex.Lib.Android
 				// compare routeId
 				foreach(var r in remoteH)
 				{
-					bool found = true;
+					bool isNew = true;
 					foreach(var local in localH)
 					{
 						if(local.RouteId == r.RouteId)
 						{
-							found = false;
+							isNew = false;
 							break;
 						}
 					}
-					if(found)
+					if(isNew)
 					{
 						toRequest.Add(r);
 					}
@@ -1814,16 +1814,16 @@ namespace Prilavex.Lib.Android
 				// compare routeId
 				foreach(var r in remote)
 				{
-					bool found = true;
+					bool isNew = true;
 					foreach(var l in local)
 					{
 						if(l.RouteId == r.RouteId)
 						{
-							found = false;
+							isNew = false;
 							break;
 						}
 					}
-					if(found)
+					if(isNew)
 					{
 						toRequest.Add(r);
 					}
@@ -1875,16 +1875,16 @@ namespace Prilavex.Lib.Android
 				// compare PoiID
 				foreach(var r in remote)
 				{
-					bool found = true;
+					bool isNew = true;
 					foreach(var l in local)
 					{
 						if(l.PoiID == r.PoiID)
 						{
-							found = false;
+							isNew = false;
 							break;
 						}
 					}
-					if(found)
+					if(isNew)
 					{
 						toRequest.Add(r);
 					}

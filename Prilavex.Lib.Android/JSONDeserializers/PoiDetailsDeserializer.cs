@@ -31,10 +31,10 @@ namespace Prilavex.Lib.Android.JSONDeserializers
                 tor.poiAddressCountryName = pAddress["countryName"].ToString();
 
                 JToken pj2 = pObject["position"];
-                JObject pPostion = (JObject)JsonConvert.DeserializeObject(pj2.ToString());
+                JObject pPosition = (JObject)JsonConvert.DeserializeObject(pj2.ToString());
 
-                tor.poiPositionLatitude = Utils.Extensions.LatLngParse(pPostion["lat"].ToString());
-                tor.poiPositionLongitude = Utils.Extensions.LatLngParse(pPostion["long"].ToString());
+                tor.poiPositionLatitude = Utils.Extensions.LatLngParse(pPosition["lat"].ToString());
+                tor.poiPositionLongitude = Utils.Extensions.LatLngParse(pPosition["long"].ToString());
 
                 JToken pj3 = pObject["openingHours"];
                 if (pj3.ToString().Length > 2)
