@@ -30,7 +30,7 @@ namespace Prilavex.Model
 
         public AdjacentNodeSQL Parse()
         {
-            var parsedJunction = new AdjacentNodeSQL()
+            return new AdjacentNodeSQL()
             {
                 Distance = this.Distance,
                 Latitude = this.Latitude,
@@ -42,8 +42,6 @@ namespace Prilavex.Model
                 LongitudeEnd = this.EndPoint.Longitude,
                 LongitudeStart = this.StartPoint.Longitude
             };
-
-            return parsedJunction;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Prilavex.Model
 
         public AdjacentNode Parse()
         {
-            var parsedJunction = new AdjacentNode()
+            return new AdjacentNode()
             {
                 Distance = this.Distance,
                 Latitude = this.Latitude,
@@ -38,8 +38,6 @@ namespace Prilavex.Model
                 StartPoint = new NodeLocation() { Latitude = this.LatitudeStart, Longitude = this.LongitudeStart },
                 EndPoint = new NodeLocation() { Latitude = this.LatitudeEnd, Longitude = this.LongitudeEnd },
             };
-
-            return parsedJunction;
         }
     }
 }

@@ -26,15 +26,13 @@ namespace Prilavex.Model
 
         public RouteNodesSQL Parse()
         {
-            var parsedNode = new RouteNodesSQL()
+            return new RouteNodesSQL()
             {
                 Latitude = this.Latitude,
                 Longitude = this.Longitude,
                 RouteNodeId = this.RouteNodeId,
                 Title = this.Title
             };
-
-            return parsedNode;
         }
     }
 }

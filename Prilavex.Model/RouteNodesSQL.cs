@@ -24,7 +24,7 @@ namespace Prilavex.Model
 
         public RouteNodes Parse()
         {
-            var parsedNode = new RouteNodes()
+            return new RouteNodes()
             {
                 Latitude = this.Latitude,
                 Longitude = this.Longitude,
@@ -32,8 +32,6 @@ namespace Prilavex.Model
                 Title = this.Title,
                 Id = this.Id
             };
-
-            return parsedNode;
         }
     }
 }
