@@ -160,7 +160,7 @@ namespace Prilavex.Lib.Android
 		/// <param name="account">Account.</param>
 		public void Insert(LorsavexAccount account)
 		{
-			int x = this.SQLConnection.Insert(account);
+			this.SQLConnection.Insert(account);
 		}
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace Prilavex.Lib.Android
         /// <param name="history">History element.</param>
         public void Insert(HistoryElement history)
         {
-            int x = this.SQLConnection.Insert(history);
+            this.SQLConnection.Insert(history);
         }
 
 		/// <summary>
@@ -281,7 +281,7 @@ namespace Prilavex.Lib.Android
 				this.SQLConnection.Insert(item);
 			}
 
-			var id = parsedNode.NodeID.ToString(); ;
+			var id = parsedNode.NodeID.ToString();
 
 			if (this.SQLConnection.Table<RouteNodesAdjacentSQL>().Where(x => x.RouteNodeId == mainNode && x.AdjacentNodeId == id).Count() == 0)
 			{
@@ -336,8 +336,7 @@ namespace Prilavex.Lib.Android
 		/// <returns>The settings.</returns>
 		public List<PoiType> GetSettings()
 		{
-			var table = this.SQLConnection.Table<PoiType>();
-			return table.ToList();
+			return this.SQLConnection.Table<PoiType>().ToList();
 		}
 
 		/// <summary>
@@ -346,8 +345,7 @@ namespace Prilavex.Lib.Android
 		/// <returns>The settings.</returns>
 		public List<PoiType> GetPoiType()
 		{
-			var table = this.SQLConnection.Table<PoiType>().OrderByDescending(v=>v.Id);
-			return table.ToList();
+			return this.SQLConnection.Table<PoiType>().OrderByDescending(v=>v.Id).ToList();
 		}
 
 
@@ -367,8 +365,7 @@ namespace Prilavex.Lib.Android
 
         public List<HistoryElement> GetHistory()
         {
-            var table = this.SQLConnection.Table<HistoryElement>().OrderByDescending(v => v.RouteId);
-            return table.ToList();
+            return this.SQLConnection.Table<HistoryElement>().OrderByDescending(v => v.RouteId).ToList();
         }
 
         /// <summary>

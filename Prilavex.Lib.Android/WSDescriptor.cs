@@ -34,8 +34,7 @@ namespace Prilavex.Lib.Android
                     using (Stream stream = resp.GetResponseStream())
                     using (var reader = new StreamReader(stream, Encoding.UTF8))
                     {
-                        var jsonObject = new WSResponse(request.Method, reader.ReadToEnd());
-                        return jsonObject;
+                        return new WSResponse(request.Method, reader.ReadToEnd());
                     }
                 }
             }
@@ -73,8 +72,7 @@ namespace Prilavex.Lib.Android
                     using (Stream stream = resp.GetResponseStream())
                     using (var reader = new StreamReader(stream, Encoding.UTF8))
                     {
-                        var jsonObject = new WSResponse(request.Method, reader.ReadToEnd());
-                        return jsonObject;
+                        return new WSResponse(request.Method, reader.ReadToEnd());
                     }
                 }
             }

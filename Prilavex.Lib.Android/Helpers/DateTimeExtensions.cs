@@ -6,10 +6,9 @@ namespace Prilavex.Lib.Android.Helpers
 	{
 		public static double ToUnixTimestamp(DateTime dt)
 		{
-			DateTime dtDateTime = dt;
 			DateTime unixBase = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-			return (dtDateTime.ToUniversalTime()-unixBase).TotalSeconds;
+			return (dt.ToUniversalTime()-unixBase).TotalSeconds;
 		}
 
 	}

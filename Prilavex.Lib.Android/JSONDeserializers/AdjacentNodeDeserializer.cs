@@ -37,8 +37,7 @@ namespace Prilavex.Lib.Android.JSONDeserializers
                         int index = pVal3.IndexOf(":");
                         pVal3 = pVal3.Remove(0, index + 1);
 
-                        NodeLocation nodeLoc = JsonConvert.DeserializeObject<NodeLocation>(pVal3);
-                        nodes.Add(nodeLoc);
+                        nodes.Add(JsonConvert.DeserializeObject<NodeLocation>(pVal3));
                     }
 
                     NodeLocation start = nodes[nodes.Count - 2];

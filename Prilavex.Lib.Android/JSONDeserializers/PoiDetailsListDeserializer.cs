@@ -58,10 +58,7 @@ namespace Prilavex.Lib.Android.JSONDeserializers
                                 if (pVal.Length > 2)
                                 {
                                     JObject pDayTimes = (JObject)JsonConvert.DeserializeObject(pVal);
-                                    string timespan = string.Empty;
-                                    timespan = pDayTimes["open"].ToString() + " - " + pDayTimes["closed"].ToString();
-
-                                    times.Add(timespan);
+                                    times.Add(pDayTimes["open"].ToString() + " - " + pDayTimes["closed"].ToString());
 
                                 }
                                 else

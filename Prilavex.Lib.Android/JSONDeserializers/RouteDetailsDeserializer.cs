@@ -27,8 +27,7 @@ namespace Prilavex.Lib.Android.JSONDeserializers
                     int index = pVal3.IndexOf(":");
                     pVal3 = pVal3.Remove(0, index + 1);
 
-                    NodeLocation nodeLoc = JsonConvert.DeserializeObject<NodeLocation>(pVal3);
-                    nodes.Add(nodeLoc);
+                    nodes.Add(JsonConvert.DeserializeObject<NodeLocation>(pVal3));
                 }
 
 
@@ -41,8 +40,7 @@ namespace Prilavex.Lib.Android.JSONDeserializers
                     int index = pVal3.IndexOf(":");
                     pVal3 = pVal3.Remove(0, index + 1);
 
-                    SpecialNodeLocation nodeLoc = JsonConvert.DeserializeObject<SpecialNodeLocation>(pVal3);
-                    specialNodes.Add(nodeLoc);
+                    specialNodes.Add(JsonConvert.DeserializeObject<SpecialNodeLocation>(pVal3));
                 }
 
                 tor.SpecialPoints = specialNodes;

@@ -21,8 +21,7 @@ namespace Prilavex.Lib.Android.JSONDeserializers
                 foreach (KeyValuePair<string, JToken> pair in obj)
                 {
 
-                    Route tor = JsonConvert.DeserializeObject<Route>(pair.Value.ToString());
-                    parsedItems.Add(tor);
+                    parsedItems.Add(JsonConvert.DeserializeObject<Route>(pair.Value.ToString()));
 
                 }
 

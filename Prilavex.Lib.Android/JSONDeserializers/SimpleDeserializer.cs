@@ -19,8 +19,7 @@ namespace Prilavex.Lib.Android.JSONDeserializers
                 foreach (KeyValuePair<string, JToken> pair in obj)
                 {
 
-                    T item = JsonConvert.DeserializeObject<T>(pair.Value.ToString());
-                    tor.Add(item);
+                    tor.Add(JsonConvert.DeserializeObject<T>(pair.Value.ToString()));
 
                 }
 
@@ -44,8 +43,7 @@ namespace Prilavex.Lib.Android.JSONDeserializers
 
                 foreach (JToken c in array)
                 {
-                    T item = JsonConvert.DeserializeObject<T>(c.ToString());
-                    tor.Add(item);
+                    tor.Add(JsonConvert.DeserializeObject<T>(c.ToString()));
                 }
 
                 return tor;
@@ -67,8 +65,7 @@ namespace Prilavex.Lib.Android.JSONDeserializers
                 foreach (KeyValuePair<string, JToken> pair in obj)
                 {
 
-					T item = JsonConvert.DeserializeObject<T>(pair.Value.ToString());
-                    tor.Add(item);
+					tor.Add(JsonConvert.DeserializeObject<T>(pair.Value.ToString()));
 
                 }
 
@@ -87,8 +84,7 @@ namespace Prilavex.Lib.Android.JSONDeserializers
         {
             try
             {
-                T item = JsonConvert.DeserializeObject<T>(jsonString);
-                return item;
+                return JsonConvert.DeserializeObject<T>(jsonString);
             }
             catch
             {

@@ -18,9 +18,7 @@ namespace Prilavex.Lib.Android.Helpers.JSONDeserializers{
 					return null;
 				}
 
-				LorsavexAccount client = SimpleDeserializer<LorsavexAccount>.DeserializeToObject(jsonString);
-
-				return client;
+				return SimpleDeserializer<LorsavexAccount>.DeserializeToObject(jsonString);
 
 			}catch(Exception e){
 			}
