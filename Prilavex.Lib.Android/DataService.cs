@@ -167,7 +167,6 @@ namespace Prilavex.Lib.Android
 				}
 			}
 			
-			RouteDetail t = DataRepository.GetRouteDetail (routeId);
 			return response;
 		}
 
