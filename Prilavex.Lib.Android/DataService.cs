@@ -110,17 +110,13 @@ namespace Prilavex.Lib.Android
 		public List<Prilavex.Model.Route> GetRouteListByDistance(string region = "", DateTime? date = null, bool? isStandard = null, bool refresh = false)
 		{
 			RepeatRequest ();
-			List<Model.Route> response = GetRouteList (region, date, isStandard, refresh);
-
-			return response.Where(x => x.Local == 0).OrderBy(x => x.Distance).ThenBy(x => x.Title).ToList();
+			return GetRouteList (region, date, isStandard, refresh).Where(x => x.Local == 0).OrderBy(x => x.Distance).ThenBy(x => x.Title).ToList();
 		}
 
 		public List<Prilavex.Model.Route> GetRouteListByPrice(string region = "", DateTime? date = null, bool? isStandard = null, bool refresh = false)
 		{
 			RepeatRequest ();
-			List<Model.Route> response = GetRouteList (region, date, isStandard, refresh);
-			
-			return response.Where(x => x.Local == 0).OrderBy(x => x.Price).ThenBy(x => x.Title).ToList();
+			return GetRouteList (region, date, isStandard, refresh).Where(x => x.Local == 0).OrderBy(x => x.Price).ThenBy(x => x.Title).ToList();
 		}
 
 		public Prilavex.Model.RouteDetail GetRouteDetails(string routeId,bool refresh = false)
@@ -369,8 +365,6 @@ namespace Prilavex.Lib.Android
 		{
 			RepeatRequest ();
 
-			List<FavouritePoiDetail> response = new List<FavouritePoiDetail>();
-			
 			try {
 				// Try to get Favourites from DB only if there was not a refresh
 				if (!refresh) {
@@ -404,8 +398,7 @@ namespace Prilavex.Lib.Android
 			} catch (Exception e) {
 				DataRepository.SQLConnection.Rollback ();
 			}
-			response = DataRepository.GetPOIFavorities ();
-			return response;
+			return DataRepository.GetPOIFavorities ();
 		}
 
 		public void UpdateFavouritePosition(FavouriteDetail route)
