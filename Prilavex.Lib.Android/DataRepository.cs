@@ -96,7 +96,7 @@ namespace Prilavex.Lib.Android
             });
         }
 
-		public void UpdateSetiings(PoiType interest)
+		public void UpdateSettings(PoiType interest)
 		{
 			SQLConnection.Update(interest);
 		}
@@ -116,42 +116,42 @@ namespace Prilavex.Lib.Android
 		/// <summary>
 		/// Add new record to PoiType table
 		/// </summary>
-		/// <param name="route">Instance of the PoiType model</param>
-		public void Insert(Model.PoiType route)
+		/// <param name="poiType">Instance of the PoiType model</param>
+		public void Insert(Model.PoiType poiType)
 		{
 			//Insert the poi type into the database
-            route.Status=true;
-            switch (route.Id)
+            poiType.Status=true;
+            switch (poiType.Id)
             {
            case 1:
-                    route.ImagePath="icon_cycling_experience.png";
+                    poiType.ImagePath="icon_cycling_experience.png";
             break;
             case 2:
-                route.ImagePath="icon_sight.png";
+                poiType.ImagePath="icon_sight.png";
             break;
             case 3:
-                route.ImagePath="icon_bike_cafe.png";
+                poiType.ImagePath="icon_bike_cafe.png";
             break;
             case 4:
-                route.ImagePath="icon_bike_repair.png";
+                poiType.ImagePath="icon_bike_repair.png";
             break;
             case 5:
-                route.ImagePath="icon_bike_rent.png";
+                poiType.ImagePath="icon_bike_rent.png";
             break;
             case 6:
-                route.ImagePath="icon_horeca.png";
+                poiType.ImagePath="icon_horeca.png";
             break;
             case 7:
-                route.ImagePath="icon_ferry.png";
+                poiType.ImagePath="icon_ferry.png";
             break;
             case 8:
-                route.ImagePath="icon_vvv.png";
+                poiType.ImagePath="icon_vvv.png";
             break;
                             default:
                                 break;
         }
 
-            SQLConnection.Insert(route);
+            SQLConnection.Insert(poiType);
         }
 
 		/// <summary>
@@ -160,16 +160,16 @@ namespace Prilavex.Lib.Android
 		/// <param name="account">Account.</param>
 		public void Insert(LorsavexAccount account)
 		{
-			int x = this.SQLConnection.Insert(account);
+			this.SQLConnection.Insert(account);
 		}
 
         /// <summary>
         /// Inserts the specified data record to History Database table
         /// </summary>
-        /// <param name="account">History element.</param>
-        public void Insert(HistoryElement account)
+        /// <param name="history">History element.</param>
+        public void Insert(HistoryElement history)
         {
-            int x = this.SQLConnection.Insert(account);
+            this.SQLConnection.Insert(history);
         }
 
 		/// <summary>
@@ -197,9 +197,9 @@ namespace Prilavex.Lib.Android
 		public void Insert(RouteDetail detail)
 		{
 			//Parsing RouteDetail to sql type
-			RouteDetailSQL Route = detail.Parse();
+			RouteDetailSQL routeDetailSQL = detail.Parse();
 
-			this.SQLConnection.Insert(Route);
+			this.SQLConnection.Insert(routeDetailSQL);
 
 			//Adding photos to sql table ####################
 			foreach (var url in detail.Pictures)
@@ -244,7 +244,7 @@ namespace Prilavex.Lib.Android
 		public void Insert(RouteNodes node)
 		{
 			//Parse to SQL tables model
-			var signup = node.Parse();
+			var parsedNode = node.Parse();
 
 			//Getting adjacent list
 			if (node.AdjacentNodes != null)
@@ -262,7 +262,7 @@ namespace Prilavex.Lib.Android
 				}
 			}
 
-			this.SQLConnection.Insert(signup);
+			this.SQLConnection.Insert(parsedNode);
 		}
 
 		/// <summary>
@@ -272,8 +272,8 @@ namespace Prilavex.Lib.Android
 		public void Insert(AdjacentNode node, string mainNode)
 		{
 			//Parse to SQL tables model
-			var signup = node.Parse();
-			this.SQLConnection.Insert(signup);
+			var parsedNode = node.Parse();
+			this.SQLConnection.Insert(parsedNode);
 
 			foreach (var item in node.AdjacentNodes)
 			{
@@ -281,14 +281,14 @@ namespace Prilavex.Lib.Android
 				this.SQLConnection.Insert(item);
 			}
 
-			var id = signup.NodeID.ToString(); ;
+			var id = parsedNode.NodeID.ToString();
 
 			if (this.SQLConnection.Table<RouteNodesAdjacentSQL>().Where(x => x.RouteNodeId == mainNode && x.AdjacentNodeId == id).Count() == 0)
 			{
 				this.SQLConnection.Insert(new RouteNodesAdjacentSQL()
 				{
 					RouteNodeId = mainNode,
-					AdjacentNodeId = signup.NodeID.ToString()
+					AdjacentNodeId = parsedNode.NodeID.ToString()
 				});
 			}
 		}
@@ -334,10 +334,9 @@ namespace Prilavex.Lib.Android
 		/// Getting settings
 		/// </summary>
 		/// <returns>The settings.</returns>
-		public List<PoiType> GetSetiings()
+		public List<PoiType> GetSettings()
 		{
-			var table = this.SQLConnection.Table<PoiType>();
-			return table.ToList();
+			return this.SQLConnection.Table<PoiType>().ToList();
 		}
 
 		/// <summary>
@@ -346,8 +345,7 @@ namespace Prilavex.Lib.Android
 		/// <returns>The settings.</returns>
 		public List<PoiType> GetPoiType()
 		{
-			var table = this.SQLConnection.Table<PoiType>().OrderByDescending(v=>v.Id);
-			return table.ToList();
+			return this.SQLConnection.Table<PoiType>().OrderByDescending(v=>v.Id).ToList();
 		}
 
 
@@ -360,15 +358,14 @@ namespace Prilavex.Lib.Android
             return SQLConnection.Query<Favourite>("select * from Favourite order by Position");
         }
 
-        public void UpdateFavoritiesPosition(FavouriteDetail rout)
+        public void UpdateFavoritiesPosition(FavouriteDetail route)
         {
-			SQLConnection.Query<Favourite>("update Favourite set Position=(?) where Id=(?)", rout.Position, rout.Id);
+			SQLConnection.Query<Favourite>("update Favourite set Position=(?) where Id=(?)", route.Position, route.Id);
         }
 
         public List<HistoryElement> GetHistory()
         {
-            var table = this.SQLConnection.Table<HistoryElement>().OrderByDescending(v => v.RouteId);
-            return table.ToList();
+            return this.SQLConnection.Table<HistoryElement>().OrderByDescending(v => v.RouteId).ToList();
         }
 
         /// <summary>
@@ -447,7 +444,6 @@ namespace Prilavex.Lib.Android
 		/// <returns>The account.</returns>
 		public LorsavexAccount GetAccount(string name, string password)
         {
-            var table = this.SQLConnection.Table<LorsavexAccount>().ToList();
             return this.SQLConnection
                 .Table<LorsavexAccount>()
                                        .FirstOrDefault(x => x.Email == name && x.Password == password);
@@ -459,7 +455,6 @@ namespace Prilavex.Lib.Android
 		/// <returns>The account.</returns>
 		public LorsavexAccount GetAccount(int id)
         {
-            var table = this.SQLConnection.Table<LorsavexAccount>().ToList();
             return this.SQLConnection
                        .Table<LorsavexAccount>()
                        .FirstOrDefault(x => x.UserID == id);
@@ -521,17 +516,17 @@ namespace Prilavex.Lib.Android
                                      .Select(x => x.AdjacentNodeId).ToList();
             var adjacentNodes = new List<AdjacentNode>();
 
-            var eee = this.SQLConnection.Table<AdjacentNodeSQL>().ToList();
+            var storedNodes = this.SQLConnection.Table<AdjacentNodeSQL>().ToList();
 
             foreach (var item in nodes)
             {
-				AdjacentNodeSQL tmp2 = eee.FirstOrDefault(x => x.NodeID == item);
+				AdjacentNodeSQL nodeSQL = storedNodes.FirstOrDefault(x => x.NodeID == item);
 
-				if (tmp2 != null)
+				if (nodeSQL != null)
 				{
-					var d = tmp2.Parse();
-					d.AdjacentNodes = SQLConnection.Table<NodeLocation>().Where(x => x.RouteID == tmp2.NodeID).ToList();
-					adjacentNodes.Add(d);
+					var node = nodeSQL.Parse();
+					node.AdjacentNodes = SQLConnection.Table<NodeLocation>().Where(x => x.RouteID == nodeSQL.NodeID).ToList();
+					adjacentNodes.Add(node);
 				}
             }
 
@@ -557,14 +552,14 @@ namespace Prilavex.Lib.Android
 
         public POI GetPOIById(int id)
         {
-            POI position = null;
+            POI parsedPoi = null;
             POISQL poi = SQLConnection.Table<POISQL>().FirstOrDefault(x => x.poiID == id);
 
 			if (poi != null)
 			{
-				position = poi.Parse();
+				parsedPoi = poi.Parse();
 			}
-            return position;
+            return parsedPoi;
         }
 
 		/// <summary>
@@ -718,21 +713,13 @@ namespace Prilavex.Lib.Android
             }
 
 			//Removing From Favorites
-			var t = SQLConnection.Table<Favourite>().ToList();
 			SQLConnection.Query<Favourite>("Delete from Favourite where RouteId=(?)", idRoute);
-			 t = SQLConnection.Table<Favourite>().ToList();
 
-
-			var poi = SQLConnection.Table<POIFavourite>().ToList();
-			poi = SQLConnection.Query<POIFavourite>("Select * from POIFavourite where PoiID in (select PoiID from POISQL where routeID==(?))", idRoute);
 
 			SQLConnection.Query<POIFavourite>("Delete from POIFavourite where PoiID in (select PoiID from POISQL where routeID==(?))", idRoute);
-			poi = SQLConnection.Table<POIFavourite>().ToList();
 
 			//History
-			var tr = this.SQLConnection.Table<HistoryElement>().ToList();
             SQLConnection.Query<HistoryElement>("Delete from HistoryElement where RouteId=(?)", idRoute);
-			 tr = this.SQLConnection.Table<HistoryElement>().ToList();
 		}
 
         public void Remove(POIFavourite fav)
