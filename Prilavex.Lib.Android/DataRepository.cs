@@ -444,6 +444,7 @@ namespace Prilavex.Lib.Android
 		/// <returns>The account.</returns>
 		public LorsavexAccount GetAccount(string name, string password)
         {
+            var table = this.SQLConnection.Table<LorsavexAccount>().ToList();
             return this.SQLConnection
                 .Table<LorsavexAccount>()
                                        .FirstOrDefault(x => x.Email == name && x.Password == password);
@@ -455,6 +456,7 @@ namespace Prilavex.Lib.Android
 		/// <returns>The account.</returns>
 		public LorsavexAccount GetAccount(int id)
         {
+            var table = this.SQLConnection.Table<LorsavexAccount>().ToList();
             return this.SQLConnection
                        .Table<LorsavexAccount>()
                        .FirstOrDefault(x => x.UserID == id);
@@ -713,13 +715,21 @@ namespace Prilavex.Lib.Android
             }
 
 			//Removing From Favorites
+			var t = SQLConnection.Table<Favourite>().ToList();
 			SQLConnection.Query<Favourite>("Delete from Favourite where RouteId=(?)", idRoute);
+			 t = SQLConnection.Table<Favourite>().ToList();
 
+
+			var poi = SQLConnection.Table<POIFavourite>().ToList();
+			poi = SQLConnection.Query<POIFavourite>("Select * from POIFavourite where PoiID in (select PoiID from POISQL where routeID==(?))", idRoute);
 
 			SQLConnection.Query<POIFavourite>("Delete from POIFavourite where PoiID in (select PoiID from POISQL where routeID==(?))", idRoute);
+			poi = SQLConnection.Table<POIFavourite>().ToList();
 
 			//History
+			var tr = this.SQLConnection.Table<HistoryElement>().ToList();
             SQLConnection.Query<HistoryElement>("Delete from HistoryElement where RouteId=(?)", idRoute);
+			 tr = this.SQLConnection.Table<HistoryElement>().ToList();
 		}
 
         public void Remove(POIFavourite fav)

@@ -163,6 +163,7 @@ namespace Prilavex.Lib.Android
 				}
 			}
 			
+			RouteDetail t = DataRepository.GetRouteDetail (routeId);
 			return response;
 		}
 
