@@ -433,7 +433,7 @@ namespace Prilavex.Android.Fragments
             {
                 int id = Convert.ToInt32(e.P0.Title);
 
-                CurrentTask = new MakeRouteUdpateTask(this, id);
+                CurrentTask = new MakeRouteUpdateTask(this, id);
                 Log.Info("BeforeUpdateTask", "id " + id);
                 CurrentTask.Execute();
             }

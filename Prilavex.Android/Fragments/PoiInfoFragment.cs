@@ -276,7 +276,7 @@ namespace Prilavex.Android.Fragments
 			}
 			else
 			{
-				CurrentTask = new PoiRemmoveFavorite(this);
+				CurrentTask = new PoiRemoveFavorite(this);
 				CurrentTask.Execute();
 			}
 		}

@@ -7,7 +7,7 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class MakeRouteRedrawTask : SuperAsyncTask<object, object, object>
 	{
-		private const string TAG = "MakeRouteUdpateTask";
+		private const string TAG = "MakeRouteRedrawTask";
 		private readonly MakeRouteFragment fragment;
 		private readonly LatLngBounds bounds;
 		

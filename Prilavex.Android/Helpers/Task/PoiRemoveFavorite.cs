@@ -4,9 +4,9 @@ using Prilavex.Android.Fragments;
 
 namespace Prilavex.Android.Helpers.Task
 {
-	public class PoiRemmoveFavorite : SuperAsyncTask<object, object, object>
+	public class PoiRemoveFavorite : SuperAsyncTask<object, object, object>
 	{
-		public PoiRemmoveFavorite (BaseFragment activity):base(activity, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
+		public PoiRemoveFavorite (BaseFragment activity):base(activity, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
 		{						
 		}
 

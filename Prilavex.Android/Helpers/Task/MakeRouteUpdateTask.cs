@@ -4,13 +4,13 @@ using Android.Util;
 
 namespace Prilavex.Android.Helpers.Task
 {
-	public class MakeRouteUdpateTask : SuperAsyncTask<object, object, object>
+	public class MakeRouteUpdateTask : SuperAsyncTask<object, object, object>
 	{
-		private const string TAG = "MakeRouteUdpateTask";
+		private const string TAG = "MakeRouteUpdateTask";
 		private readonly MakeRouteFragment fragment;
 		private readonly int id;
 		
-		public MakeRouteUdpateTask (BaseFragment activity, int id):base(activity)
+		public MakeRouteUpdateTask (BaseFragment activity, int id):base(activity)
 		{
 			fragment = activity as MakeRouteFragment;
 			
