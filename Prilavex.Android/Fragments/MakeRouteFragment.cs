@@ -492,13 +492,13 @@ namespace Prilavex.Android.Fragments
             }
         }
 
-        private float GetDistance(RouteNodesViewModel node1, RouteNodesViewModel route2)
+        private float GetDistance(RouteNodesViewModel node1, RouteNodesViewModel node2)
         {
             double latitude1 = node1.Node.Latitude;
             double longitude1 = node1.Node.Longitude;
 
-            double latitude2 = route2.Node.Latitude;
-            double longitude2 = route2.Node.Longitude;
+            double latitude2 = node2.Node.Latitude;
+            double longitude2 = node2.Node.Longitude;
 
             float[] results = new float[1];
             Location.DistanceBetween(latitude1, longitude1, latitude2, longitude2, results);

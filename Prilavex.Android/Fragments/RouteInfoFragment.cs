@@ -60,7 +60,7 @@ namespace Prilavex.Android.Fragments {
 		private Button _downloadedButton;
 
 		private TextView _title;
-		private TextView _title2;
+		private TextView _pagerTitle;
 		private TextView _region;
 		private TextView _description;
 		private TextView _distance;
@@ -138,7 +138,7 @@ namespace Prilavex.Android.Fragments {
 			GetView<LockableScrollView>(Resource.Id.routeScroll, out _routeScroll);
 			GetView<FavoriteButton>(Resource.Id.favorite, out _favorite);
 			GetView<TextView>(Resource.Id.routename, out _title);
-			GetView<TextView>(Resource.Id.pager_route_title, out _title2);
+			GetView<TextView>(Resource.Id.pager_route_title, out _pagerTitle);
 			GetView<TextView>(Resource.Id.description, out _description);
 			GetView<TextView>(Resource.Id.region, out _region);
 			GetView<TextView>(Resource.Id.Route_distance, out _distance);
@@ -224,7 +224,7 @@ namespace Prilavex.Android.Fragments {
             }
 		}
 
-		public void OnSelected(object seneder, ViewPager.PageSelectedEventArgs e) {
+		public void OnSelected(object sender, ViewPager.PageSelectedEventArgs e) {
 			_pager.Select(e.P0);
 		}
 
@@ -376,7 +376,7 @@ namespace Prilavex.Android.Fragments {
 
                 SwitchToInfo(null, null);
 
-                _title2.Text = CurrentRoute.Title;
+                _pagerTitle.Text = CurrentRoute.Title;
                 _title.Text = CurrentRoute.Title;
                 _description.Text = CurrentRoute.Description;
                 _distance.Text = CurrentRoute.Distance + " " + Resources.GetString(Resource.String.Kilometers);

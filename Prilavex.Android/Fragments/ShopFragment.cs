@@ -54,7 +54,7 @@ namespace Prilavex.Android.Fragments
                 ((TabNavigatorActivity)Activity).NavigateTo(new AllRouteListFragment(), true);
             else
             {
-                ThreadPool.QueueUserWorkItem(delegate(Object senderr)
+                ThreadPool.QueueUserWorkItem(delegate(Object state)
                 {
                     Thread.Sleep(10);
                     Activity.RunOnUiThread(delegate()
@@ -75,7 +75,7 @@ namespace Prilavex.Android.Fragments
             }
             else
             {
-                ThreadPool.QueueUserWorkItem(delegate(Object sender)
+                ThreadPool.QueueUserWorkItem(delegate(Object state)
                 {
                     Thread.Sleep(10);
                     Activity.RunOnUiThread(delegate()
@@ -229,14 +229,14 @@ namespace Prilavex.Android.Fragments
         {
             if (Activity.WindowManager.DefaultDisplay.Width > BASE_MAP_WIDTH)
             {
-                int prevWidth = Activity.WindowManager.DefaultDisplay.Width;
-                int prevHeight = prevWidth * BASE_MAP_HEIGHT / BASE_MAP_WIDTH;
+                int mapWidth = Activity.WindowManager.DefaultDisplay.Width;
+                int mapHeight = mapWidth * BASE_MAP_HEIGHT / BASE_MAP_WIDTH;
 
-                _image.LayoutParameters.Width = prevWidth;
-                _image.LayoutParameters.Height = prevHeight;
+                _image.LayoutParameters.Width = mapWidth;
+                _image.LayoutParameters.Height = mapHeight;
 
-                _imageAreas.LayoutParameters.Width = prevWidth;
-                _imageAreas.LayoutParameters.Height = prevHeight;
+                _imageAreas.LayoutParameters.Width = mapWidth;
+                _imageAreas.LayoutParameters.Height = mapHeight;
             }
         }
 

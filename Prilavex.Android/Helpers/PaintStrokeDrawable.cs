@@ -6,17 +6,17 @@ namespace Prilavex.Android.Helpers
 {
 	public class PaintStrokeDrawable : PaintDrawable
 	{
-		private Paint StorkePaint;
+		private Paint StrokePaint;
 		private float strokeWidth;
 		private Color strokeColor;
 
 		public PaintStrokeDrawable (float stroke, Color color)
 		{
-			StorkePaint = new Paint (PaintFlags.AntiAlias);
-			StorkePaint.SetStyle (Paint.Style.Stroke);
+			StrokePaint = new Paint (PaintFlags.AntiAlias);
+			StrokePaint.SetStyle (Paint.Style.Stroke);
 			strokeWidth = stroke;
-			StorkePaint.StrokeWidth = stroke;
-			StorkePaint.Color = color;
+			StrokePaint.StrokeWidth = stroke;
+			StrokePaint.Color = color;
 		}
 
 		protected override void OnDraw (Shape shape, Canvas canvas, Paint paint)
@@ -32,7 +32,7 @@ namespace Prilavex.Android.Helpers
 					canvas.ClipBounds.Bottom - strokeWidth / 3), Matrix.ScaleToFit.Fill);
 			canvas.Concat(matrix);
 
-			shape.Draw (canvas, StorkePaint);
+			shape.Draw (canvas, StrokePaint);
 		}
 	}
 }

@@ -64,7 +64,7 @@ namespace Prilavex.Android.Helpers.Adapters
                 viewHolder.RemoveButton = view.FindViewById<Button>(Resource.Id.button_remove);
                 viewHolder.Container.Click += ClickItem;
                 viewHolder.RemoveImage.Click += RemoveClick;
-                viewHolder.RemoveButton.Click += RemoveApplyClic;
+                viewHolder.RemoveButton.Click += RemoveApplyClick;
 				view.Tag = viewHolder;
 			}
 			view.LayoutParameters = new global::Android.Widget.AbsListView.LayoutParams(global::Android.Widget.AbsListView.LayoutParams.MatchParent, global::Android.Widget.AbsListView.LayoutParams.WrapContent);
@@ -168,7 +168,7 @@ namespace Prilavex.Android.Helpers.Adapters
             }
         }
 
-        public void RemoveApplyClic(object sender, EventArgs e)
+        public void RemoveApplyClick(object sender, EventArgs e)
         {
             if (RemoveRoute != null)
             {

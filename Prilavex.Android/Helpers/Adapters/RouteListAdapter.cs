@@ -85,7 +85,7 @@ namespace Prilavex.Android.Helpers.Adapters
 				// get a second subscription each time it is rebound.
 				holder.Container.Click += ClickItem;
 				holder.RemoveImage.Click += RemoveClick;
-				holder.RemoveButton.Click += RemoveApplyClic;
+				holder.RemoveButton.Click += RemoveApplyClick;
 
 				cellView.Tag = holder;
 			}
@@ -205,7 +205,7 @@ namespace Prilavex.Android.Helpers.Adapters
 			catch (Exception) { }
 		}
 
-		public void RemoveApplyClic(object sender, EventArgs e)
+		public void RemoveApplyClick(object sender, EventArgs e)
 		{
 			var v = ((View)sender);
 			View row = (View)((Button)sender).Parent;

@@ -24,18 +24,18 @@ namespace Prilavex.Android.Helpers.Task
 
 		protected override Java.Lang.Object DoInBackground (params Java.Lang.Object[] native_parms)
 		{
-			var res = native_parms[0] as SaveRouteTaskModel;
-			if (res == null) {
+			var model = native_parms[0] as SaveRouteTaskModel;
+			if (model == null) {
 				return null;
 			}
 
 			Route route = new Route ();
 			RouteDetail routeDetail = new RouteDetail ();
 
-			if (res.CurrentRoute.Count > 0) {
-				route.StartLat = res.CurrentRoute [0].Node.Latitude;
-				route.StartLon = res.CurrentRoute [0].Node.Longitude;
-				route.Distance = Math.Round (res.Distance, 0).ToString ();
+			if (model.CurrentRoute.Count > 0) {
+				route.StartLat = model.CurrentRoute [0].Node.Latitude;
+				route.StartLon = model.CurrentRoute [0].Node.Longitude;
+				route.Distance = Math.Round (model.Distance, 0).ToString ();
 				routeDetail.Distance = route.Distance;
 			}
 
@@ -43,8 +43,8 @@ namespace Prilavex.Android.Helpers.Task
 			route.RouteId = routeId;
 			route.IsBought = true;
 			route.Local = 1;
-			route.Title = res.Name;
-			route.Description = res.Description;
+			route.Title = model.Name;
+			route.Description = model.Description;
 			_fragment.DataService.AddRoute (route);
 
 			routeDetail.RouteId = routeId;
@@ -53,10 +53,10 @@ namespace Prilavex.Android.Helpers.Task
 			routeDetail.PicturesRetina = new List<string> ();
 			routeDetail.RoutePoints = new List<NodeLocation> ();
 			routeDetail.IsBought = true;
-			routeDetail.Title = res.Name;
-			routeDetail.Description = res.Description;
+			routeDetail.Title = model.Name;
+			routeDetail.Description = model.Description;
 
-			foreach (var t in res.CurrentRoute) {
+			foreach (var t in model.CurrentRoute) {
 				routeDetail.SpecialPoints.Add (new SpecialNodeLocation {
 					Title = t.Node.Title,
 					DistanceToNextnode = t.DistanceToNext.ToString (),
@@ -65,7 +65,7 @@ namespace Prilavex.Android.Helpers.Task
 				});
 			}
 
-			foreach (var polyline in res.Polylines) {
+			foreach (var polyline in model.Polylines) {
 				foreach (var t in polyline.Steps) {
 					routeDetail.RoutePoints.Add (new NodeLocation {
 						Latitude = t.StartLatitude,
