@@ -4,6 +4,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
+using Prilavex.Android.Activities;
 using Prilavex.Android.Dialogs;
 using Prilavex.Android.Helpers.Task;
 using Prilavex.Android.Util;
@@ -29,11 +30,11 @@ namespace Prilavex.Android.Fragments
 		{
 			if (string.IsNullOrEmpty(_firstName.Text) || string.IsNullOrEmpty(_lastName.Text) || string.IsNullOrEmpty(_email.Text) || string.IsNullOrEmpty(_password.Text))
 			{
-				Activity.ShowDialog(1);
+				Activity.ShowDialog((int)ActivityDialogs.WITHOUT_EMAIL_PASSWORD);
 			}
             else if (!StringUtil.ValidateEmail(_email.Text))
             {
-                Activity.ShowDialog(4);
+                Activity.ShowDialog((int)ActivityDialogs.INVALID_EMAIL);
             }
 			else
 			{
@@ -66,7 +67,7 @@ namespace Prilavex.Android.Fragments
 
 		public void AfterRegister(LorsavexAccount account, int errorCode)
 		{
-			if (errorCode != 0)
+			if (errorCode != (int)ActivityDialogs.NO_ERROR)
 			{
 				Activity.ShowDialog(errorCode);
 				return;

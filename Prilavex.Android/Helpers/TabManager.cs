@@ -19,7 +19,7 @@ namespace Prilavex.Android.Helpers
 			this.activity = activity;
 			this.tabHost = tabHost;
 			this.containerId = containerId;
-	        PreviousTab = new TabInfo("HOME", typeof(Fragments.HomeFragment), null);
+	        PreviousTab = new TabInfo(Constants.HOME_TAB, typeof(Fragments.HomeFragment), null);
 			tabHost.SetOnTabChangedListener(this);
 		}
 

@@ -56,7 +56,7 @@ namespace Prilavex.Android.Helpers.Adapters
 			// A new LinearLayout is created for every row, and the chosen layout is inflated into
 			// it with attachToRoot set to true.
 			cellView = new LinearLayout(Context);
-			var viewService = Context.GetSystemService("layout_inflater");
+			var viewService = Context.GetSystemService(Context.LayoutInflaterService);
 			var layoutInflater = (LayoutInflater)viewService;
 
 			if (currentItem.isHeader)

@@ -16,7 +16,7 @@ namespace Prilavex.Android.Helpers.Task
         }
 
         private readonly WeakReference containerRef;
-        private readonly FavouritesTaskEnum option = 0;
+        private readonly FavouritesTaskEnum option;
 
         #region implemented abstract members of AsyncTask
 

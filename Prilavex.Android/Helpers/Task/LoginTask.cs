@@ -1,4 +1,5 @@
 using System;
+using Prilavex.Android.Activities;
 using Prilavex.Android.Fragments;
 using Android.Util;
 using Prilavex.Lib.Android;
@@ -27,7 +28,7 @@ namespace Prilavex.Android.Helpers.Task
 	
 				account = dataService.GetAccount (username, password);
 				if (account == null) {
-					errorCode = 2;
+					errorCode = (int)ActivityDialogs.LOGIN_FAILURE;
 					return null;
 				}
 				

@@ -1,4 +1,5 @@
 using System;
+using Prilavex.Android.Activities;
 using Prilavex.Android.Fragments;
 using Prilavex.Lib.Android;
 using Prilavex.Model;
@@ -30,30 +31,30 @@ namespace Prilavex.Android.Helpers.Task
 				AccountResponse accountResponse = dataService.CreateAccount (email, pass, newsAllowed, lastName, firstName);
 
 				if (accountResponse == null) {
-					errorCode = 5; // ERROR CREATING ACCOUNT (NULL)
+					errorCode = (int)ActivityDialogs.ACCOUNT_NOT_CREATED; // ERROR CREATING ACCOUNT (NULL)
 					return null;
 				}
 				
 				if (!string.IsNullOrEmpty (accountResponse.Error)) {
 					if (accountResponse.Error == "USEREXISTS") {
-						errorCode = 6; // USER ALREADY EXISTS
+						errorCode = (int)ActivityDialogs.DUPLICATE_USER; // USER ALREADY EXISTS
 						return null;
 					}
 					// ERROR CREATING ACCOUNT
-					errorCode = 5;
+					errorCode = (int)ActivityDialogs.ACCOUNT_NOT_CREATED;
 					return null;
 				}
 				
 				account = dataService.GetAccount (email, pass);
 				if (account == null) {
-					errorCode = 2;
+					errorCode = (int)ActivityDialogs.LOGIN_FAILURE;
 					return null;
 				}
 				
 				dataService.Synchronize (email, pass);				
 			} catch (Exception ex) {
 				Log.Error("RegisterTask", ex.Message);
-				errorCode = 5; // ERROR CREATING ACCOUNT
+				errorCode = (int)ActivityDialogs.ACCOUNT_NOT_CREATED; // ERROR CREATING ACCOUNT
 			}
 			return null;
 		}
