@@ -461,8 +461,8 @@ namespace Prilavex.Android.Fragments
 
                 foreach (DirectionStep step in directionSteps.Steps)
                 {
-                    lastlat = (double)step.StartLatitude;
-                    lastlng = (double)step.StartLongitude;
+                    lastlat = step.StartLatitude;
+                    lastlng = step.StartLongitude;
                     lineOptions.Add(new LatLng(lastlat, lastlng));
                 }
                 model.IdNode1 = firstId;

@@ -258,7 +258,7 @@ namespace Prilavex.Android.Fragments {
 
 		void TwitterClick(object sender, EventArgs e) {
 			ShowPopup();
-            var disp = ((Activity)Activity).WindowManager.DefaultDisplay;
+            var disp = Activity.WindowManager.DefaultDisplay;
             ThreadPool.QueueUserWorkItem((o) => sharingHelper.ShareTwitter(disp.Width, disp.Height));
 		}
 
@@ -705,7 +705,7 @@ namespace Prilavex.Android.Fragments {
 
 		private void ShowPopup() {
 			Activity.RunOnUiThread(() => {	
-				var display = ((Activity)Activity).WindowManager.DefaultDisplay;
+				var display = Activity.WindowManager.DefaultDisplay;
 				_popupProgressBar = new PopupProgressBar(Activity);
 				_popupProgressBar.Width = display.Width;
 				_popupProgressBar.Height = display.Height;

@@ -33,7 +33,7 @@ namespace Prilavex.Android.Fragments
         {
             PreferencesManager.CleanAccount();
 
-            ((Activity)Activity).ShowDialog((int)ActivityDialogs.ASKFORLOGOUT_);
+            Activity.ShowDialog((int)ActivityDialogs.ASKFORLOGOUT_);
             BackButtonClick(null, null);
         }
 

@@ -125,7 +125,7 @@ namespace Prilavex.Android.Fragments
             _dialog.SetMessage(Resources.GetString(Resource.String.error_no_internet));
             _dialog.SetCancelable(false);
             _dialog.SetCanceledOnTouchOutside(false);
-            _dialog.SetOnKeyListener((IDialogInterfaceOnKeyListener)this);
+            _dialog.SetOnKeyListener(this);
 
             SetImageMapSize();
 

@@ -130,7 +130,7 @@ namespace Prilavex.Android.Helpers.Adapters
         {
             if (!EditMode)
             {
-                ((global::Android.Views.View)(global::Android.Views.View)((global::Android.Views.View)sender).Parent).Selected = true;
+                ((global::Android.Views.View)((global::Android.Views.View)sender).Parent).Selected = true;
                 global::Android.Views.View container = (global::Android.Views.View)sender;
                 global::Android.Views.View current = (global::Android.Views.View)((global::Android.Views.View)sender).Parent;
 

@@ -26,7 +26,7 @@ namespace Prilavex.Android.Helpers.Task
             var view = containerRef.Target as RelativeLayout;
             if (view != null)
             {
-                (view as global::Android.Views.View).Visibility = global::Android.Views.ViewStates.Gone;
+                view.Visibility = global::Android.Views.ViewStates.Gone;
             }
         }
 
@@ -65,7 +65,7 @@ namespace Prilavex.Android.Helpers.Task
             var layout = containerRef.Target as RelativeLayout;
             if (layout != null)
             {
-                (layout as global::Android.Views.View).Visibility = global::Android.Views.ViewStates.Visible;
+                layout.Visibility = global::Android.Views.ViewStates.Visible;
             }
             switch (option)
             {
