@@ -17,9 +17,7 @@ namespace Prilavex.Android.Clustering
 		{
 			foreach (Bucket b in buckets)
 			{
-				List<RouteNodes> c = b.Points;
-				XY ctr = ClusterUtils.GetCentroidFromCluster(c);
-				b.Centroid = ctr;
+				b.Centroid = ClusterUtils.GetCentroidFromCluster(b.Points);
 			}
 		}
 

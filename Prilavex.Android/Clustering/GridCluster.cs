@@ -40,8 +40,7 @@ namespace Prilavex.Android.Clustering
 
 		public override List<XY> GetCluster(int gridX, int gridY)
 		{
-			List<XY> centroids = this.GridClusterAlgo(gridX, gridY);
-			return centroids;
+			return this.GridClusterAlgo(gridX, gridY);
 		}
 
 		private void MergeClustersGrid()
@@ -100,8 +99,7 @@ namespace Prilavex.Android.Clustering
 				// compared with the grown cluster; the absorbed bucket becomes unused and drops
 				// out of the result.
 				currentB.Points.AddRange(neighborB.Points);
-				XY ctr = ClusterUtils.GetCentroidFromCluster(currentB.Points);
-				currentB.Centroid = ctr;
+				currentB.Centroid = ClusterUtils.GetCentroidFromCluster(currentB.Points);
 				neighborB.IsUsed = false;
 
 			}

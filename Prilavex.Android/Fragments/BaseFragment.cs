@@ -104,8 +104,7 @@ namespace Prilavex.Android.Fragments
                 // swallows the back key, so only its buttons close it.
                 if (_message == null)
                 {
-                    var builder = new AlertDialog.Builder(this.Activity);
-                    _message = builder.Create();
+                    _message = new AlertDialog.Builder(this.Activity).Create();
                     _message.SetCancelable(false);
                     _message.SetCanceledOnTouchOutside(false);
                     _message.SetOnKeyListener(this);
@@ -121,8 +120,7 @@ namespace Prilavex.Android.Fragments
                 if (_nodata_message == null)
                 {
                     // Built once with default dialog settings, unlike Message.
-                    var noDataBuilder = new AlertDialog.Builder(this.Activity);
-                    _nodata_message = noDataBuilder.Create();
+                    _nodata_message = new AlertDialog.Builder(this.Activity).Create();
                 }
                 return _nodata_message;
             }

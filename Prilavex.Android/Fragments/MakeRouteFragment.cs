@@ -370,9 +370,7 @@ namespace Prilavex.Android.Fragments
                                 canGoFurther = false;
                                 Activity.RunOnUiThread(() =>
                                 {
-                                    Marker marker = map.AddMarker(markerOptions);
-                                    
-                                    viewModel.DisabledMarker = marker;
+                                    viewModel.DisabledMarker = map.AddMarker(markerOptions);
                                     visibleMarkers.Add(viewModel);
                                     canGoFurther = true;
                                 });
@@ -392,9 +390,7 @@ namespace Prilavex.Android.Fragments
                                 canGoFurther = false;
                                 Activity.RunOnUiThread(() =>
                                 {
-                                    Marker marker = map.AddMarker(markerOptions);
-
-                                    viewModel.EnabledMarker = marker;
+                                    viewModel.EnabledMarker = map.AddMarker(markerOptions);
                                     visibleMarkers.Add(viewModel);
                                     canGoFurther = true;
                                 });

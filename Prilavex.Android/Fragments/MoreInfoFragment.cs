@@ -117,8 +117,7 @@ namespace Prilavex.Android.Fragments
 		{
 			BaseFragment fragment = new StartRouteFragment();
 			StartRouteFragment.RouteID = CurrentRouteID;
-		    var tabNavigatorActivity = (TabNavigatorActivity)Activity;
-		    tabNavigatorActivity.NavigateTo(fragment, true);
+		    ((TabNavigatorActivity)Activity).NavigateTo(fragment, true);
 		}
 	}
 }

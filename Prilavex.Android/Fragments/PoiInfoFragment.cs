@@ -63,8 +63,7 @@ namespace Prilavex.Android.Fragments
             _title.Text = _poi_model.poiTitle;
             if (_poi_model.poiImage != string.Empty)
             {
-                var adapterImageDownload = new AdapterImageDownload(_icon, "poi" + POI_ID, this, _poi_model.poiRetinaImage);
-                adapterImageDownload.Execute(_poi_model.poiRetinaImage);
+                new AdapterImageDownload(_icon, "poi" + POI_ID, this, _poi_model.poiRetinaImage).Execute(_poi_model.poiRetinaImage);
             }
             if (!string.IsNullOrEmpty(_poi_model.poiPhoneNumber))
             {
@@ -351,8 +350,7 @@ namespace Prilavex.Android.Fragments
 		{
 			_soundController.SetMediaPlayer(this);
 			_soundController.SetAnchorView(View);
-			Handler handler = new Handler();
-			handler.Post(Run);
+			new Handler().Post(Run);
 
 		}
 

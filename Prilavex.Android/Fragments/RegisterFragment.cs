@@ -78,8 +78,7 @@ namespace Prilavex.Android.Fragments
             this.PreferencesManager.SetLastName(account.Name);
             this.PreferencesManager.SetPassword(account.Password);
 
-			BaseFragment fragment = new SettingsLoggedInFragment();
-			((Activities.TabNavigatorActivity) Activity).NavigateTo(fragment, true);
+			((Activities.TabNavigatorActivity) Activity).NavigateTo(new SettingsLoggedInFragment(), true);
 		}
 	}
 }

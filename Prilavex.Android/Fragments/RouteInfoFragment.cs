@@ -113,8 +113,7 @@ namespace Prilavex.Android.Fragments {
 
 		public override global::Android.Views.View OnCreateView(global::Android.Views.LayoutInflater inflater,
 			global::Android.Views.ViewGroup container, global::Android.OS.Bundle savedInstanceState) {
-			var view = inflater.Inflate(Resource.Layout.RouteInfoFragmentLayout, container, false);
-			return view;
+			return inflater.Inflate(Resource.Layout.RouteInfoFragmentLayout, container, false);
 		}
 
 		private View view;
@@ -686,9 +685,7 @@ namespace Prilavex.Android.Fragments {
 
 		private void ShowToast(int resId) {
 			Activity.RunOnUiThread(() => {
-				var message = Resources.GetString(resId);
-				var toast = Toast.MakeText(Activity, resId, ToastLength.Short);
-				toast.Show();
+				Toast.MakeText(Activity, resId, ToastLength.Short).Show();
 			});
 		}
 

@@ -112,8 +112,7 @@ namespace Prilavex.Android.Fragments
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
-			View rootView = inflater.Inflate(Resource.Layout.StartRouteFragment, container, false);
-			return rootView;
+			return inflater.Inflate(Resource.Layout.StartRouteFragment, container, false);
 		}
 
 		public override void OnActivityCreated(Bundle p0)
@@ -176,8 +175,7 @@ namespace Prilavex.Android.Fragments
 				}
 				else
 				{
-					var toast = Toast.MakeText(Activity, Resource.String.NoGpsRangeText, ToastLength.Long);
-					toast.Show();
+					Toast.MakeText(Activity, Resource.String.NoGpsRangeText, ToastLength.Long).Show();
 				}
 			}
 			catch (Exception ex)
@@ -293,8 +291,7 @@ namespace Prilavex.Android.Fragments
         #endregion
 		private void ShowToast(int resourceId)
 		{
-			var toast = Toast.MakeText(Activity, resourceId, ToastLength.Long);
-			toast.Show();
+			Toast.MakeText(Activity, resourceId, ToastLength.Long).Show();
 		}
 
 		private void ShowDialog(string title, string body, string buttonText)
@@ -620,8 +617,7 @@ namespace Prilavex.Android.Fragments
 			PoiInfoFragment.Previous_StartRoute = true;
 			lastZoom = map.CameraPosition.Zoom;
 			lastCenter = map.CameraPosition.Target;
-			BaseFragment view = new PoiInfoFragment();
-			((TabNavigatorActivity)Activity).NavigateTo(view, true);
+			((TabNavigatorActivity)Activity).NavigateTo(new PoiInfoFragment(), true);
 		}
 
 		private void HidePopup()
@@ -728,8 +724,7 @@ namespace Prilavex.Android.Fragments
 			PoiInfoFragment.Previous_StartRoute = true;
 			lastZoom = map.CameraPosition.Zoom;
 			lastCenter = map.CameraPosition.Target;
-			BaseFragment view = new PoiInfoFragment();
-			((TabNavigatorActivity)Activity).NavigateTo(view, true);
+			((TabNavigatorActivity)Activity).NavigateTo(new PoiInfoFragment(), true);
 		}
 
 		private POI GetPoi(double lat, double lon)

@@ -35,8 +35,7 @@ namespace Prilavex.Android.Helpers
 				context.LayoutInflater.Inflate(Resource.Layout.MapInfoWindow, layout);  
 			}
 
-			TextView textview = layout.FindViewById<TextView>(Resource.Id.textView1);
-			textview.Text = p0.Title;
+			layout.FindViewById<TextView>(Resource.Id.textView1).Text = p0.Title;
 
 			return layout;
 		}

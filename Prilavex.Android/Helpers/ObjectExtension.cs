@@ -31,8 +31,7 @@ namespace Prilavex.Android.Helpers
             if (value == null)
                 return null;
 
-            var holder = new JavaHolder(value);
-            return holder;
+            return new JavaHolder(value);
         }
     }
 }

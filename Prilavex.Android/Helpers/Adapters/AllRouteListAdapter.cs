@@ -82,8 +82,7 @@ namespace Prilavex.Android.Helpers.Adapters
 
             holder.Description.Text = ((BaseActivity)base.MContext).GetRegionName(entry.Region);
             
-            AdapterImageDownload task = new AdapterImageDownload(holder.Image, entry.RouteId.ToString(), baseFragment, entry.Picture, true, position, holder);
-            task.Execute(new string[]{entry.Picture});
+            new AdapterImageDownload(holder.Image, entry.RouteId.ToString(), baseFragment, entry.Picture, true, position, holder).Execute(new string[]{entry.Picture});
 
             switch (type)
             {

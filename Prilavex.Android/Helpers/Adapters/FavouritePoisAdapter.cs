@@ -54,7 +54,6 @@ namespace Prilavex.Android.Helpers.Adapters
 
         public override global::Android.Views.View GetView(int position, global::Android.Views.View convertView, global::Android.Views.ViewGroup parent)
         {
-            int currentPosition = position;
             FavouritePoiDetail entry = Items[position];
             if (entry == null)
             {
@@ -95,8 +94,7 @@ namespace Prilavex.Android.Helpers.Adapters
             holder.Title.Text = entry.POI.poiTitle;
             holder.Position = position;
                 
-            AdapterImageDownload task = new AdapterImageDownload(holder.Image, entry.POI.poiID.ToString(), baseFragment, entry.POI.poiImage, true, position, holder);
-            task.Execute(new string[]{entry.POI.poiImage});
+            new AdapterImageDownload(holder.Image, entry.POI.poiID.ToString(), baseFragment, entry.POI.poiImage, true, position, holder).Execute(new string[]{entry.POI.poiImage});
 
             if (EditMode)
             {

@@ -40,8 +40,7 @@ namespace Prilavex.Android.Helpers.Adapters
 
 	    public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-            int itemPosition = position;
-            var favouriteDetail = Items[itemPosition];
+            var favouriteDetail = Items[position];
 			if (favouriteDetail == null)
 			{
 				throw new InvalidOperationException();
@@ -84,8 +83,7 @@ namespace Prilavex.Android.Helpers.Adapters
             viewHolder.Position = position;
             if (favouriteDetail.Route.Picture != null)
             {
-                AdapterImageDownload adapterImageDownload = new AdapterImageDownload(viewHolder.Image, favouriteDetail.RouteId.ToString(), baseFragment, favouriteDetail.Route.Picture, true, position, viewHolder);
-                adapterImageDownload.Execute(favouriteDetail.Route.Picture);
+                new AdapterImageDownload(viewHolder.Image, favouriteDetail.RouteId.ToString(), baseFragment, favouriteDetail.Route.Picture, true, position, viewHolder).Execute(favouriteDetail.Route.Picture);
             }
             if (EditMode)
             {

@@ -103,8 +103,7 @@ namespace Prilavex.Android.Helpers.Adapters
 
                 if (entry.Route.Picture != null)
                 {
-                    AdapterImageDownload task = new AdapterImageDownload(holder.Image, entry.RouteId.ToString(), baseFragment, entry.Route.Picture, true, position, holder);
-                    task.Execute(new string[] { entry.Route.Picture });
+                    new AdapterImageDownload(holder.Image, entry.RouteId.ToString(), baseFragment, entry.Route.Picture, true, position, holder).Execute(new string[] { entry.Route.Picture });
                 }
             }
 

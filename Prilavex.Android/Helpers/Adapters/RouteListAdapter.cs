@@ -112,8 +112,7 @@ namespace Prilavex.Android.Helpers.Adapters
 				holder.Description.Text = ((BaseActivity)baseFragment.Activity).GetRegionName(item.Region)+", "+item.Distance + " km";
 			if (item.Picture != null)
 			{
-				var imageDownload = new Task.AdapterImageDownload(holder.Image, item.RouteId.ToString(), baseFragment, item.Picture, true, position, holder);
-				imageDownload.Execute(new string[] { item.Picture });
+				new Task.AdapterImageDownload(holder.Image, item.RouteId.ToString(), baseFragment, item.Picture, true, position, holder).Execute(new string[] { item.Picture });
 			}
 
 			if (EditMode)

@@ -56,8 +56,7 @@ namespace Prilavex.Android.Helpers.Adapters
 			// A new LinearLayout is created for every row, and the chosen layout is inflated into
 			// it with attachToRoot set to true.
 			cellView = new LinearLayout(Context);
-			var viewService = Context.GetSystemService(Context.LayoutInflaterService);
-			var layoutInflater = (LayoutInflater)viewService;
+			var layoutInflater = (LayoutInflater)Context.GetSystemService(Context.LayoutInflaterService);
 
 			if (currentItem.isHeader)
 				layoutInflater.Inflate(Resource.Layout.ListHeaderRow, cellView, true);

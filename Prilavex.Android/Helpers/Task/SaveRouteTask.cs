@@ -82,8 +82,7 @@ namespace Prilavex.Android.Helpers.Task
 		protected override void OnPostExecute (Java.Lang.Object result)
 		{
 			base.OnPostExecute (result);
-			var routeId = Convert.ToString (result);
-			_fragment.OnPostRouteSave (routeId);
+			_fragment.OnPostRouteSave (Convert.ToString (result));
 		}
 	
 		protected override void OnAfterExecute ()
