@@ -16,11 +16,11 @@ namespace Prilavex.Android.Helpers.Task
 		private readonly AllRouteListFragment.AllRouteListFragmentType type;
 		private readonly AllRouteListFragment fragment;
 
-		public AllRoutesTask(BaseFragment activity, AllRouteListFragment.AllRouteListFragmentType type)
-			: base(activity)
+		public AllRoutesTask(BaseFragment fragment, AllRouteListFragment.AllRouteListFragmentType type)
+			: base(fragment)
         {
-			fragment = activity as AllRouteListFragment;
-			if (fragment == null)
+			this.fragment = fragment as AllRouteListFragment;
+			if (this.fragment == null)
 			{
 				throw new InvalidOperationException();
 			}

@@ -8,8 +8,8 @@ namespace Prilavex.Android.Helpers.Task
 {
     public class FavouritesTask : SuperAsyncTask<object,object,object>
     {
-        public FavouritesTask(BaseFragment activity, RelativeLayout container, FavouritesTaskEnum option)
-            : base(activity)
+        public FavouritesTask(BaseFragment fragment, RelativeLayout container, FavouritesTaskEnum option)
+            : base(fragment)
         {
             this.containerRef = new WeakReference(container);
             this.option = option;

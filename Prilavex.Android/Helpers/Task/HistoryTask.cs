@@ -8,8 +8,8 @@ namespace Prilavex.Android.Helpers.Task
     {
         private readonly WeakReference containerRef;
 
-        public HistoryTask(BaseFragment activity, RelativeLayout container )
-            : base(activity)
+        public HistoryTask(BaseFragment fragment, RelativeLayout container )
+            : base(fragment)
         {
             containerRef = new WeakReference(container);
         }

@@ -11,11 +11,11 @@ namespace Prilavex.Android.Helpers.Task
 		private readonly MakeRouteFragment fragment;
 		private readonly LatLngBounds bounds;
 		
-		public MakeRouteRedrawTask (BaseFragment activity, LatLngBounds bounds):base(activity)
+		public MakeRouteRedrawTask (BaseFragment fragment, LatLngBounds bounds):base(fragment)
 		{
-			fragment = activity as MakeRouteFragment;
+			this.fragment = fragment as MakeRouteFragment;
 			this.bounds = bounds;
-			if (fragment == null) {
+			if (this.fragment == null) {
 				throw new InvalidOperationException();
 			}
 		}

@@ -5,7 +5,7 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class MakeRouteTask : SuperAsyncTask<object, object, object>
 	{		
-		public MakeRouteTask (BaseFragment activity):base(activity, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
+		public MakeRouteTask (BaseFragment fragment):base(fragment, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
 		{
 			
 		}

@@ -10,11 +10,11 @@ namespace Prilavex.Android.Helpers.Task
 		private readonly MakeRouteFragment fragment;
 		private readonly int id;
 		
-		public MakeRouteUpdateTask (BaseFragment activity, int id):base(activity)
+		public MakeRouteUpdateTask (BaseFragment fragment, int id):base(fragment)
 		{
-			fragment = activity as MakeRouteFragment;
+			this.fragment = fragment as MakeRouteFragment;
 			
-			if (fragment == null) {
+			if (this.fragment == null) {
 				throw new InvalidOperationException();
 			}
 			this.id = id;

@@ -6,7 +6,7 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class MoreInfoTask : SuperAsyncTask<object, object, object>
 	{
-		public MoreInfoTask (BaseFragment activity):base(activity, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
+		public MoreInfoTask (BaseFragment fragment):base(fragment, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
 		{						
 		}
 

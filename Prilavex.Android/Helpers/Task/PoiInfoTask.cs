@@ -6,7 +6,7 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class PoiInfoTask : SuperAsyncTask<object, object, object>
 	{
-		public PoiInfoTask (BaseFragment activity):base(activity, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
+		public PoiInfoTask (BaseFragment fragment):base(fragment, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
 		{						
 		}
 

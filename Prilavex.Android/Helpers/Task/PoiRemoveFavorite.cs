@@ -6,7 +6,7 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class PoiRemoveFavorite : SuperAsyncTask<object, object, object>
 	{
-		public PoiRemoveFavorite (BaseFragment activity):base(activity, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
+		public PoiRemoveFavorite (BaseFragment fragment):base(fragment, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
 		{						
 		}
 

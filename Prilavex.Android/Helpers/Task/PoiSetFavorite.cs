@@ -6,7 +6,7 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class PoiSetFavorite : SuperAsyncTask<object, object, object>
 	{
-		public PoiSetFavorite (BaseFragment activity):base(activity, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
+		public PoiSetFavorite (BaseFragment fragment):base(fragment, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
 		{						
 		}
 

@@ -5,7 +5,7 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class RemoveFavoriteTask : SuperAsyncTask<object, object, object>
 	{		
-		public RemoveFavoriteTask (BaseFragment activity):base(activity, Resource.Layout.layout_route_info, Resource.Layout.action_btn_loader_inner)
+		public RemoveFavoriteTask (BaseFragment fragment):base(fragment, Resource.Layout.layout_route_info, Resource.Layout.action_btn_loader_inner)
 		{
 			
 		}

@@ -5,7 +5,7 @@ namespace Prilavex.Android.Helpers.Task
 {	
 	public class RouteInfoGetRoutesTask : SuperAsyncTask<object, object, object>
 	{		
-		public RouteInfoGetRoutesTask (BaseFragment activity):base(activity, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
+		public RouteInfoGetRoutesTask (BaseFragment fragment):base(fragment, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
 		{
 			
 		}

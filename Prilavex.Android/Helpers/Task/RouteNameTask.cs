@@ -6,7 +6,7 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class RouteNameTask : SuperAsyncTask<object, object, object>
 	{
-		public RouteNameTask (BaseFragment activity):base(activity, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
+		public RouteNameTask (BaseFragment fragment):base(fragment, Resource.Layout.action_btn_loader, Resource.Layout.action_btn_loader_inner)
 		{						
 		}
 

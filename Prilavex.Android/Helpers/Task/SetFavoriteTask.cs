@@ -5,7 +5,7 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class SetFavoriteTask : SuperAsyncTask<object, object, object>
 	{		
-		public SetFavoriteTask (BaseFragment activity):base(activity, Resource.Layout.layout_route_info, Resource.Layout.action_btn_loader_inner)
+		public SetFavoriteTask (BaseFragment fragment):base(fragment, Resource.Layout.layout_route_info, Resource.Layout.action_btn_loader_inner)
 		{
 			
 		}

@@ -7,8 +7,8 @@ namespace Prilavex.Android.Helpers.Task
 {
     public class SettingsTask : SuperAsyncTask<object, object, object>
     {
-        public SettingsTask(BaseFragment activity)
-            : base(activity, Resource.Layout.layout_route_list, Resource.Layout.view_load)
+        public SettingsTask(BaseFragment fragment)
+            : base(fragment, Resource.Layout.layout_route_list, Resource.Layout.view_load)
         {
         }
 

@@ -7,8 +7,8 @@ namespace Prilavex.Android.Helpers.Task
 {
     public class StartRouteGetRoutesTask : SuperAsyncTask<object, object, object>
     {
-        public StartRouteGetRoutesTask(BaseFragment activity)
-            : base(activity, Resource.Layout.layout_route_list, Resource.Layout.view_load)
+        public StartRouteGetRoutesTask(BaseFragment fragment)
+            : base(fragment, Resource.Layout.layout_route_list, Resource.Layout.view_load)
         {
         }
 

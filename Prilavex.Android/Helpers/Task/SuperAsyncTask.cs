@@ -22,7 +22,7 @@ namespace Prilavex.Android.Helpers.Task
         protected bool ShowProgress { get { return mShowProgress; } set { mShowProgress = value; } }
 
         protected abstract void OnAfterExecute();
-        public SuperAsyncTask(BaseFragment activity) : this(activity, 0, 0) { }
+        public SuperAsyncTask(BaseFragment fragment) : this(fragment, 0, 0) { }
         public SuperAsyncTask(BaseFragment fragment, int dialogId, int dialogAlertId)
         {
             mDialogId = dialogId;

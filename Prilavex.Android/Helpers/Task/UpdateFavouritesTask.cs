@@ -9,12 +9,12 @@ namespace Prilavex.Android.Helpers.Task
 		private readonly FavouritesTaskEnum option;
 		private readonly FavouritesFragment fragment;
 		
-		public UpdateFavouritesTask (BaseFragment activity, FavouritesTaskEnum option):base(activity)
+		public UpdateFavouritesTask (BaseFragment fragment, FavouritesTaskEnum option):base(fragment)
 		{
-			fragment = activity as FavouritesFragment;
+			this.fragment = fragment as FavouritesFragment;
 			this.option = option;
 			
-			if (fragment == null) {
+			if (this.fragment == null) {
 				throw new InvalidOperationException();
 			}
 		}

@@ -7,10 +7,10 @@ namespace Prilavex.Android.Helpers.Task
 	{
 		private readonly HistoryFragment fragment;
 				
-		public UpdateHistoryTask (BaseFragment activity):base(activity)
+		public UpdateHistoryTask (BaseFragment fragment):base(fragment)
 		{
-			fragment = activity as HistoryFragment;
-			if (fragment == null) {
+			this.fragment = fragment as HistoryFragment;
+			if (this.fragment == null) {
 				throw new InvalidOperationException();
 			}
 		}
