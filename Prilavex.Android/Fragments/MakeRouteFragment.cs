@@ -370,9 +370,7 @@ namespace Prilavex.Android.Fragments
                                 canGoFurther = false;
                                 Activity.RunOnUiThread(() =>
                                 {
-                                    Marker marker = map.AddMarker(markerOptions);
-                                    
-                                    viewModel.DisabledMarker = marker;
+                                    viewModel.DisabledMarker = map.AddMarker(markerOptions);
                                     visibleMarkers.Add(viewModel);
                                     canGoFurther = true;
                                 });
@@ -392,9 +390,7 @@ namespace Prilavex.Android.Fragments
                                 canGoFurther = false;
                                 Activity.RunOnUiThread(() =>
                                 {
-                                    Marker marker = map.AddMarker(markerOptions);
-
-                                    viewModel.EnabledMarker = marker;
+                                    viewModel.EnabledMarker = map.AddMarker(markerOptions);
                                     visibleMarkers.Add(viewModel);
                                     canGoFurther = true;
                                 });
@@ -433,7 +429,7 @@ namespace Prilavex.Android.Fragments
             {
                 int id = Convert.ToInt32(e.P0.Title);
 
-                CurrentTask = new MakeRouteUdpateTask(this, id);
+                CurrentTask = new MakeRouteUpdateTask(this, id);
                 Log.Info("BeforeUpdateTask", "id " + id);
                 CurrentTask.Execute();
             }
@@ -461,8 +457,8 @@ namespace Prilavex.Android.Fragments
 
                 foreach (DirectionStep step in directionSteps.Steps)
                 {
-                    lastlat = (double)step.StartLatitude;
-                    lastlng = (double)step.StartLongitude;
+                    lastlat = step.StartLatitude;
+                    lastlng = step.StartLongitude;
                     lineOptions.Add(new LatLng(lastlat, lastlng));
                 }
                 model.IdNode1 = firstId;
@@ -492,13 +488,13 @@ namespace Prilavex.Android.Fragments
             }
         }
 
-        private float GetDistance(RouteNodesViewModel node1, RouteNodesViewModel route2)
+        private float GetDistance(RouteNodesViewModel node1, RouteNodesViewModel node2)
         {
             double latitude1 = node1.Node.Latitude;
             double longitude1 = node1.Node.Longitude;
 
-            double latitude2 = route2.Node.Latitude;
-            double longitude2 = route2.Node.Longitude;
+            double latitude2 = node2.Node.Latitude;
+            double longitude2 = node2.Node.Longitude;
 
             float[] results = new float[1];
             Location.DistanceBetween(latitude1, longitude1, latitude2, longitude2, results);

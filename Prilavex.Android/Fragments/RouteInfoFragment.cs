@@ -60,7 +60,7 @@ namespace Prilavex.Android.Fragments {
 		private Button _downloadedButton;
 
 		private TextView _title;
-		private TextView _title2;
+		private TextView _pagerTitle;
 		private TextView _region;
 		private TextView _description;
 		private TextView _distance;
@@ -113,8 +113,7 @@ namespace Prilavex.Android.Fragments {
 
 		public override global::Android.Views.View OnCreateView(global::Android.Views.LayoutInflater inflater,
 			global::Android.Views.ViewGroup container, global::Android.OS.Bundle savedInstanceState) {
-			var view = inflater.Inflate(Resource.Layout.RouteInfoFragmentLayout, container, false);
-			return view;
+			return inflater.Inflate(Resource.Layout.RouteInfoFragmentLayout, container, false);
 		}
 
 		private View view;
@@ -138,7 +137,7 @@ namespace Prilavex.Android.Fragments {
 			GetView<LockableScrollView>(Resource.Id.routeScroll, out _routeScroll);
 			GetView<FavoriteButton>(Resource.Id.favorite, out _favorite);
 			GetView<TextView>(Resource.Id.routename, out _title);
-			GetView<TextView>(Resource.Id.pager_route_title, out _title2);
+			GetView<TextView>(Resource.Id.pager_route_title, out _pagerTitle);
 			GetView<TextView>(Resource.Id.description, out _description);
 			GetView<TextView>(Resource.Id.region, out _region);
 			GetView<TextView>(Resource.Id.Route_distance, out _distance);
@@ -224,7 +223,7 @@ namespace Prilavex.Android.Fragments {
             }
 		}
 
-		public void OnSelected(object seneder, ViewPager.PageSelectedEventArgs e) {
+		public void OnSelected(object sender, ViewPager.PageSelectedEventArgs e) {
 			_pager.Select(e.P0);
 		}
 
@@ -258,7 +257,7 @@ namespace Prilavex.Android.Fragments {
 
 		void TwitterClick(object sender, EventArgs e) {
 			ShowPopup();
-            var disp = ((Activity)Activity).WindowManager.DefaultDisplay;
+            var disp = Activity.WindowManager.DefaultDisplay;
             ThreadPool.QueueUserWorkItem((o) => sharingHelper.ShareTwitter(disp.Width, disp.Height));
 		}
 
@@ -376,7 +375,7 @@ namespace Prilavex.Android.Fragments {
 
                 SwitchToInfo(null, null);
 
-                _title2.Text = CurrentRoute.Title;
+                _pagerTitle.Text = CurrentRoute.Title;
                 _title.Text = CurrentRoute.Title;
                 _description.Text = CurrentRoute.Description;
                 _distance.Text = CurrentRoute.Distance + " " + Resources.GetString(Resource.String.Kilometers);
@@ -686,9 +685,7 @@ namespace Prilavex.Android.Fragments {
 
 		private void ShowToast(int resId) {
 			Activity.RunOnUiThread(() => {
-				var message = Resources.GetString(resId);
-				var toast = Toast.MakeText(Activity, resId, ToastLength.Short);
-				toast.Show();
+				Toast.MakeText(Activity, resId, ToastLength.Short).Show();
 			});
 		}
 
@@ -705,7 +702,7 @@ namespace Prilavex.Android.Fragments {
 
 		private void ShowPopup() {
 			Activity.RunOnUiThread(() => {	
-				var display = ((Activity)Activity).WindowManager.DefaultDisplay;
+				var display = Activity.WindowManager.DefaultDisplay;
 				_popupProgressBar = new PopupProgressBar(Activity);
 				_popupProgressBar.Width = display.Width;
 				_popupProgressBar.Height = display.Height;

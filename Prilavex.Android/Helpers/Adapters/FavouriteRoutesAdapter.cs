@@ -40,8 +40,7 @@ namespace Prilavex.Android.Helpers.Adapters
 
 	    public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-            int itemPosition = position;
-            var favouriteDetail = Items[itemPosition];
+            var favouriteDetail = Items[position];
 			if (favouriteDetail == null)
 			{
 				throw new InvalidOperationException();
@@ -64,7 +63,7 @@ namespace Prilavex.Android.Helpers.Adapters
                 viewHolder.RemoveButton = view.FindViewById<Button>(Resource.Id.button_remove);
                 viewHolder.Container.Click += ClickItem;
                 viewHolder.RemoveImage.Click += RemoveClick;
-                viewHolder.RemoveButton.Click += RemoveApplyClic;
+                viewHolder.RemoveButton.Click += RemoveApplyClick;
 				view.Tag = viewHolder;
 			}
 			view.LayoutParameters = new global::Android.Widget.AbsListView.LayoutParams(global::Android.Widget.AbsListView.LayoutParams.MatchParent, global::Android.Widget.AbsListView.LayoutParams.WrapContent);
@@ -84,8 +83,7 @@ namespace Prilavex.Android.Helpers.Adapters
             viewHolder.Position = position;
             if (favouriteDetail.Route.Picture != null)
             {
-                AdapterImageDownload adapterImageDownload = new AdapterImageDownload(viewHolder.Image, favouriteDetail.RouteId.ToString(), baseFragment, favouriteDetail.Route.Picture, true, position, viewHolder);
-                adapterImageDownload.Execute(favouriteDetail.Route.Picture);
+                new AdapterImageDownload(viewHolder.Image, favouriteDetail.RouteId.ToString(), baseFragment, favouriteDetail.Route.Picture, true, position, viewHolder).Execute(favouriteDetail.Route.Picture);
             }
             if (EditMode)
             {
@@ -168,7 +166,7 @@ namespace Prilavex.Android.Helpers.Adapters
             }
         }
 
-        public void RemoveApplyClic(object sender, EventArgs e)
+        public void RemoveApplyClick(object sender, EventArgs e)
         {
             if (RemoveRoute != null)
             {

@@ -85,7 +85,7 @@ namespace Prilavex.Android.Helpers.Adapters
 				// get a second subscription each time it is rebound.
 				holder.Container.Click += ClickItem;
 				holder.RemoveImage.Click += RemoveClick;
-				holder.RemoveButton.Click += RemoveApplyClic;
+				holder.RemoveButton.Click += RemoveApplyClick;
 
 				cellView.Tag = holder;
 			}
@@ -112,8 +112,7 @@ namespace Prilavex.Android.Helpers.Adapters
 				holder.Description.Text = ((BaseActivity)baseFragment.Activity).GetRegionName(item.Region)+", "+item.Distance + " km";
 			if (item.Picture != null)
 			{
-				var imageDownload = new Task.AdapterImageDownload(holder.Image, item.RouteId.ToString(), baseFragment, item.Picture, true, position, holder);
-				imageDownload.Execute(new string[] { item.Picture });
+				new Task.AdapterImageDownload(holder.Image, item.RouteId.ToString(), baseFragment, item.Picture, true, position, holder).Execute(new string[] { item.Picture });
 			}
 
 			if (EditMode)
@@ -205,7 +204,7 @@ namespace Prilavex.Android.Helpers.Adapters
 			catch (Exception) { }
 		}
 
-		public void RemoveApplyClic(object sender, EventArgs e)
+		public void RemoveApplyClick(object sender, EventArgs e)
 		{
 			var v = ((View)sender);
 			View row = (View)((Button)sender).Parent;

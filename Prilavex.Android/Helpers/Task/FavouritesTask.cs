@@ -8,15 +8,15 @@ namespace Prilavex.Android.Helpers.Task
 {
     public class FavouritesTask : SuperAsyncTask<object,object,object>
     {
-        public FavouritesTask(BaseFragment activity, RelativeLayout container, FavouritesTaskEnum option)
-            : base(activity)
+        public FavouritesTask(BaseFragment fragment, RelativeLayout container, FavouritesTaskEnum option)
+            : base(fragment)
         {
             this.containerRef = new WeakReference(container);
             this.option = option;
         }
 
         private readonly WeakReference containerRef;
-        private readonly FavouritesTaskEnum option = 0;
+        private readonly FavouritesTaskEnum option;
 
         #region implemented abstract members of AsyncTask
 
@@ -26,7 +26,7 @@ namespace Prilavex.Android.Helpers.Task
             var view = containerRef.Target as RelativeLayout;
             if (view != null)
             {
-                (view as global::Android.Views.View).Visibility = global::Android.Views.ViewStates.Gone;
+                view.Visibility = global::Android.Views.ViewStates.Gone;
             }
         }
 
@@ -65,7 +65,7 @@ namespace Prilavex.Android.Helpers.Task
             var layout = containerRef.Target as RelativeLayout;
             if (layout != null)
             {
-                (layout as global::Android.Views.View).Visibility = global::Android.Views.ViewStates.Visible;
+                layout.Visibility = global::Android.Views.ViewStates.Visible;
             }
             switch (option)
             {

@@ -7,15 +7,15 @@ namespace Prilavex.Android.Helpers.Task
 {
 	public class MakeRouteRedrawTask : SuperAsyncTask<object, object, object>
 	{
-		private const string TAG = "MakeRouteUdpateTask";
+		private const string TAG = "MakeRouteRedrawTask";
 		private readonly MakeRouteFragment fragment;
 		private readonly LatLngBounds bounds;
 		
-		public MakeRouteRedrawTask (BaseFragment activity, LatLngBounds bounds):base(activity)
+		public MakeRouteRedrawTask (BaseFragment fragment, LatLngBounds bounds):base(fragment)
 		{
-			fragment = activity as MakeRouteFragment;
+			this.fragment = fragment as MakeRouteFragment;
 			this.bounds = bounds;
-			if (fragment == null) {
+			if (this.fragment == null) {
 				throw new InvalidOperationException();
 			}
 		}

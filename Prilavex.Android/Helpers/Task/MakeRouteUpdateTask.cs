@@ -4,17 +4,17 @@ using Android.Util;
 
 namespace Prilavex.Android.Helpers.Task
 {
-	public class MakeRouteUdpateTask : SuperAsyncTask<object, object, object>
+	public class MakeRouteUpdateTask : SuperAsyncTask<object, object, object>
 	{
-		private const string TAG = "MakeRouteUdpateTask";
+		private const string TAG = "MakeRouteUpdateTask";
 		private readonly MakeRouteFragment fragment;
 		private readonly int id;
 		
-		public MakeRouteUdpateTask (BaseFragment activity, int id):base(activity)
+		public MakeRouteUpdateTask (BaseFragment fragment, int id):base(fragment)
 		{
-			fragment = activity as MakeRouteFragment;
+			this.fragment = fragment as MakeRouteFragment;
 			
-			if (fragment == null) {
+			if (this.fragment == null) {
 				throw new InvalidOperationException();
 			}
 			this.id = id;
