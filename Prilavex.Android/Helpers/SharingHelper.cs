@@ -157,7 +157,7 @@ namespace Prilavex.Android.Helpers
 				}
 				else if (status == SharingStatus.AccessDenied)
 				{
-					OnSuccess(SharingResult.SuccesTwit);
+					OnSuccess(SharingResult.SuccessTwit);
 				}
 			});
 		}
@@ -214,7 +214,7 @@ namespace Prilavex.Android.Helpers
 		{
 			if (SharingResultAction != null)
 			{
-				activity.RunOnUiThread(() => SharingResultAction(SharingResult.SuccesFacebook));				
+				activity.RunOnUiThread(() => SharingResultAction(SharingResult.SuccessFacebook));				
 			}
 		}
 
